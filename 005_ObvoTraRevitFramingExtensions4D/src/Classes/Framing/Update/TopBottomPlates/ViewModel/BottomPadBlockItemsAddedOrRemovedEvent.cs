@@ -1,0 +1,13 @@
+using ObvoTra.Revit.FramingExtensions4D.Classes.Joins.CustomFramingJoins.Model;
+using Prism.Events;
+
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Framing.Update.TopBottomPlates.ViewModel;
+/// <summary>
+/// Published with the connection whose bottom pad blocks were added or removed.
+/// </summary>
+public class BottomPadBlockItemsAddedOrRemovedEvent : PubSubEvent<CustomConnectionBase>
+{
+    public BottomPadBlockItemsAddedOrRemovedEvent()
+    {
+    }
+}

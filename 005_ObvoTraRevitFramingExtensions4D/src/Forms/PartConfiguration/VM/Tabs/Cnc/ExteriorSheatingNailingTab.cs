@@ -1,0 +1,48 @@
+using ObvoTra.Revit.FramingExtensions4D.Classes.Utils;
+using ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM;
+using ObvoTra.Revit.FramingExtensions4D.Classes.CNC.ExportConfig;
+
+namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
+{
+    /// <summary>
+    /// This class provides ability to display exterior sheathing nailing tab in applications’ tree
+    /// </summary>
+    public class ExteriorSheatingNailingTab : MouseMoveChangeImageTabBase
+    {
+        #region Constructor
+
+        /// <summary>
+        /// CTOR
+        /// </summary>
+        /// <param name="displayNameMlCode">Machine layer code of tab key in ML dictionary</param>
+        /// <param name="displayNameDefault">Default name of tab (if machine layer is off)</param>
+        /// <param name="groupBoxNameMlCode">Machine layer code of group box key in ML dictionary</param>
+        /// <param name="groupBoxNameDefault">Default name of group box (if machine layer is off)</param>
+        public ExteriorSheatingNailingTab(string displayNameMlCode, string displayNameDefault,
+            string groupBoxNameMlCode, string groupBoxNameDefault)
+        {
+            // The TAG is fixed for this class, while the captions come from the caller, so
+            // differently captioned instances share one TAG.
+            TAG = "ExteriorSheatingNailingTab";
+            // The key and default arrive as a pair per label, so the tab caption and the group box
+            // header localize independently.
+            DisplayName = Classes.Utils.FramingLocalizationUtils.GetString(displayNameMlCode, displayNameDefault);
+            GroupBoxDisplayName = Classes.Utils.FramingLocalizationUtils.GetString(groupBoxNameMlCode, groupBoxNameDefault);
+            BaseImagePath = "pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\CNC\\";
+            BaseImageName = "CNC_Nailing_Tab1";
+            // Shares the nailing image with the interior tab and CncNailingTab, and is called
+            // after both image fields are set.
+            SetDefaultImages();
+
+
+        }
+        #endregion
+
+        #region Public Methods
+
+        public void RefreshTabImages(AdvancedConfigVM settings)
+        {
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,34 @@
+using System.Text;
+using ObvoTra.Revit.FramingExtensions4D.Classes.Attributes;
+using ObvoTra.Revit.FramingExtensions4D.Forms.ExtensionsPool;
+using ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.Classes;
+using ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.MouseMove;
+using static ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.Classes.ProjectPartsManager;
+
+
+namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.L
+{
+    /// <summary>
+    /// Inner L corner, inner sheathing tab.
+    /// </summary>
+    public class LInnerCornerInnerTabProvider : MouseMoveChangeImageTabBase
+    {
+        public LInnerCornerInnerTabProvider()
+        {
+            TAG = nameof(PartConnectionSettingsTab);
+            DisplayName = Ac.Mui.Localization.GetString("globalCaptionInnerInnerSheating");
+            // Verbatim pack URI into the add-in assembly, so backslashes are literal, including
+            // the trailing one.
+            BaseImagePath =
+                @"pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\Images\Tabs\L\Inner-Corner-Inner-Sheating\";
+            BaseImageName = "LConnectionTree_Tab2";
+            // Runs last, once this tab's path and image name are in place.
+            SetDefaultImages();
+        }
+
+        public void RefreshTabImages(SheathingConfigurationVM settings)
+        {
+           
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System.Text;
+using ObvoTra.Revit.FramingExtensions4D.Classes.Attributes;
+using ObvoTra.Revit.FramingExtensions4D.Forms.ExtensionsPool;
+using ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.Classes;
+using ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.MouseMove;
+using static ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.Classes.ProjectPartsManager;
+
+namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.L
+{
+    /// <summary>
+    /// Outer L corner, outer sheathing tab.
+    /// </summary>
+    public class LOuterCornerOuterTabProvider : MouseMoveChangeImageTabBase
+    {
+        public LOuterCornerOuterTabProvider()
+        {
+            TAG = nameof(PartConnectionSettingsTab);
+            DisplayName = Ac.Mui.Localization.GetString("globalCaptionOuterOutterSheating");
+            // Verbatim pack URI into the add-in assembly, so backslashes are literal, including
+            // the trailing one.
+            BaseImagePath =
+                @"pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\Images\Tabs\L\Outer-Corner-Outer-Sheating\";
+            BaseImageName = "LConnectionTree_Tab3";
+            // Runs last, once this tab's path and image name are in place.
+            SetDefaultImages();
+        }
+
+        public void RefreshTabImages(SheathingConfigurationVM settings)
+        {
+           
+        }
+    }
+}

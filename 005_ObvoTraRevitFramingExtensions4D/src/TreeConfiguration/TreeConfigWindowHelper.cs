@@ -1,0 +1,85 @@
+using System;
+using System.Windows;
+using ObvoTra.CommonControls.UI.TreeConfiguration;
+
+namespace ObvoTra.Revit.FramingExtensions4D.TreeConfiguration
+{
+	public static class TreeConfigWindowHelper
+	{
+		/// <summary>
+		/// Merges the shared template dictionaries into the configuration window so its tabs can
+		/// resolve their data templates. Each Source assignment loads its XAML at once, so a
+		/// missing resource throws before anything is merged.
+		/// </summary>
+		public static void SetTemplateDictionaries(TreeConfigMainWindow window)
+		{
+			ResourceDictionary item = new ResourceDictionary()
+			{
+				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Forms\\Dictionaries\\ComboBox.xaml", UriKind.RelativeOrAbsolute)
+			};
+			ResourceDictionary item2 = new ResourceDictionary()
+			{
+				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Forms\\Dictionaries\\HeaderTemplates.xaml", UriKind.RelativeOrAbsolute)
+			};
+			ResourceDictionary item3 = new ResourceDictionary()
+			{
+				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Forms\\SmartAssemblies\\Templates.xaml", UriKind.RelativeOrAbsolute)
+			};
+			ResourceDictionary item4 = new ResourceDictionary()
+			{
+				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Forms\\SmartAssemblies\\ConfigTemplates.xaml", UriKind.RelativeOrAbsolute)
+			};
+			ResourceDictionary item5 = new ResourceDictionary()
+			{
+				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\View\\TabTemplates.xaml", UriKind.RelativeOrAbsolute)
+			};
+			ResourceDictionary item6 = new ResourceDictionary()
+			{
+				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Classes\\Joins\\CustomFramingJoins\\ViewModel\\CustomJoinVmTabTemplates.xaml", UriKind.RelativeOrAbsolute)
+			};
+			ResourceDictionary item7 = new ResourceDictionary()
+			{
+				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Classes\\Roof\\HipValley\\HipValleyConfigVmTabTemplates.xaml", UriKind.RelativeOrAbsolute)
+			};
+			ResourceDictionary item8 = new ResourceDictionary()
+			{
+				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Forms\\FramingDimensioning\\UI\\Resources\\TemplateResources\\TabTemplates.xaml", UriKind.RelativeOrAbsolute)
+			};
+			ResourceDictionary item9 = new ResourceDictionary()
+			{
+				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Classes\\CNC\\MarkingConfig\\Templates.xaml", UriKind.RelativeOrAbsolute)
+			};
+			ResourceDictionary item10 = new ResourceDictionary()
+			{
+				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Classes\\Mark\\NumberingSetup\\View\\NumberingSetupTabTemplates.xaml", UriKind.RelativeOrAbsolute)
+			};
+			// This truss dictionary is loaded but never merged into the window here.
+			// SetTrussNumberingTemplateDictionaries merges it on its own.
+			ResourceDictionary resourceDictionary = new ResourceDictionary();
+			resourceDictionary.Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\TrussRT\\TrussMemberMark\\View\\TrussMemberMarkTabTemplates.xaml", UriKind.RelativeOrAbsolute);
+			// Merge order matters: for a duplicate key, a dictionary merged later overrides the
+			// ones before it.
+			window.Resources.MergedDictionaries.Add(item);
+			window.Resources.MergedDictionaries.Add(item2);
+			window.Resources.MergedDictionaries.Add(item3);
+			window.Resources.MergedDictionaries.Add(item4);
+			window.Resources.MergedDictionaries.Add(item5);
+			window.Resources.MergedDictionaries.Add(item6);
+			window.Resources.MergedDictionaries.Add(item7);
+			window.Resources.MergedDictionaries.Add(item8);
+			window.Resources.MergedDictionaries.Add(item9);
+			window.Resources.MergedDictionaries.Add(item10);
+		}
+		/// <summary>
+		/// Merges only the truss member mark templates, for windows that need that tab alone.
+		/// </summary>
+		public static void SetTrussNumberingTemplateDictionaries(TreeConfigMainWindow window)
+		{
+			ResourceDictionary item = new ResourceDictionary
+			{
+				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\TrussRT\\TrussMemberMark\\View\\TrussMemberMarkTabTemplates.xaml", UriKind.RelativeOrAbsolute)
+			};
+			window.Resources.MergedDictionaries.Add(item);
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace ObvoTra.Wpf.Styles
+{
+   internal class DarkTheme : IThemeResources
+   {
+   }
+}

@@ -1,0 +1,8 @@
+namespace ObvoTra.Wpf.Styles
+{
+   internal enum ThemeType
+   {
+      Light,
+      Dark
+   }
+}

@@ -1,0 +1,130 @@
+// Stand-in for the Revit API (Autodesk.Revit.DB elements): Revit is a host program that cannot be had
+// here. Elements carry their data as plain values; a Document holds them by id.
+using System;
+using System.Collections.Generic;
+
+namespace Autodesk.Revit.DB
+{
+    public class ElementId : IEquatable<ElementId>
+    {
+        public static readonly ElementId InvalidElementId = new ElementId(-1L);
+
+        public ElementId(long id)
+        {
+            Value = id;
+        }
+
+        public ElementId(int id) : this((long)id) { }
+
+        public long Value { get; }
+        public int IntegerValue => (int)Value;
+
+        public bool Equals(ElementId other) => other is object && other.Value == Value;
+        public override bool Equals(object obj) => Equals(obj as ElementId);
+        public override int GetHashCode() => Value.GetHashCode();
+        public override string ToString() => Value.ToString();
+        public static bool operator ==(ElementId a, ElementId b) => a is null ? b is null : a.Equals(b);
+        public static bool operator !=(ElementId a, ElementId b) => !(a == b);
+    }
+
+    public class Category
+    {
+        public Category(ElementId id, string name)
+        {
+            Id = id;
+            Name = name;
+        }
+
+        public ElementId Id { get; }
+        public string Name { get; }
+    }
+
+    public class Element
+    {
+        public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
+        public string UniqueId { get; internal set; }
+        public Document Document { get; internal set; }
+        public virtual string Name { get; set; } = "";
+        public Category Category { get; set; }
+    }
+
+    public class ElementType : Element
+    {
+    }
+
+    public class Material : Element
+    {
+    }
+
+    public class FamilySymbol : ElementType
+    {
+    }
+
+    public class Dimension : Element
+    {
+    }
+
+    public class CompoundStructureLayer
+    {
+        public CompoundStructureLayer(double width, ElementId materialId)
+        {
+            Width = width;
+            MaterialId = materialId;
+        }
+
+        public double Width { get; set; }
+        public ElementId MaterialId { get; set; }
+    }
+
+    public class CompoundStructure
+    {
+        private readonly List<CompoundStructureLayer> _layers;
+
+        private CompoundStructure(IList<CompoundStructureLayer> layers)
+        {
+            _layers = new List<CompoundStructureLayer>(layers);
+        }
+
+        /// <summary>Layers from the exterior to the interior.</summary>
+        public static CompoundStructure CreateSimpleCompoundStructure(IList<CompoundStructureLayer> layers) => new CompoundStructure(layers);
+
+        public IList<CompoundStructureLayer> GetLayers() => new List<CompoundStructureLayer>(_layers);
+    }
+
+    public class HostObjAttributes : ElementType
+    {
+        private CompoundStructure _structure;
+
+        public CompoundStructure GetCompoundStructure() => _structure;
+        public void SetCompoundStructure(CompoundStructure structure) => _structure = structure;
+    }
+
+    public class WallType : HostObjAttributes
+    {
+    }
+
+    public class Wall : Element
+    {
+        public WallType WallType { get; set; }
+    }
+
+    public enum StorageType
+    {
+        None,
+        Integer,
+        Double,
+        String,
+        ElementId
+    }
+
+    [Flags]
+    public enum TextAlignFlags
+    {
+        TEF_ALIGN_TOP = 0,
+        TEF_ALIGN_LEFT = 0,
+        TEF_ALIGN_BOTTOM = 1,
+        TEF_ALIGN_CENTER = 2,
+        TEF_ALIGN_RIGHT = 4,
+        TEF_ALIGN_MIDDLE = 8
+    }
+}

@@ -35,17 +35,61 @@ namespace Autodesk.Revit.DB
             Name = name;
         }
 
+        public Category(BuiltInCategory category) : this(new ElementId((long)category), category.ToString())
+        {
+        }
+
         public ElementId Id { get; }
         public string Name { get; }
     }
 
     public class Element
     {
+        private readonly Dictionary<BuiltInParameter, Parameter> _parameters = new Dictionary<BuiltInParameter, Parameter>();
+
         public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
         public string UniqueId { get; internal set; }
         public Document Document { get; internal set; }
         public virtual string Name { get; set; } = "";
         public Category Category { get; set; }
+
+        /// <summary>The element's parameter; the stand-in gives every element every parameter, empty until set.</summary>
+        public Parameter get_Parameter(BuiltInParameter parameterId)
+        {
+            if (!_parameters.TryGetValue(parameterId, out var parameter))
+            {
+                parameter = new Parameter();
+                _parameters[parameterId] = parameter;
+            }
+            return parameter;
+        }
+    }
+
+    public class Parameter
+    {
+        private string _value;
+
+        public string AsString() => _value;
+
+        public bool Set(string value)
+        {
+            _value = value;
+            return true;
+        }
+    }
+
+    public enum BuiltInParameter
+    {
+        RBS_SYSTEM_CLASSIFICATION_PARAM = -1140325
+    }
+
+    public enum BuiltInCategory
+    {
+        OST_DuctCurves = -2008000,
+        OST_PipeCurves = -2008044,
+        OST_CableTray = -2008130,
+        OST_Conduit = -2008132,
+        OST_StructuralFraming = -2001320
     }
 
     public class ElementType : Element

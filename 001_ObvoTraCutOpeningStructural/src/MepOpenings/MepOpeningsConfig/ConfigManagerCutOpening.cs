@@ -32,7 +32,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig
         /// </summary>
         public static string GetConfigurationsFolderPath()
         {
-            return Path.Combine(AppDomainUtils.ApplicationData.GetApplicationDataAndToolFolder(),
+            return Path.Combine(Utilities.AppDomainUtils.ApplicationData.GetApplicationDataAndToolFolder(),
                                 "Configurations");
         }
 

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using ObvoTra.CutOpening.Structural.DTOs;
+using ObvoTra.CutOpening.Structural.Enums;
+using ObvoTra.CutOpening.Structural.Models.CuttingElements;
+
+namespace ObvoTra.CutOpening.Structural.Models.Pair
+{
+    /// <summary>
+    /// A clash of a cutting element with its host, and the opening made for it; sizes are in feet.
+    /// </summary>
+    public class ElementPair
+    {
+        public string PairGuid { get; set; } = Guid.NewGuid().ToString();
+        public CuttingElement CuttingElement { get; set; } = new CuttingElement();
+        public ElementForm ElementForm { get; set; }
+
+        /// <summary>
+        /// The pairs joined into this one's opening.
+        /// </summary>
+        public List<ElementPair> SubElementPairs { get; set; } = new List<ElementPair>();
+
+        public string MarkingValue { get; set; }
+        public ElevationReference ElevationReference { get; set; }
+
+        /// <summary>
+        /// True when the cutting element passes through the whole host.
+        /// </summary>
+        public bool FullIntersect { get; set; }
+
+        public double DepthOffset { get; set; }
+        public double CutOffset { get; set; }
+        public JoineryData JoinerySettings { get; set; }
+        public string ProcessedByConfigName { get; set; }
+        public ExcludeCategory ExcludeCategory { get; set; }
+        public ExcludeReason ExcludeReason { get; set; }
+        public string ExcludeErrorMessage { get; set; }
+    }
+}

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using ObvoTra.CommonControls.HelperClasses;
+using ObvoTra.CutOpening.Mui;
 using ObvoTra.Licensing;
 using ObvoTra.Revit.Extentions.Common.Controls;
 using ObvoTra.Revit.Extentions.Common.Controls.SortMarkClasses.HellperClasses;
@@ -92,6 +93,8 @@ namespace ObvoTra.Tests.Libraries
             Assert.Equal("[Length mm]", new LocalizedAttributeSplitExtensions("labelLength", "Length", "[", " mm]").Description);
             Assert.Equal("Length", new LocalizedAttributeSplitExtensions("labelLength", "Length").Description);
             Assert.Equal("Browser", SmartBrowserMui.GetString("labelBrowser", "Browser"));
+            Assert.Equal("Openings Configuration", CutOpeningMui.GetString("cOpeningsConfiguration"));
+            Assert.Equal("Ducts", CutOpeningMui.GetString("globalCaptionDucts", "Ducts"));
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 // Stand-in for the Revit API (Autodesk.Revit.DB.Document and its collector): Revit is a host program
 // that cannot be had here. A document keeps its elements in memory by id.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -11,8 +10,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly Dictionary<long, Element> _elements = new Dictionary<long, Element>();
         private long _nextId = 1;
-
-        public string Title { get; set; } = "Project";
 
         /// <summary>Adds an element to the document, giving it the next free id.</summary>
         public T AddElement<T>(T element) where T : Element
@@ -29,7 +26,7 @@ namespace Autodesk.Revit.DB
         internal IEnumerable<Element> Elements => _elements.Values;
     }
 
-    public class FilteredElementCollector : IEnumerable<Element>
+    public class FilteredElementCollector
     {
         private IEnumerable<Element> _elements;
 
@@ -45,8 +42,5 @@ namespace Autodesk.Revit.DB
         }
 
         public IList<Element> ToElements() => _elements.ToList();
-
-        public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

@@ -14,10 +14,7 @@ namespace Autodesk.Revit.DB
             Value = id;
         }
 
-        public ElementId(int id) : this((long)id) { }
-
         public long Value { get; }
-        public int IntegerValue => (int)Value;
 
         public bool Equals(ElementId other) => other is object && other.Value == Value;
         public override bool Equals(object obj) => Equals(obj as ElementId);
@@ -110,14 +107,12 @@ namespace Autodesk.Revit.DB
 
     public class CompoundStructureLayer
     {
-        public CompoundStructureLayer(double width, ElementId materialId)
+        public CompoundStructureLayer(ElementId materialId)
         {
-            Width = width;
             MaterialId = materialId;
         }
 
-        public double Width { get; set; }
-        public ElementId MaterialId { get; set; }
+        public ElementId MaterialId { get; }
     }
 
     public class CompoundStructure

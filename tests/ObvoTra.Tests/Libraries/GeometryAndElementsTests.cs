@@ -67,10 +67,10 @@ namespace ObvoTra.Tests.Libraries
             var type = doc.AddElement(new WallType());
             type.SetCompoundStructure(CompoundStructure.CreateSimpleCompoundStructure(new List<CompoundStructureLayer>
             {
-                new CompoundStructureLayer(0.3, brick.Id),
-                new CompoundStructureLayer(0.1, insulation.Id),
-                new CompoundStructureLayer(0.05, plaster.Id),
-                new CompoundStructureLayer(0.01, ElementId.InvalidElementId),
+                new CompoundStructureLayer(brick.Id),
+                new CompoundStructureLayer(insulation.Id),
+                new CompoundStructureLayer(plaster.Id),
+                new CompoundStructureLayer(ElementId.InvalidElementId),
             }));
             var wall = doc.AddElement(new Wall { WallType = type });
             long interiorId = 0, exteriorId = 0;

@@ -1,3 +1,4 @@
+using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 
 namespace ObvoTra.ElementExtentions
@@ -13,5 +14,13 @@ namespace ObvoTra.ElementExtentions
         }
 
         public UIApplication UiApp { get; }
+
+        public UIDocument UiDoc => UiApp.ActiveUIDocument;
+
+        public UIDocument ActiveUiDocument => UiApp.ActiveUIDocument;
+
+        public Document Doc => UiDoc.Document;
+
+        public Document CurrentProjectDocument => UiDoc.Document;
     }
 }

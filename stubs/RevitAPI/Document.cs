@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class Document
+    public partial class Document
     {
         private readonly Dictionary<long, Element> _elements = new Dictionary<long, Element>();
         private long _nextId = 1;
@@ -26,7 +26,7 @@ namespace Autodesk.Revit.DB
         internal IEnumerable<Element> Elements => _elements.Values;
     }
 
-    public class FilteredElementCollector
+    public partial class FilteredElementCollector
     {
         private IEnumerable<Element> _elements;
 

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
 {
-    public class ElementId : IEquatable<ElementId>
+    public partial class ElementId : IEquatable<ElementId>
     {
         public static readonly ElementId InvalidElementId = new ElementId(-1L);
 
@@ -24,7 +24,7 @@ namespace Autodesk.Revit.DB
         public static bool operator !=(ElementId a, ElementId b) => !(a == b);
     }
 
-    public class Category
+    public partial class Category
     {
         public Category(ElementId id, string name)
         {
@@ -40,7 +40,7 @@ namespace Autodesk.Revit.DB
         public string Name { get; }
     }
 
-    public class Element
+    public partial class Element
     {
         private readonly Dictionary<BuiltInParameter, Parameter> _parameters = new Dictionary<BuiltInParameter, Parameter>();
 
@@ -62,7 +62,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Parameter
+    public partial class Parameter
     {
         private string _value;
 
@@ -89,23 +89,23 @@ namespace Autodesk.Revit.DB
         OST_StructuralFraming = -2001320
     }
 
-    public class ElementType : Element
+    public partial class ElementType : Element
     {
     }
 
-    public class Material : Element
+    public partial class Material : Element
     {
     }
 
-    public class FamilySymbol : ElementType
+    public partial class FamilySymbol : ElementType
     {
     }
 
-    public class Dimension : Element
+    public partial class Dimension : Element
     {
     }
 
-    public class CompoundStructureLayer
+    public partial class CompoundStructureLayer
     {
         public CompoundStructureLayer(ElementId materialId)
         {
@@ -115,7 +115,7 @@ namespace Autodesk.Revit.DB
         public ElementId MaterialId { get; }
     }
 
-    public class CompoundStructure
+    public partial class CompoundStructure
     {
         private readonly List<CompoundStructureLayer> _layers;
 
@@ -130,7 +130,7 @@ namespace Autodesk.Revit.DB
         public IList<CompoundStructureLayer> GetLayers() => new List<CompoundStructureLayer>(_layers);
     }
 
-    public class HostObjAttributes : ElementType
+    public partial class HostObjAttributes : ElementType
     {
         private CompoundStructure _structure;
 
@@ -138,11 +138,11 @@ namespace Autodesk.Revit.DB
         public void SetCompoundStructure(CompoundStructure structure) => _structure = structure;
     }
 
-    public class WallType : HostObjAttributes
+    public partial class WallType : HostObjAttributes
     {
     }
 
-    public class Wall : Element
+    public partial class Wall : Element
     {
         public WallType WallType { get; set; }
     }

@@ -5,7 +5,7 @@ using System;
 namespace Autodesk.Revit.DB
 {
     /// <summary>A point or vector in feet.</summary>
-    public class XYZ
+    public partial class XYZ
     {
         public XYZ(double x, double y, double z)
         {
@@ -30,7 +30,7 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>A curve known by its two end points.</summary>
-    public abstract class Curve : GeometryObject
+    public abstract partial class Curve : GeometryObject
     {
         protected readonly XYZ[] EndPoints;
 
@@ -43,7 +43,7 @@ namespace Autodesk.Revit.DB
         public XYZ GetEndPoint(int index) => EndPoints[index];
     }
 
-    public class Line : Curve
+    public partial class Line : Curve
     {
         private Line(XYZ start, XYZ end) : base(start, end) { }
 
@@ -57,11 +57,11 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class GeometryObject
+    public partial class GeometryObject
     {
     }
 
-    public class Plane : GeometryObject
+    public partial class Plane : GeometryObject
     {
     }
 }

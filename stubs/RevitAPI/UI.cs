@@ -5,7 +5,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.UI
 {
-    public class UIApplication
+    public partial class UIApplication
     {
         public UIApplication(Document document)
         {
@@ -15,7 +15,7 @@ namespace Autodesk.Revit.UI
         public UIDocument ActiveUIDocument { get; }
     }
 
-    public class UIDocument
+    public partial class UIDocument
     {
         public UIDocument(Document document)
         {

@@ -12,7 +12,7 @@ namespace ObvoTra.Tests.Libraries
     public class GeometryAndElementsTests
     {
         [Fact]
-        public void LineComparer_EqualLinesCompareAndHashEqual_ReversedDoNot()
+        public void LineComparer_EqualAndReversedLinesCompareEqual_OtherLineDoesNot()
         {
             var comparer = new LineComparer();
             var line = Line.CreateBound(new XYZ(0, 0, 0), new XYZ(10, 0, 0));
@@ -21,7 +21,8 @@ namespace ObvoTra.Tests.Libraries
 
             Assert.True(comparer.Equals(line, same));
             Assert.Equal(comparer.GetHashCode(line), comparer.GetHashCode(same));
-            Assert.False(comparer.Equals(line, reversed));
+            Assert.True(comparer.Equals(line, reversed));
+            Assert.False(comparer.Equals(line, Line.CreateBound(new XYZ(0, 0, 0), new XYZ(0, 10, 0))));
             Assert.Single(new[] { line, same }.Distinct(comparer));
         }
 

@@ -86,7 +86,8 @@ namespace Autodesk.Revit.DB
         OST_PipeCurves = -2008044,
         OST_CableTray = -2008130,
         OST_Conduit = -2008132,
-        OST_StructuralFraming = -2001320
+        OST_StructuralFraming = -2001320,
+        OST_StructuralColumns = -2001330
     }
 
     public partial class ElementType : Element

@@ -3,6 +3,7 @@ using Autodesk.Revit.DB;
 
 using ObvoTra.Revit.FramingExtensions4D.Classes.Framing.FramingServices;
 using ObvoTra.Revit.FramingExtensions4D.Classes.DataClasses;
+using DefaultConfig = ObvoTra.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig;
 
 
 

@@ -3,6 +3,7 @@ using Autodesk.Revit.DB.Structure;
 using System.Windows;
 using System.Windows.Interop;
 using ObvoTra.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig;
+using Config = ObvoTra.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Config;
 using ObvoTra.Revit.FramingExtensions4D.Classes.Utils;
 using ObvoTra.Revit.FramingExtensions4D.FrameHost.HostObjAttributes;
 using System.Xml.Serialization;

@@ -1,6 +1,7 @@
 using Autodesk.Revit.DB.Structure;
 using System.Xml.Serialization;
 using ObvoTra.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig;
+using Config = ObvoTra.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Config;
 
 namespace Ac.Revit.Framing4D.UI.ViewModels
 {

@@ -52,10 +52,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         {
             GUID = builder.Guid;
             SchemaName = builder.SchemaName;
-            VendorId = builder.VendorId;
-            Documentation = builder.Documentation;
-            ReadAccessLevel = builder.ReadAccessLevel;
-            WriteAccessLevel = builder.WriteAccessLevel;
             foreach (var field in builder.Fields)
             {
                 _fields[field.FieldName] = field;
@@ -64,10 +60,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public Guid GUID { get; }
         public string SchemaName { get; }
-        public string VendorId { get; }
-        public string Documentation { get; }
-        public AccessLevel ReadAccessLevel { get; }
-        public AccessLevel WriteAccessLevel { get; }
 
         public Field GetField(string fieldName) => _fields.TryGetValue(fieldName, out var field) ? field : null;
 

@@ -1,4 +1,41 @@
-// Namespaces that the code imports and that hold nothing yet.
-namespace ObvoTra.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Details.CustomSettings
-{
-}
+// Namespaces that files of ObvoTra.Revit.FramingExtensions4D import and that hold nothing they call.
+namespace Autodesk.Revit.Attributes { }
+namespace Autodesk.Revit.DB.Visual { }
+namespace ObvoTra.Geometry.Quark.Modelling.MathematicalModels { }
+namespace ObvoTra.Geometry.Quark.Modelling.Void { }
+namespace ObvoTra.Geometry.Quark.V.V3 { }
+namespace ObvoTra.Geometry.Starter.Geom3D.Polygon3.Boolean { }
+namespace ObvoTra.Geometry.Starter.Geom3D.Polyline3.Boolean { }
+namespace ObvoTra.Geometry.Starter.GeometrySchema { }
+namespace ObvoTra.Geometry.Starter.Plane { }
+namespace ObvoTra.Geometry.Starter.Regulation { }
+namespace ObvoTra.GeometryAnalyzer.HostObjects.Classes.GeometryInfos.AnalyticalModel { }
+namespace ObvoTra.GeometryAnalyzer.HostObjects.Classes.PartElements.Extensions { }
+namespace ObvoTra.GeometryAnalyzer.HostObjects.Classes.StructuralElements.Enums { }
+namespace ObvoTra.GeometryAnalyzer.HostObjects.Classes.StructuralElements.Extensions { }
+namespace ObvoTra.GeometryAnalyzer.Presentational { }
+namespace ObvoTra.CompoundStructureExtensions.Enums { }
+namespace ObvoTra.Revit.MenuBuilder { }
+namespace ObvoTra.Revit.Extentions.RevitInteractorCreator { }
+namespace ObvoTra.Revit.FramingExtensions4D.MyUtilities { }
+namespace ObvoTra.Revit.FramingExtensions4D.Unclassed { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Mark { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.ElementAction.FramingElementAction.ElementAxis { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Framing.Apply.MouseRectTool { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Framing.Apply.Niche { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Framing.FramingLayering { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Framing.Update.Ridges.MiddleStudRidge.Model { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.FramingIntersections.FramingCrossSections { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Joins.CustomFramingJoins.Details.JointBasedTrim { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Joins.CustomFramingJoins.Service { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Joins.GeneralFramingJoins.Connections { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.LayoutAnalyze.Layouters { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.VectorPictures.CreateFittingPlane { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Visions.Graphics.DirectContexts.Simple { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Worksharing.CapturingFramingElements { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Worksharing.FindHorizontalElement { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Worksharing.Standards.FramingJoins { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Worksharing.Standards.MiddleStudRidgeJoins { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Worksharing.Standards.PanelInnerTrimmerStudBlockJoins { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Worksharing.Standards.PurlinBlockJoins { }
+namespace ObvoTra.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Details.CustomSettings { }

@@ -5,7 +5,7 @@ using ObvoTra.CutOpening.Structural.Models.CuttingElements;
 
 namespace ObvoTra.CutOpening.Structural
 {
-    public static class GlobalParametersOpenings
+    public static partial class GlobalParametersOpenings
     {
         /// <summary>
         /// The settings category of a cutting element: ducts by their form, pipes by their system

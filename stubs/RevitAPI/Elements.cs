@@ -77,7 +77,8 @@ namespace Autodesk.Revit.DB
 
     public enum BuiltInParameter
     {
-        RBS_SYSTEM_CLASSIFICATION_PARAM = -1140325
+        RBS_SYSTEM_CLASSIFICATION_PARAM = -1140325,
+        ALL_MODEL_MARK = -1001203
     }
 
     public enum BuiltInCategory
@@ -86,7 +87,9 @@ namespace Autodesk.Revit.DB
         OST_PipeCurves = -2008044,
         OST_CableTray = -2008130,
         OST_Conduit = -2008132,
-        OST_StructuralFraming = -2001320
+        OST_StructuralFraming = -2001320,
+        OST_Walls = -2000011,
+        OST_Floors = -2000032
     }
 
     public partial class ElementType : Element

@@ -14,6 +14,11 @@ namespace ObvoTra.CutOpening.Structural.Models.CuttingElements
         public bool IsIFCElement { get; set; }
 
         /// <summary>
+        /// Id of the element in the document.
+        /// </summary>
+        public long Id { get; set; }
+
+        /// <summary>
         /// The element in the model; null when it is not found there.
         /// </summary>
         [XmlIgnore]

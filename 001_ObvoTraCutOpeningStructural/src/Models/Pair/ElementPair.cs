@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Xml.Serialization;
+using Autodesk.Revit.DB;
+using ObvoTra.CutOpening.Domain.Enums;
 using ObvoTra.CutOpening.Structural.DTOs;
 using ObvoTra.CutOpening.Structural.Enums;
 using ObvoTra.CutOpening.Structural.Models.CuttingElements;
@@ -13,6 +16,21 @@ namespace ObvoTra.CutOpening.Structural.Models.Pair
     {
         public string PairGuid { get; set; } = Guid.NewGuid().ToString();
         public CuttingElement CuttingElement { get; set; } = new CuttingElement();
+        public HostElement HostElement { get; set; } = new HostElement();
+
+        /// <summary>
+        /// Id of the opening instance in the document; 0 while there is none.
+        /// </summary>
+        public long OpeningId { get; set; }
+
+        /// <summary>
+        /// The opening instance in the model; null when there is none.
+        /// </summary>
+        [XmlIgnore]
+        public Element oElement { get; set; }
+
+        public ElementChangeType PairStateType { get; set; }
+        public OpeningSizeType OpeningDimensionsType { get; set; }
         public ElementForm ElementForm { get; set; }
 
         /// <summary>

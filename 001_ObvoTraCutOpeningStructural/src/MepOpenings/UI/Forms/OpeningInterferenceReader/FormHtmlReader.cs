@@ -30,7 +30,6 @@ using ObvoTra.Revit.Extentions.BIDGUI.Utils.DataGridHelper;
 using ObvoTra.Common.Excecutors.AppDomainBasedStatic;
 using ObvoTra.Revit.Extentions.Application;
 using ObvoTra.CutOpening.Structural.MepOpenings.Excecutors.Ui;
-using FlexibleMessageBox = ObvoTra.Utilities.Dialogs.FlexibleMessageBox;
 using ObvoTra.Common.ApplicationData;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.ReportGenerator;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.Pair;
@@ -150,7 +149,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
                 {
                     try
                     {
-                        AppDomainUtils.ApplicationData.SerializeXml(new ElementPairCollection(recoveredElementPairs),
+                        Utilities.AppDomainUtils.ApplicationData.SerializeXmlWithPath(new ElementPairCollection(recoveredElementPairs),
                             saveFileDialog.FileName);
 
                         this.MaximizeBox = true;
@@ -160,7 +159,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
                         MessageBox.Show(
                             string.Format(CutOpeningMui.GetString("messageSaveSuccessful"),
                                 saveFileDialog.FileName.ToString()),
-                            AppDomainUtils.ConfigAppDomain.GetComponentName(), MessageBoxButtons.OK,
+                            Utilities.AppDomainUtils.ConfigAppDomain.GetComponentName(), MessageBoxButtons.OK,
                             MessageBoxIcon.Asterisk);
                     }
                     catch (Exception ex)
@@ -169,7 +168,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
 
                         Thread.Sleep(100);
 
-                        MessageBox.Show(ex.Message, AppDomainUtils.ConfigAppDomain.GetComponentName(),
+                        MessageBox.Show(ex.Message, Utilities.AppDomainUtils.ConfigAppDomain.GetComponentName(),
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }

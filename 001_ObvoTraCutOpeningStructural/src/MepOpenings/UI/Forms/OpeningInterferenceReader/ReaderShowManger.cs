@@ -265,7 +265,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
                     }
                 }
                 else if (FormDialogType == ObvoTra.Global.FormDialogType.Modeless
-                        && !FormUtilities.CheckIfFormIsAlreadyOpenAndBringToFron("FormReader"))
+                        && !FormUtilities.CheckIfFormIsAlreadyOpenAndBringToFron(GlobalParametersOpenings.FormNameReadElementsModless))
                 {
                     formHtmlReader.bidData.ButtonCancel.Text = CutOpeningMui.GetString("buttonClose");
                     _coCore.DocH.UiApp.Idling += revitApp_Idling;

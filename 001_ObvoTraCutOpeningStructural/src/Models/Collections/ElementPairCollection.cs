@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.ExtensibleStorage;
+using ObvoTra.CutOpening.Structural.Models.Pair;
+using ObvoTra.ElementExtentions;
+
+namespace ObvoTra.CutOpening.Structural.Models.Collections
+{
+    /// <summary>
+    /// The pairs of openings as one XML document: the file the reader saves and insert/modify reads, and
+    /// the pairs stored in the Revit document (on its project information, in extensible storage).
+    /// </summary>
+    public class ElementPairCollection
+    {
+        private static readonly Guid SchemaGuid = new Guid("5A0C7B52-31E4-4F0A-9C5D-6B2E8F1D3A47");
+        private const string FieldName = "ElementPairs";
+
+        public ElementPairCollection()
+        {
+        }
+
+        public ElementPairCollection(List<ElementPair> elementPairs)
+        {
+            ElementPairs = elementPairs;
+        }
+
+        public List<ElementPair> ElementPairs { get; set; } = new List<ElementPair>();
+
+        /// <summary>
+        /// The pairs stored in the document, without their elements resolved; empty when none are stored.
+        /// </summary>
+        public static List<ElementPair> ExtractExistingPairsFromDocument(DocumentContainer docH)
+        {
+            var schema = Schema.Lookup(SchemaGuid);
+            var entity = schema == null ? null : docH.CurrentProjectDocument.ProjectInformation.GetEntity(schema);
+            string xml = entity != null && entity.IsValid() ? entity.Get<string>(FieldName) : null;
+            if (string.IsNullOrEmpty(xml))
+            {
+                return new List<ElementPair>();
+            }
+            using (var reader = new StringReader(xml))
+            {
+                return ((ElementPairCollection)new XmlSerializer(typeof(ElementPairCollection)).Deserialize(reader)).ElementPairs;
+            }
+        }
+
+        /// <summary>
+        /// Stores the pairs in the document in place of the ones stored before.
+        /// </summary>
+        public static void SavePairs(Document doc, List<ElementPair> pairs)
+        {
+            var schema = Schema.Lookup(SchemaGuid);
+            if (schema == null)
+            {
+                var builder = new SchemaBuilder(SchemaGuid);
+                builder.SetSchemaName("ObvoTraElementPairs");
+                builder.AddSimpleField(FieldName, typeof(string));
+                schema = builder.Finish();
+            }
+            using (var writer = new StringWriter())
+            {
+                new XmlSerializer(typeof(ElementPairCollection)).Serialize(writer, new ElementPairCollection(pairs));
+                var entity = new Entity(schema);
+                entity.Set(FieldName, writer.ToString());
+                doc.ProjectInformation.SetEntity(entity);
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System.Diagnostics;
+
+namespace ObvoTra.Utilities.AppDomainUtils
+{
+    /// <summary>
+    /// Settings of the running add-in that its windows share: its name as message box caption and its
+    /// help page.
+    /// </summary>
+    public static class ConfigAppDomain
+    {
+        private static string _componentName = "";
+        private static string _helpUrl = "";
+
+        public static void InitAppDomain(string language, string product, string subProduct, string helpUrl, string componentDisplayName)
+        {
+            _helpUrl = helpUrl;
+        }
+
+        public static void SetComponentName(string componentName)
+        {
+            _componentName = componentName;
+        }
+
+        public static string GetComponentName() => _componentName;
+
+        /// <summary>
+        /// Opens the help page in the browser; nothing when no page is set.
+        /// </summary>
+        public static void ShowHelp()
+        {
+            if (!string.IsNullOrEmpty(_helpUrl))
+            {
+                Process.Start(_helpUrl);
+            }
+        }
+    }
+}

@@ -126,7 +126,7 @@ namespace ObvoTra.Tests.CutOpening
             var timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToList())
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Modal).ToList())
                 {
                     var controls = All(dialog).ToList();
                     var nameBox = controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);

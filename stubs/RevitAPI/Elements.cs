@@ -77,7 +77,8 @@ namespace Autodesk.Revit.DB
 
     public enum BuiltInParameter
     {
-        RBS_SYSTEM_CLASSIFICATION_PARAM = -1140325
+        RBS_SYSTEM_CLASSIFICATION_PARAM = -1140325,
+        ALL_MODEL_MARK = -1001203
     }
 
     public enum BuiltInCategory
@@ -87,7 +88,9 @@ namespace Autodesk.Revit.DB
         OST_CableTray = -2008130,
         OST_Conduit = -2008132,
         OST_StructuralFraming = -2001320,
-        OST_StructuralColumns = -2001330
+        OST_StructuralColumns = -2001330,
+        OST_Walls = -2000011,
+        OST_Floors = -2000032
     }
 
     public partial class ElementType : Element

@@ -19,7 +19,6 @@ namespace ObvoTra.Revit.MenuBuilder { }
 namespace ObvoTra.Revit.Extentions.RevitInteractorCreator { }
 namespace ObvoTra.Revit.FramingExtensions4D.MyUtilities { }
 namespace ObvoTra.Revit.FramingExtensions4D.Unclassed { }
-namespace ObvoTra.Revit.FramingExtensions4D.Classes.Mark { }
 namespace ObvoTra.Revit.FramingExtensions4D.Classes.ElementAction.FramingElementAction.ElementAxis { }
 namespace ObvoTra.Revit.FramingExtensions4D.Classes.Framing.Apply.MouseRectTool { }
 namespace ObvoTra.Revit.FramingExtensions4D.Classes.Framing.Apply.Niche { }
@@ -39,3 +38,9 @@ namespace ObvoTra.Revit.FramingExtensions4D.Classes.Worksharing.Standards.Middle
 namespace ObvoTra.Revit.FramingExtensions4D.Classes.Worksharing.Standards.PanelInnerTrimmerStudBlockJoins { }
 namespace ObvoTra.Revit.FramingExtensions4D.Classes.Worksharing.Standards.PurlinBlockJoins { }
 namespace ObvoTra.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Details.CustomSettings { }
+namespace ObvoTra.Revit.FramingExtensions4D.Classes.Attributes { }
+namespace ObvoTra.Revit.FramingExtensions4D.Forms.ExtensionsPool { }
+namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.MouseMove { }
+namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.RulesAndMaterials { }
+namespace Prism.Commands { }
+namespace ObvoTra.Common.Model { }

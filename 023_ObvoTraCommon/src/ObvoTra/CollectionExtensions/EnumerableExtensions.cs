@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace ObvoTra.CollectionExtensions
@@ -8,5 +9,16 @@ namespace ObvoTra.CollectionExtensions
         /// A list holding only this item.
         /// </summary>
         public static List<T> OfOneExt<T>(this T item) => new List<T> { item };
+
+        /// <summary>
+        /// Runs the action on each item.
+        /// </summary>
+        public static void ForEachExt<T>(this IEnumerable<T> items, Action<T> action)
+        {
+            foreach (var item in items)
+            {
+                action(item);
+            }
+        }
     }
 }

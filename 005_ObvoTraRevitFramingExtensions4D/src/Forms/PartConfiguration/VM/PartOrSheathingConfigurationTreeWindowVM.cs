@@ -766,7 +766,9 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
                             if (mi != null)
                             {
                             
-                                if (mi.GetType() == typeof(PartConfigurationVM) || mi.GetType() == typeof(SheathingConfigurationVM))
+                                // The method's parameter decides which configuration it takes.
+                                var parameterType = mi.GetParameters()[0].ParameterType;
+                                if (parameterType == typeof(PartConfigurationVM) || parameterType == typeof(SheathingConfigurationVM))
                                 {
                                     mi.Invoke(item2, new object[] { this.EffectiveConfigurationVm });
                                 }

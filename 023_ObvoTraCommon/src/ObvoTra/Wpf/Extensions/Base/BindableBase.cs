@@ -21,8 +21,16 @@ namespace ObvoTra.Wpf.Extensions.Base
                 return false;
             }
             field = value;
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            OnPropertyChanged(propertyName);
             return true;
+        }
+
+        /// <summary>
+        /// Raises PropertyChanged for the property, the caller's name when none is given.
+        /// </summary>
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Xml.Serialization;
 using ObvoTra.Repository.Configuration;
 using ObvoTra.Utilities.AppDomainUtils;
 using ObvoTra.Wpf.Extensions.Base;
@@ -45,7 +44,6 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
         /// <summary>
         /// Name of this kind's folder in the data folder.
         /// </summary>
-        [XmlIgnore]
         protected abstract string FolderName { get; }
 
         /// <summary>

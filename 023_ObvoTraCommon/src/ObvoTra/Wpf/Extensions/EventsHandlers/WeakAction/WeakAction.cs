@@ -5,31 +5,24 @@ namespace ObvoTra.Wpf.Extensions.EventsHandlers.WeakAction
 {
     /// <summary>
     /// An action that holds its target weakly, so a view model handing it to a view is not kept alive by
-    /// it; with keepTargetAlive the target is held strongly.
+    /// it; with keepTargetAlive (or a static method) the delegate, and so its target, is held as given.
     /// </summary>
     public class WeakAction<T>
     {
         private readonly Action<T> _staticAction;
         private readonly MethodInfo _method;
         private readonly WeakReference _target;
-        private readonly object _keptTarget;
 
         public WeakAction(Action<T> action, bool keepTargetAlive = false)
         {
             if (action.Target == null || keepTargetAlive)
             {
                 _staticAction = action;
-                _keptTarget = action.Target;
                 return;
             }
             _method = action.Method;
             _target = new WeakReference(action.Target);
         }
-
-        /// <summary>
-        /// False once the target was collected.
-        /// </summary>
-        public bool IsAlive => _staticAction != null || _target.IsAlive;
 
         /// <summary>
         /// Runs the action with the parameter, unless its target was collected.
@@ -58,14 +51,12 @@ namespace ObvoTra.Wpf.Extensions.EventsHandlers.WeakAction
         private readonly Func<TResult> _staticFunc;
         private readonly MethodInfo _method;
         private readonly WeakReference _target;
-        private readonly object _keptTarget;
 
         public WeakFunc(Func<TResult> func, bool keepTargetAlive = false)
         {
             if (func.Target == null || keepTargetAlive)
             {
                 _staticFunc = func;
-                _keptTarget = func.Target;
                 return;
             }
             _method = func.Method;

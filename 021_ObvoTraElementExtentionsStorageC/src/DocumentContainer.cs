@@ -13,6 +13,13 @@ namespace ObvoTra.ElementExtentions
             UiApp = uiApp;
         }
 
+        /// <summary>
+        /// The two flags are taken as the callers give them; the container works on the active document either way.
+        /// </summary>
+        public DocumentContainer(UIApplication uiApp, bool useLinkedDocuments, bool useActiveDocument) : this(uiApp)
+        {
+        }
+
         public UIApplication UiApp { get; }
 
         public UIDocument UiDoc => UiApp.ActiveUIDocument;

@@ -13,5 +13,24 @@ namespace ObvoTra.Licensing
             checkSoftwarePotentialLicencing?.Invoke();
             return LicensingService.LicenceServer.IsLicenceValid(typeof(Licenses).Assembly.GetName().Name);
         }
+
+        /// <summary>
+        /// Runs the tool only when the licence is valid.
+        /// </summary>
+        public static void LaunchProtectedTool(System.Action tool)
+        {
+            LicencingValidation.StartIfValid(tool, null);
+        }
+
+        /// <summary>
+        /// Stops the Pro edition's path when the service refuses the CutOpening Pro licence.
+        /// </summary>
+        public static void CheckForCutOpeningProLicense()
+        {
+            if (!LicensingService.LicenceServer.IsLicenceValid("CutOpeningPro"))
+            {
+                throw new System.UnauthorizedAccessException("The CutOpening Pro licence is not valid.");
+            }
+        }
     }
 }

@@ -1,5 +1,4 @@
 // Namespaces that files of ObvoTra.Revit.FramingExtensions4D import and that hold nothing they call.
-namespace Autodesk.Revit.Attributes { }
 namespace Autodesk.Revit.DB.Visual { }
 namespace ObvoTra.Geometry.Quark.Modelling.MathematicalModels { }
 namespace ObvoTra.Geometry.Quark.Modelling.Void { }

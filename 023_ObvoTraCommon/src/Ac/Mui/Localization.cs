@@ -14,7 +14,16 @@ namespace Ac.Mui
         /// <summary>
         /// Two-letter code of the user interface language, e.g. "en".
         /// </summary>
-        public static string Language => CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+        public static string Language
+        {
+            get => CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+            set => CultureInfo.CurrentUICulture = new CultureInfo(value);
+        }
+
+        /// <summary>
+        /// In debug mode every lookup gives its key, so the keys can be seen on the screens.
+        /// </summary>
+        public static bool DebugMode { get; set; }
 
         /// <summary>
         /// Looks the key up in the strings resource of the given assembly. The text is formatted with
@@ -23,6 +32,10 @@ namespace Ac.Mui
         /// </summary>
         public static string GetString(Assembly assembly, string mlCode, string defaultValue, object[] args = null, bool keyAsDefault = false, bool ignoreCase = false)
         {
+            if (DebugMode)
+            {
+                return mlCode;
+            }
             string text = null;
             try
             {

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace ObvoTra.Utilities.AppDomainUtils
 {
@@ -10,6 +12,27 @@ namespace ObvoTra.Utilities.AppDomainUtils
     {
         private static string _componentName = "";
         private static string _helpUrl = "";
+        private static string _componentLibraryPath = "";
+        private static readonly Dictionary<string, string> Values = new Dictionary<string, string>();
+
+        /// <summary>
+        /// The language of the user's system, or the default when the system gives none.
+        /// </summary>
+        public static string GetDesiredLanguage(string defaultLanguage)
+        {
+            string language = CultureInfo.InstalledUICulture.TwoLetterISOLanguageName;
+            return string.IsNullOrEmpty(language) || language == CultureInfo.InvariantCulture.TwoLetterISOLanguageName ? defaultLanguage : language;
+        }
+
+        public static void SetComponentLibaryPath(string componentLibraryPath)
+        {
+            _componentLibraryPath = componentLibraryPath;
+        }
+
+        public static void SetValue(string key, string value)
+        {
+            Values[key] = value;
+        }
 
         public static void InitAppDomain(string language, string product, string subProduct, string helpUrl, string componentDisplayName)
         {

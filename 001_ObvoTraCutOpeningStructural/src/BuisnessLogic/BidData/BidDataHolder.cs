@@ -56,13 +56,19 @@ namespace ObvoTra.CutOpening.Structural.BuisnessLogic.BidData
         /// </summary>
         public Func<string, bool> CollectedParametersFiltering { get; set; }
 
-        public void BuildTable()
+        public void BuildTable() => BuildTable(true, true);
+
+        /// <summary>
+        /// The table with the hidden columns and the additional columns only when asked; a form that adds
+        /// its additional columns itself, with their own value types, leaves them out here.
+        /// </summary>
+        public void BuildTable(bool withHiddenColumns, bool withAdditionalColumns)
         {
             var table = new DataTable();
             var columns = (FormDefaultParameters ?? new List<string>())
                 .Where(name => CollectedParametersFiltering == null || !CollectedParametersFiltering(name))
-                .Concat(AdditionalVisibleColumns ?? new List<string>())
-                .Concat(HiddenColumns ?? new List<string>())
+                .Concat(withAdditionalColumns ? AdditionalVisibleColumns ?? new List<string>() : new List<string>())
+                .Concat(withHiddenColumns ? HiddenColumns ?? new List<string>() : new List<string>())
                 .Distinct();
             foreach (string name in columns)
             {

@@ -22,7 +22,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.UC
     /// select-categories buttons below. Cell (0,0) of tableLayoutPanelMainControl is left for the form's
     /// own strip (file selection, legend).
     /// </summary>
-    public class UcBidDataCO : UserControl
+    public partial class UcBidDataCO : UserControl
     {
         public TableLayoutPanel tableLayoutPanelMainControl;
         public SplitContainer splitContainerTreeAndDataGridView;

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -14,5 +15,10 @@ namespace ObvoTra.Utilities
         /// True for a null list or one without items.
         /// </summary>
         public static bool IsNullOrEmptyIList<T>(this IList<T> list) => list == null || list.Count == 0;
+
+        /// <summary>
+        /// True for a null dictionary or one without entries.
+        /// </summary>
+        public static bool IsEmpty(IDictionary dictionary) => dictionary == null || dictionary.Count == 0;
     }
 }

@@ -10,7 +10,7 @@ namespace ObvoTra.Utilities
         /// <summary>
         /// Shows the window with the title, with a Cancel button when the work can be stopped.
         /// </summary>
-        public static void Show(string title, bool canCancel)
+        public static void Show(string title, bool canCancel = false)
         {
             Progress.Show(title);
             if (canCancel)

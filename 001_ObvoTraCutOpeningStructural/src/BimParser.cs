@@ -19,7 +19,7 @@ namespace ObvoTra.CutOpening.Structural
 
         /// <summary>
         /// Sets each pair's cutting element, host and opening to the document's element of that id, or
-        /// null when the document has none.
+        /// null when the document has none; joined pairs' sub-pairs get their cutting element and host.
         /// </summary>
         public void CollectElementsForElementPairs(List<ElementPair> pairs)
         {
@@ -29,7 +29,27 @@ namespace ObvoTra.CutOpening.Structural
                 pair.CuttingElement.oElement = doc.GetElement(new ElementId(pair.CuttingElement.Id));
                 pair.HostElement.oElement = doc.GetElement(new ElementId(pair.HostElement.Id));
                 pair.oElement = pair.OpeningId == 0 ? null : doc.GetElement(new ElementId(pair.OpeningId));
+                foreach (var subPair in pair.SubElementPairs)
+                {
+                    subPair.CuttingElement.oElement = doc.GetElement(new ElementId(subPair.CuttingElement.Id));
+                    subPair.HostElement.oElement = doc.GetElement(new ElementId(subPair.HostElement.Id));
+                }
             }
+        }
+
+        /// <summary>
+        /// The line in the coordinates of the pair's host: a linked host's document is placed by its link,
+        /// so the line is moved back by that placement.
+        /// </summary>
+        public Curve TransformPairLcFunc(ElementPair pair, Line line)
+        {
+            var docInfo = pair.HostElement?.DocInfo;
+            if (docInfo?.LinkTransform == null)
+            {
+                return line;
+            }
+            XYZ offset = docInfo.OfPointInMainDocument(XYZ.Zero);
+            return Line.CreateBound(line.GetEndPoint(0) - offset, line.GetEndPoint(1) - offset);
         }
     }
 }

@@ -30,3 +30,9 @@ namespace ObvoTra.BimCore.XmlTwinning { }
 namespace ObvoTra.CutOpening.Structural.BuisnessLogic.OpeningFilters.OpeningFilters.OpeningHostFilters { }
 namespace ObvoTra.CutOpening.Structural.BuisnessLogic.TableBuilder.Openings { }
 namespace ObvoTra.DataAnalytics { }
+namespace ObvoTra.Common.IO { }
+namespace ObvoTra.Utilities.Mui { }
+namespace ObvoTra.Wpf.Extensions.Primitives { }
+namespace ObvoTra.Revit.Extentions.BIDGUI.DocumentHollders { }
+namespace ObvoTra.Revit.Extentions.Utilities.ControlUtils { }
+namespace ObvoTra.Revit.Extentions.Utilities.Ribbon { }

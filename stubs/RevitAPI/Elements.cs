@@ -78,7 +78,10 @@ namespace Autodesk.Revit.DB
     public enum BuiltInParameter
     {
         RBS_SYSTEM_CLASSIFICATION_PARAM = -1140325,
-        ALL_MODEL_MARK = -1001203
+        ALL_MODEL_MARK = -1001203,
+        RBS_CURVE_WIDTH_PARAM = -1114132,
+        RBS_CURVE_HEIGHT_PARAM = -1114133,
+        RBS_CURVE_DIAMETER_PARAM = -1114134
     }
 
     public enum BuiltInCategory

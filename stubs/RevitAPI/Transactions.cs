@@ -201,6 +201,14 @@ namespace Autodesk.Revit.DB
                 var items = list.Cast<object>().ToList();
                 _restores[item] = () =>
                 {
+                    if (list.IsFixedSize)
+                    {
+                        for (int i = 0; i < items.Count; i++)
+                        {
+                            list[i] = items[i];
+                        }
+                        return;
+                    }
                     list.Clear();
                     items.ForEach(x => list.Add(x));
                 };

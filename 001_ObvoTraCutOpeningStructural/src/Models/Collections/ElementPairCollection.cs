@@ -34,8 +34,13 @@ namespace ObvoTra.CutOpening.Structural.Models.Collections
         /// </summary>
         public static List<ElementPair> ExtractExistingPairsFromDocument(DocumentContainer docH)
         {
+            return ExtractExistingPairsFromDocument(docH.CurrentProjectDocument);
+        }
+
+        private static List<ElementPair> ExtractExistingPairsFromDocument(Document doc)
+        {
             var schema = Schema.Lookup(SchemaGuid);
-            var entity = schema == null ? null : docH.CurrentProjectDocument.ProjectInformation.GetEntity(schema);
+            var entity = schema == null ? null : doc.ProjectInformation.GetEntity(schema);
             string xml = entity != null && entity.IsValid() ? entity.Get<string>(FieldName) : null;
             if (string.IsNullOrEmpty(xml))
             {
@@ -67,6 +72,15 @@ namespace ObvoTra.CutOpening.Structural.Models.Collections
                 entity.Set(FieldName, writer.ToString());
                 doc.ProjectInformation.SetEntity(entity);
             }
+        }
+    
+        /// <summary>
+        /// Stores the pairs in the document merged into the ones stored before (see ElementPairUtils.MergePairs).
+        /// </summary>
+        public static void SaveElementPairsWithUpdateExisting(Document doc, List<ElementPair> pairs)
+        {
+            var stored = ExtractExistingPairsFromDocument(doc);
+            SavePairs(doc, ElementPairUtils.MergePairs(stored, pairs));
         }
     }
 }

@@ -3,12 +3,14 @@ using System.Xml.Serialization;
 using Autodesk.Revit.DB;
 using ObvoTra.CutOpening.Domain.Enums;
 using ObvoTra.CutOpening.Structural.Enums;
+using ObvoTra.Geometry;
 
 namespace ObvoTra.CutOpening.Structural.Models.CuttingElements
 {
     /// <summary>
     /// The MEP element or beam that runs through a host and needs an opening; sizes are in feet.
     /// </summary>
+    [XmlInclude(typeof(CombinedCuttingElement))]
     public class CuttingElement
     {
         public bool IsIFCElement { get; set; }
@@ -25,6 +27,16 @@ namespace ObvoTra.CutOpening.Structural.Models.CuttingElements
         public Element oElement { get; set; }
 
         public ElementCategory ElementCategory { get; set; }
+
+        /// <summary>
+        /// The element's axis in the model.
+        /// </summary>
+        public LinePoints LocationLine { get; set; }
+
+        /// <summary>
+        /// The element's axis in the coordinates of its host's document, when the host is linked.
+        /// </summary>
+        public LinePoints LocationLineInHost { get; set; }
         public double InsulationThickness { get; set; }
         public double Width { get; set; }
         public double Height { get; set; }

@@ -18,5 +18,11 @@ namespace ObvoTra.CutOpening.Structural.Models.Pair
         /// </summary>
         [XmlIgnore]
         public Element oElement { get; set; }
+
+        /// <summary>
+        /// The linked document the host is in; null for a host of the project itself.
+        /// </summary>
+        [XmlIgnore]
+        public HostDocumentInfo DocInfo { get; set; }
     }
 }

@@ -50,6 +50,21 @@ namespace ObvoTra.ProgressBar
             }
         }
 
+        public static void HideCancelButton()
+        {
+            if (_form != null)
+            {
+                _cancel.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// The items counted so far and the count they go up to; 0 without a window.
+        /// </summary>
+        public static int Counter => _form == null ? 0 : _bar.Value;
+
+        public static int CounterMaximum => _form == null ? 0 : _bar.Maximum;
+
         public static void SetStatus(string status)
         {
             if (_form != null)

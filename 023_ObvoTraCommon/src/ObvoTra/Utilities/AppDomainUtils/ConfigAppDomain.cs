@@ -10,11 +10,18 @@ namespace ObvoTra.Utilities.AppDomainUtils
     {
         private static string _componentName = "";
         private static string _helpUrl = "";
+        private static string _componentDisplayName = "";
 
         public static void InitAppDomain(string language, string product, string subProduct, string helpUrl, string componentDisplayName)
         {
             _helpUrl = helpUrl;
+            _componentDisplayName = componentDisplayName;
         }
+
+        /// <summary>
+        /// The add-in's name as the user sees it: undo entries and captions.
+        /// </summary>
+        public static string GetComponentDisplayName() => _componentDisplayName;
 
         public static void SetComponentName(string componentName)
         {

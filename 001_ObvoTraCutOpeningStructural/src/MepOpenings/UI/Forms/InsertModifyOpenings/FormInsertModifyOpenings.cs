@@ -1133,7 +1133,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                     {
                         try
                         {
-                            ApplicationData.SerializeXml(new ElementPairCollection(pairsToSave), svd.FileName);
+                            ApplicationData.SerializeXmlWithPath(new ElementPairCollection(pairsToSave), svd.FileName);
                             try
                             {
                                 foreach (var pair in pairsToSave)

@@ -1,19 +1,24 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using ObvoTra.Common.Excecutors.AppDomainBasedStatic;
+using ObvoTra.CutOpening.Domain.Enums;
 using ObvoTra.CutOpening.Mui;
 using ObvoTra.CutOpening.Structural.BuisnessLogic.BidData;
 using ObvoTra.CutOpening.Structural.Forms.MenuControllers;
 using ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClassesVM;
 using ObvoTra.CutOpening.Structural.MepOpenings.Models;
+using ObvoTra.CutOpening.Structural.Models.Collections;
+using ObvoTra.CutOpening.Structural.Models.CuttingElements;
 using ObvoTra.CutOpening.Structural.Models.Pair;
 using ObvoTra.ElementExtentions;
 using ObvoTra.Revit.Extentions.BIDGUI.CommandsController;
 using ObvoTra.Revit.Extentions.BIDGUI.Interfaces;
 using ObvoTra.Revit.Extentions.BIDGUI.Utils;
+using ObvoTra.Utilities.AppDomainUtils;
 
 namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.UC
 {
@@ -92,6 +97,11 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.UC
         public BidDataCommandsController CommandsController { get; private set; }
 
         /// <summary>
+        /// The grid; the name the export uses.
+        /// </summary>
+        public DataGridView DGV => dataGridView;
+
+        /// <summary>
         /// Lets the user select rows of several elements, of any categories, at once.
         /// </summary>
         public bool AllowMultiCategory
@@ -137,6 +147,8 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.UC
             if (commandsController != null)
             {
                 dataGridView.ContextMenuStrip = commandsController.Menu;
+                // The commands work on the selected rows, so they are enabled while rows are selected.
+                dataGridView.SelectionChanged += (sender, e) => commandsController.EnableAllCommands(dataGridView.SelectedRows.Count > 0);
             }
         }
 
@@ -250,6 +262,106 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.UC
                 property.SetValue(pair, Convert.ChangeType(text, property.PropertyType, System.Globalization.CultureInfo.InvariantCulture));
             }
             return pair;
+        }
+
+        /// <summary>
+        /// The cutting-element row of each pair in the grid, one per pair.
+        /// </summary>
+        public List<DataGridViewRow> CollectCuttingElementRows()
+        {
+            return CuttingElementRows(dataGridView.Rows.Cast<DataGridViewRow>());
+        }
+
+        /// <summary>
+        /// The cutting-element rows among the selected rows.
+        /// </summary>
+        public List<DataGridViewRow> CollectSelectedCuttingElementRows()
+        {
+            return CuttingElementRows(dataGridView.SelectedRows.Cast<DataGridViewRow>().OrderBy(row => row.Index));
+        }
+
+        public List<DataGridViewRow> CollectCuttingElementRowsByPairGuids(List<string> pairGuids)
+        {
+            return CollectCuttingElementRows().Where(row => pairGuids.Contains((BidDataUtils.GetElementInfoFromDataGridRow(row).AdditionalData as ElementPair)?.PairGuid)).ToList();
+        }
+
+        private static List<DataGridViewRow> CuttingElementRows(IEnumerable<DataGridViewRow> rows)
+        {
+            return rows.Where(row => BidDataUtils.GetElementInfoFromDataGridRow(row)?.InterferenceElement is CuttingElement).ToList();
+        }
+
+        /// <summary>
+        /// The table row's pair with the values of its columns written back (see the grid row's overload).
+        /// </summary>
+        public ElementPair RefillElementPairValuesByDataGridRow(DataRow row, ElementInfoCS elementInfo)
+        {
+            if (!(elementInfo?.AdditionalData is ElementPair pair))
+            {
+                return null;
+            }
+            foreach (string columnName in BidDataHolder.AdditionalVisibleColumns ?? new List<string>())
+            {
+                var property = typeof(ElementPair).GetProperty(columnName);
+                if (property == null || !row.Table.Columns.Contains(columnName) || (BidDataHolder.ReadOnlyColumnsColumns?.Contains(columnName) ?? false))
+                {
+                    continue;
+                }
+                property.SetValue(pair, Convert.ChangeType(row[columnName]?.ToString() ?? "", property.PropertyType, System.Globalization.CultureInfo.InvariantCulture));
+            }
+            return pair;
+        }
+
+        /// <summary>
+        /// Shows the pairs' rows anew with their present values; pairs in state Delete lose their rows.
+        /// </summary>
+        public void UpdateDataTableAfterInsert(List<ElementPair> pairs)
+        {
+            RemovePairsElements(pairs);
+            AddNewElementPairsRowsForDataTable(pairs.Where(x => x.PairStateType != ElementChangeType.Delete).ToList());
+        }
+
+        public void DeleletePairsFromDataTableAfterInsert(List<ElementPair> pairs)
+        {
+            RemovePairsElements(pairs);
+            RebuildTable();
+        }
+
+        public void AddNewElementPairsRowsForDataTable(List<ElementPair> pairs)
+        {
+            BidDataHolder.AllElements.AddRange(pairs.ConvertElementPairsToElementInfoCSList(DocumentHolder.CurrentProjectDocument));
+            RebuildTable();
+        }
+
+        private void RemovePairsElements(List<ElementPair> pairs)
+        {
+            var guids = new HashSet<string>(pairs.Select(x => x.PairGuid));
+            BidDataHolder.AllElements.RemoveAll(info => info.AdditionalData is ElementPair pair && guids.Contains(pair.PairGuid));
+        }
+
+        private void RebuildTable()
+        {
+            BidDataHolder.BuildTable();
+            UpdateTree();
+            ApplyRowFilter();
+        }
+
+        /// <summary>
+        /// Reads the pairs of an XML pair file: those not stored in the document yet become COData's read
+        /// pairs (added to the ones read before with keepReadPairs), and the grid shows the stored and the
+        /// read pairs. False when the file holds no pairs.
+        /// </summary>
+        public bool AnalyzeXMLData(string xmlFilePath, bool keepReadPairs)
+        {
+            var pairs = (ApplicationData.DeserializeXmlFromPath(typeof(ElementPairCollection), xmlFilePath, false) as ElementPairCollection)?.ElementPairs
+                        ?? new List<ElementPair>();
+            COData.CoCore.BimParser.CollectElementsForElementPairs(pairs);
+            var readPairs = keepReadPairs ? COData.ReadPairs : new List<ElementPair>();
+            COData.ReadPairs = readPairs.Concat(pairs).ToList();
+            COData.FilterReadPairsByAlreadyInsertedForXMLRead();
+            BidDataHolder.AllElements = COData.InsertedPairs.Concat(COData.ReadPairs).ToList()
+                .ConvertElementPairsToElementInfoCSList(DocumentHolder.CurrentProjectDocument);
+            RebuildTable();
+            return pairs.Count > 0;
         }
 
         private void ApplyRowFilter()

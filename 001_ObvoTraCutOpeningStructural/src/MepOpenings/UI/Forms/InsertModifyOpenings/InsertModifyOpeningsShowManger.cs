@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Events;
+using ObvoTra.CutOpening.Domain.Enums;
+using ObvoTra.CutOpening.Mui;
+using ObvoTra.CutOpening.Structural.Forms.Controllers;
+using ObvoTra.CutOpening.Structural.Forms.MenuControllers;
+using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.OpeningInsertion;
+using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.OpeningJoining.Chain;
+using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.OpeningsUpdater;
+using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.PairsParsing;
+using ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClassesVM;
+using ObvoTra.CutOpening.Structural.MepOpenings.Models;
+using ObvoTra.CutOpening.Structural.Models.Collections;
+using ObvoTra.CutOpening.Structural.Models.Pair;
+using ObvoTra.CutOpening.Structural.Persistance.MepOpeningFamilies;
+using ObvoTra.CutOpening.Structural.Services.TableBuilderHelper;
+using ObvoTra.ElementUtils;
+using ObvoTra.Utilities;
+
+namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpenings
+{
+    /// <summary>
+    /// Builds the insert/modify openings form with its inserter, updater, joiners and unjoiner, and shows it
+    /// either modal or beside Revit, where the Idling event shows the form and runs queued tasks one at a
+    /// time (as ReaderShowManger does for the reader).
+    /// </summary>
+    public class InsertModifyOpeningsShowManger
+    {
+        public FormInsertModifyOpenings formInsertModifyOpenings;
+        public static string ModelessDomainName = "6A1E2F3C-9D47-4B2A-8C15-2E7F0B9D4A61";
+        public ObvoTra.Global.FormDialogType FormDialogType = ObvoTra.Global.FormDialogType.Modeless;
+
+        protected CoBimCoreManager _coCore;
+        protected bool CanShowForm = false;
+
+        private static Queue<Action> _tasks = new Queue<Action>();
+        private readonly ConfigurationVM _config;
+        private readonly string _xmlFilePath;
+
+        public static void EnqueueTask(Action task)
+        {
+            lock (_tasks)
+            {
+                _tasks.Enqueue(task);
+            }
+        }
+
+        public InsertModifyOpeningsShowManger(UIApplication uiApp, ConfigurationVM config, string xmlFilePath)
+        {
+            _coCore = new CoBimCoreManager(uiApp, false);
+            _config = config;
+            _xmlFilePath = xmlFilePath;
+            // A null config falls back to Modal, as for the reader.
+            FormDialogType = config != null && config.MainSettings.UseModelessDialogs ? ObvoTra.Global.FormDialogType.Modeless : ObvoTra.Global.FormDialogType.Modal;
+        }
+
+        /// <summary>
+        /// Builds the form on the pairs stored in the document and, unless revision, those of the file.
+        /// False when the file holds no pairs, or in revision when none are stored.
+        /// </summary>
+        public bool InitFormData(SelectedOpeningFamilyNames familyNames, string libraryLocation, bool revision)
+        {
+            var inserter = new OpeningInserterFactory().Construct(_coCore);
+            var recalculated = new RecalculatedPairProvider(_coCore, new PairInfoFillerProvider(_coCore));
+            formInsertModifyOpenings = new FormInsertModifyOpenings(inserter,
+                                                                    new OpeningsJoiner(_coCore, recalculated, inserter, true),
+                                                                    new OpeningsJoiner(_coCore, recalculated, inserter, false),
+                                                                    new OpeningsUnjoiner(_coCore, inserter),
+                                                                    new OpeningUpdaterFactory(_coCore, inserter));
+            formInsertModifyOpenings.Name = GlobalParametersOpenings.FormNameInsertModifyOpenings;
+
+            var modelData = new ModelDataAnalyzer
+            {
+                CoCore = _coCore,
+                Mode = revision ? WorkMode.Revision : WorkMode.InsertNewEditOpenings,
+                InsertedPairs = ElementPairCollection.ExtractExistingPairsFromDocument(_coCore.DocH)
+            };
+            _coCore.BimParser.CollectElementsForElementPairs(modelData.InsertedPairs);
+            foreach (var pair in modelData.InsertedPairs.Where(x => x.oElement != null))
+            {
+                var now = recalculated.Provide(pair);
+                pair.UpdateRequiredForOpening = now == null || !now.InsertedPoint.GetXYZ().IsAlmostEqualTo(LocationUtils.GetLocationPointPoint(pair.oElement));
+            }
+
+            var bidData = formInsertModifyOpenings.bidData;
+            bidData.COData = modelData;
+            bidData.CONFIG = _config;
+            bidData.ModelessDomainName = ModelessDomainName;
+            bidData.LibraryLocation = libraryLocation;
+            bidData.AllowMultiCategory = true;
+            bidData.DocumentHolder = _coCore.DocH;
+            bidData.BidDataHolder.DocumentHolder = _coCore.DocH;
+            bidData.BidDataHolder.HiddenColumns = new List<string> { GlobalParametersOpenings.ColumnNamePairGuid, "COPseudoUID" };
+            bidData.BidDataHolder.AdditionalVisibleColumns = GlobalParametersOpenings.AdditionalHtmlOpeningColumns();
+            bidData.BidDataHolder.ReadOnlyColumnsColumns = GlobalParametersOpenings.ReadOnlyModelOpeningColumns();
+            bidData.BidDataHolder.FormDefaultGrouping = GlobalParametersOpenings.DefaultInitialGrouping();
+            bidData.BidDataHolder.FormDefaultParameters = GlobalParametersOpenings.DefaultInitialOpeningsParameters();
+            bidData.BidDataHolder.AddAdditionalDataForTable = TableBuilderExtensions.AddReadHtmlMainOpeningsData;
+            bidData.ITreeViewController = new TreeViewControllerOpeningsByCuttingElement(bidData);
+            bidData.ButtonSelectCategories.Visible = false;
+
+            familyNames.AssignGlobalConstants();
+            formInsertModifyOpenings.InitializeXMLFileBrowseControl(familyNames, !revision, _xmlFilePath);
+
+            var commands = new BidDataMenuCommands_InsertModify(formInsertModifyOpenings) { BidData = bidData };
+            bidData.InitializeCommandsManager(commands);
+            bidData.OKClick += formInsertModifyOpenings.buttonAgreeAndProceed_Click;
+            SelectionUtils.ClearSelection(_coCore.DocH.ActiveUiDocument);
+            bidData.InitializeContentControllers(false, revision, true, "", "", "");
+
+            if (revision)
+            {
+                if (modelData.InsertedPairs.IsNullOrEmpty())
+                {
+                    return false;
+                }
+                bidData.BidDataHolder.BuildTable();
+                bidData.UpdateTree();
+            }
+            else if (!bidData.AnalyzeXMLData(_xmlFilePath, false))
+            {
+                return false;
+            }
+            bidData.InitializeDynamicSectionBox(ModelessDomainName);
+            return true;
+        }
+
+        /// <summary>
+        /// Modal: Succeeded once the form is closed (its work is committed as it goes). Modeless: Cancelled,
+        /// the form is shown on the next Idling.
+        /// </summary>
+        public Result ShowInsertModifyOpeningsForm(bool revision)
+        {
+            Result retVal = Result.Cancelled;
+            if (FormDialogType == ObvoTra.Global.FormDialogType.Modal)
+            {
+                formInsertModifyOpenings.ShowDialog();
+                retVal = Result.Succeeded;
+            }
+            else if (!FormUtilities.CheckIfFormIsAlreadyOpenAndBringToFron(GlobalParametersOpenings.FormNameInsertModifyOpenings))
+            {
+                formInsertModifyOpenings.bidData.ButtonCancel.Text = CutOpeningMui.GetString("buttonClose");
+                _coCore.DocH.UiApp.Idling += revitApp_Idling;
+                CanShowForm = true;
+            }
+            return retVal;
+        }
+
+        protected void revitApp_Idling(object sender, IdlingEventArgs e)
+        {
+            if (formInsertModifyOpenings.IsDisposed)
+            {
+                ProceedTasks();
+                ((UIApplication)sender).Idling -= revitApp_Idling;
+            }
+            else
+            {
+                if (!formInsertModifyOpenings.Visible && CanShowForm)
+                {
+                    formInsertModifyOpenings.Show(new ObvoTra.Revit.Extentions.Common.Controls.Modify2.Controllers.ModifyModlessFormControls.FormWrapper());
+                }
+                ProceedTasks();
+            }
+        }
+
+        private static void ProceedTasks()
+        {
+            lock (_tasks)
+            {
+                if (_tasks.Count > 0)
+                {
+                    _tasks.Dequeue().Invoke();
+                }
+            }
+        }
+    }
+}

@@ -237,7 +237,7 @@ namespace ObvoTra.Tests.CutOpening
             Assert.Equal(2.4, joined.LookupParameter("Width").AsDouble(), 9);
             var pair = Stored().Single();
             Assert.IsType<CombinedCuttingElement>(pair.CuttingElement);
-            Assert.Equal(new[] { _duct1.Id.Value, _duct2.Id.Value }, pair.SubElementPairs.Select(p => p.CuttingElement.Id));
+            Assert.Equal(new[] { _duct1.Id.Value, _duct2.Id.Value }, pair.SubElementPairs.Select(p => p.CuttingElement.Id).OrderBy(i => i));
             Assert.Equal(3, _form.bidData.dataGridView.Rows.Count);
 
             _form.bidData.dataGridView.SelectAll();

@@ -52,3 +52,9 @@ namespace ObvoTra.ElementExtentions.NotifierMessageDialog { }
 namespace ObvoTra.ElementExtentions.Controls.ВIDControl.CellValidators { }
 namespace ObvoTra.ElementExtentions.Controls.BidDataGrid.Providers { }
 namespace ObvoTra.Wpf.Controls.Converters { }
+namespace ObvoTra.Common.IO { }
+namespace ObvoTra.Utilities.Mui { }
+namespace ObvoTra.Wpf.Extensions.Primitives { }
+namespace ObvoTra.Revit.Extentions.BIDGUI.DocumentHollders { }
+namespace ObvoTra.Revit.Extentions.Utilities.ControlUtils { }
+namespace ObvoTra.Revit.Extentions.Utilities.Ribbon { }

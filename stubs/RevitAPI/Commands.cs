@@ -1,4 +1,4 @@
-// Stand-in for the Revit API (external commands, their data and attributes, and the document's unit system):
+// Stand-in for the Revit API (external commands, their data and attributes):
 // Revit is a host program that cannot be had here. The host's part creates the command data and calls Execute.
 using System;
 using System.Collections.Generic;
@@ -27,17 +27,6 @@ namespace Autodesk.Revit.Attributes
 
 namespace Autodesk.Revit.DB
 {
-    public enum DisplayUnit
-    {
-        IMPERIAL,
-        METRIC
-    }
-
-    public partial class Document
-    {
-        public DisplayUnit DisplayUnitSystem { get; set; } = DisplayUnit.METRIC;
-    }
-
     /// <summary>Elements handed to a command, to be highlighted when it fails.</summary>
     public partial class ElementSet : List<Element>
     {

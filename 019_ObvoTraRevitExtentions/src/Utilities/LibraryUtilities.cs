@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Autodesk.Revit.DB;
 
@@ -10,11 +11,12 @@ namespace ObvoTra.Revit.Extentions.Utilities
     public static class LibraryUtilities
     {
         /// <summary>
-        /// The library folder; a relative location is taken from the folder of the installed assembly.
+        /// The library folder; a relative location is taken from the folder the assembly was installed in
+        /// (its code base, not a shadow copy).
         /// </summary>
         public static string GetInstalledLibraryLocation(string componentLibraryLocation)
         {
-            return Path.Combine(Path.GetDirectoryName(typeof(LibraryUtilities).Assembly.Location), componentLibraryLocation);
+            return Path.Combine(Path.GetDirectoryName(new Uri(typeof(LibraryUtilities).Assembly.CodeBase).LocalPath), componentLibraryLocation);
         }
 
         /// <summary>

@@ -82,5 +82,17 @@ namespace ObvoTra.CutOpening.Structural.Models.Collections
             var stored = ExtractExistingPairsFromDocument(doc);
             SavePairs(doc, ElementPairUtils.MergePairs(stored, pairs));
         }
+
+        /// <summary>
+        /// Erases the stored pairs, so that a later extract gives none.
+        /// </summary>
+        public static void DeleteElementPairsData(Document doc)
+        {
+            var schema = Schema.Lookup(SchemaGuid);
+            if (schema != null)
+            {
+                doc.ProjectInformation.DeleteEntity(schema);
+            }
+        }
     }
 }

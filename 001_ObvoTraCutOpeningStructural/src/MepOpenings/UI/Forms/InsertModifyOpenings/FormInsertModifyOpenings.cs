@@ -50,7 +50,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
 {
     /// <summary>
     /// Dialog that processes the openings listed in bidData. Model work is handed to TaskExecutor
-    /// with the modeless domain name from InsertModifyOpeningsShowManger.
+    /// with the modeless domain name its show manager gave bidData.
     /// </summary>
     public class FormInsertModifyOpenings : Form, IF1Help
     {
@@ -128,7 +128,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                 TaskExecutor.ExecuteTaskModalOrModless(() =>
                 {
                     InsertModifyOpening(rowsToProceed, false);
-                },InsertModifyOpeningsShowManger.ModelessDomainName);
+                },bidData.ModelessDomainName);
             }
         }
         
@@ -145,7 +145,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                 TaskExecutor.ExecuteTaskModalOrModless(() =>
                 {
                     InsertModifyOpening(rowsToProceed, true);
-                },InsertModifyOpeningsShowManger.ModelessDomainName);
+                },bidData.ModelessDomainName);
             }
         }
         
@@ -507,7 +507,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                         // The grid, the stored pair collection and COData are updated inside the
                         // metadata transaction, since the save writes into the project document.
                         bidData.UpdateDataTableAfterInsert(checkedPairs);
-                        ElementPairCollection.SaveElementPairsWithUpdateExisting(bidData.COData.CoCore.DocH.CurrentProjectDocument, checkedPairs);
+                        SaveElementPairsWithUpdateExisting(bidData.COData.CoCore.DocH.CurrentProjectDocument, checkedPairs);
                         bidData.COData.UpdateInsertedElementPairs(checkedPairs);
                         bidData.COData.CoCore.DocH.CommitTransaction(false, false);
                     }
@@ -624,12 +624,11 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
             int joinedOpenings = 0;
             try
             {
-                if (bidData.CONFIG != null)
+                // Joinery data is collected for every inserted pair in COData, not only for
+                // pairs handled in this run, so earlier openings with AutoJoin are selected
+                // too.
+                if (CollectJoineryData())
                 {
-                    // Joinery data is collected for every inserted pair in COData, not only for
-                    // pairs handled in this run, so earlier openings with AutoJoin are selected
-                    // too.
-                    bidData?.COData?.InsertedPairs?.ForEach(x => bidData.CONFIG.CollectJoineryDataForElementPair(x));
                     List<ElementPair> autoJoinPairs =
                         bidData?.COData?.InsertedPairs?.FindAll(x => x.JoinerySettings != null && x.JoinerySettings.AutoJoin);
 
@@ -653,7 +652,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                                 insertedPairsCheck.ForEach(x =>
                                     x.CalculateElevation(bidData.COData.CoCore.DocH.UiApp, false));
                                     bidData.UpdateDataTableAfterInsert(insertedPairsCheck);
-                                ElementPairCollection.SaveElementPairsWithUpdateExisting(
+                                SaveElementPairsWithUpdateExisting(
                                     bidData.COData.CoCore.DocH.CurrentProjectDocument, insertedPairsCheck);
                                 bidData.COData.UpdateInsertedElementPairs(insertedPairsCheck);
                                 joinedOpenings = insertedPairsCheck.Count;
@@ -682,6 +681,35 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
             }
 
             return joinedOpenings;
+        }
+
+        /// <summary>
+        /// Gives the inserted pairs their joinery settings by the configuration; false without one.
+        /// </summary>
+        protected virtual bool CollectJoineryData()
+        {
+            if (bidData.CONFIG == null)
+            {
+                return false;
+            }
+            bidData?.COData?.InsertedPairs?.ForEach(x => bidData.CONFIG.CollectJoineryDataForElementPair(x));
+            return true;
+        }
+
+        /// <summary>
+        /// Stores the pairs merged into the stored ones.
+        /// </summary>
+        protected virtual void SaveElementPairsWithUpdateExisting(Document doc, List<ElementPair> pairs)
+        {
+            ElementPairCollection.SaveElementPairsWithUpdateExisting(doc, pairs);
+        }
+
+        /// <summary>
+        /// Stores the pairs in place of the stored ones.
+        /// </summary>
+        protected virtual void SavePairs(Document doc, List<ElementPair> pairs)
+        {
+            ElementPairCollection.SavePairs(doc, pairs);
         }
 
         public void JoinOpenings_Click(object sender, EventArgs e)
@@ -715,7 +743,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                                 TaskExecutor.ExecuteTaskModalOrModless(() =>
                                 {
                                     JoinOpenings_Task(pairs);
-                                },InsertModifyOpeningsShowManger.ModelessDomainName);
+                                },bidData.ModelessDomainName);
                             }
                         }
                     }
@@ -763,7 +791,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                         bidData.COData.InsertedPairs.AddRange(checkedPairs);
                         bidData.AddNewElementPairsRowsForDataTable(checkedPairs);
                         bidData.COData.CoCore.DocH.StartTransaction(Text);
-                        ElementPairCollection.SavePairs(
+                        SavePairs(
                             bidData.COData.CoCore.DocH.CurrentProjectDocument, bidData.COData.InsertedPairs);
                         bidData.COData.CoCore.DocH.CommitTransaction(false);
                     }
@@ -804,7 +832,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                                 TaskExecutor.ExecuteTaskModalOrModless(() =>
                                 {
                                     UnjoinOpenings_Task(pairs);
-                                },InsertModifyOpeningsShowManger.ModelessDomainName);
+                                },bidData.ModelessDomainName);
                             }
                         }
                     }
@@ -858,7 +886,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                         bidData.COData.InsertedPairs.AddRange(checkedPairs);
                         bidData.AddNewElementPairsRowsForDataTable(checkedPairs);
                         bidData.COData.CoCore.DocH.StartTransaction(Text);
-                        ElementPairCollection.SavePairs(
+                        SavePairs(
                             bidData.COData.CoCore.DocH.CurrentProjectDocument, bidData.COData.InsertedPairs);
                         bidData.COData.CoCore.DocH.CommitTransaction(false);
                     }

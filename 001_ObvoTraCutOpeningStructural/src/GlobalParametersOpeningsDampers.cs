@@ -8,6 +8,7 @@ namespace ObvoTra.CutOpening.Structural
     public static partial class GlobalParametersOpenings
     {
         public static string FormNameDampersConfiguration = "FormDampersConfiguration";
+        public static string FormNameInsertModifyDampers = "FormInsertModifyDampers";
 
         /// <summary>
         /// Files in the data folder with the element values and the sorting the user keeps for the grid.

@@ -1,6 +1,7 @@
 // Stand-in for the Revit API (floor types, linked models, family documents with their connector elements and the
-// connector shapes, collector filters by category and by types): Revit is a host program that cannot be had here.
-// The host's part gives a link instance its linked document and a family its family document.
+// connector shapes, collector filters by category and by types, the type of an element): Revit is a host program that
+// cannot be had here. The host's part gives a link instance its linked document, a family its family document, and a
+// wall its type.
 using System;
 using System.Linq;
 
@@ -17,6 +18,17 @@ namespace Autodesk.Revit.DB
 
     public partial class FloorType : HostObjAttributes
     {
+    }
+
+    public partial class Wall
+    {
+        public override ElementId GetTypeId() => WallType?.Id ?? ElementId.InvalidElementId;
+    }
+
+    public partial class Element
+    {
+        /// <summary>The id of the element's type; invalid for an element without one.</summary>
+        public virtual ElementId GetTypeId() => ElementId.InvalidElementId;
     }
 
     /// <summary>A linked model placed in the document; its document is null while the link is not loaded.</summary>

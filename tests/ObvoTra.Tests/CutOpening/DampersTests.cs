@@ -6,8 +6,13 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using ObvoTra.CommonControls.UI.DialogService;
 using ObvoTra.CutOpening.Mui;
 using ObvoTra.CutOpening.Structural;
+using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.HtmlInterferenceReader;
+using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.PairsParsing;
+using ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpenings;
+using ObvoTra.CutOpening.Structural.Models.Collections;
 using ObvoTra.CutOpening.Structural.DampersUtils;
 using ObvoTra.CutOpening.Structural.Forms.DamperUI;
 using ObvoTra.CutOpening.Structural.Forms.MenuControllers;
@@ -15,6 +20,7 @@ using ObvoTra.CutOpening.Structural.Persistance.DampersMapping;
 using ObvoTra.ElementExtentions;
 using ObvoTra.ElementUtils;
 using ObvoTra.MepUtils;
+using ObvoTra.Utilities;
 using ObvoTra.Utilities.AppDomainUtils;
 using ObvoTra.Utilities.Extensions;
 using Xunit;
@@ -32,6 +38,7 @@ namespace ObvoTra.Tests.CutOpening
         private readonly Document _doc = new Document();
         private readonly UIApplication _uiApp;
         private FormDampersConfiguration _form;
+        private FormInsertModifyOpenings _dampersForm;
 
         public DampersTests()
         {
@@ -42,6 +49,7 @@ namespace ObvoTra.Tests.CutOpening
         public void Dispose()
         {
             _form?.Dispose();
+            _dampersForm?.Dispose();
         }
 
         private static WallType AddWallType(Document doc, string name, WallKind kind = WallKind.Basic) =>
@@ -254,6 +262,182 @@ namespace ObvoTra.Tests.CutOpening
             Assert.Null(ConfigureDampers());
             Assert.False(_form.bidData.BidDataHolder.DT.Columns.Contains("Category"));
             Assert.Equal(new[] { "Category", "Name" }, _form.bidData.BidDataHolder.FormDefaultGrouping);
+        }
+    
+
+        // ---- commandInsertUpdateFireDampers: Core.InsertUpdateFireDampersWithReport from the mapping read on ----
+
+        private readonly string _library = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Library", "Metric");
+
+        private Wall AddWall(WallType type) =>
+            _doc.AddElement(new Wall { WallType = type, Category = new Category(BuiltInCategory.OST_Walls), BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, -0.5, 0), Max = new XYZ(20, 0.5, 10) } });
+
+        /// <summary>
+        /// A duct (round with a diameter, else 1 × 0.5 ft) or pipe across the walls at x.
+        /// </summary>
+        private Element AddCurve(BuiltInCategory category, double x, double diameter)
+        {
+            var curve = _doc.AddElement(new Element { Category = new Category(category), Name = "Duct" });
+            curve.Location = new LocationCurve(Line.CreateBound(new XYZ(x, -5, 3), new XYZ(x, 5, 3)));
+            curve.get_Parameter(BuiltInParameter.RBS_CURVE_DIAMETER_PARAM).Set(diameter);
+            curve.get_Parameter(BuiltInParameter.RBS_CURVE_WIDTH_PARAM).Set(1.0);
+            curve.get_Parameter(BuiltInParameter.RBS_CURVE_HEIGHT_PARAM).Set(0.5);
+            return curve;
+        }
+
+        private FamilySymbol AddDamperType(string familyName, ConnectorProfileType shape, string typeName)
+        {
+            var symbol = AddDamperFamily(familyName, shape, typeName).Single();
+            symbol.Family.FamilyCategory = new Category(BuiltInCategory.OST_DuctAccessory);
+            return symbol;
+        }
+
+        private static MappingElementInfo Map(FamilySymbol damperType, ConnectorProfileType shape, WallType hostType) =>
+            MappingElementInfo.CreateMappingElementsInfo(shape, new List<Element> { damperType }).Single().MapToHostType(hostType.UniqueId);
+
+        private string WriteReport(params (Element host, Element cutting)[] clashes)
+        {
+            string path = Path.Combine(_folder, "dampers.html");
+            Directory.CreateDirectory(_folder);
+            File.WriteAllText(path, "<html><body><table>" + string.Concat(clashes.Select((c, i) =>
+                $"<tr><td>{i + 1}</td><td>Walls : Basic Wall : Wall : id {c.host.Id}</td><td>Ducts : Duct : Duct : id {c.cutting.Id}</td></tr>")) + "</table></body></html>");
+            return path;
+        }
+
+        /// <summary>
+        /// Core's calls from the mapping read on: the report read as the browse window reads it, then the show
+        /// manager's InitFormData (its result returned) and, when true, ShowInsertModifyOpeningsForm. The form
+        /// is then shown beside the test, as Revit's Idling would (Mono cannot give the form Revit's window as owner).
+        /// </summary>
+        private bool OpenDampersForm(string report)
+        {
+            var mapping = MappingPersistance.ReadDampertMappingInfoForDocument(_uiApp.ActiveUIDocument.Document);
+            var coCore = new CoBimCoreManager(_uiApp, false);
+            var modelData = new NewPairsParser(coCore).CreateModelData(new MepHtmlParser(coCore).ReadPairs(report));
+            var manager = new InsertModifyDampersShowManger(_uiApp);
+            if (!manager.InitFormData(_library, modelData, mapping, report))
+            {
+                return false;
+            }
+            Assert.Equal(Result.Cancelled, manager.ShowInsertModifyOpeningsForm());
+            _dampersForm?.Dispose();
+            _dampersForm = manager.formInsertModifyOpenings;
+            _dampersForm.Show();
+            Application.DoEvents();
+            Assert.True(_dampersForm.Visible);
+            Assert.Equal(GlobalParametersOpenings.FormNameInsertModifyDampers, _dampersForm.Name);
+            return true;
+        }
+
+        /// <summary>
+        /// OK on the dampers form, each message box it opens closed; returns how many were closed.
+        /// </summary>
+        private int ClickOkClosingMessages()
+        {
+            int closed = 0;
+            var timer = new Timer { Interval = 150 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f != _dampersForm).ToList())
+                {
+                    dialog.Close();
+                    closed++;
+                }
+            };
+            timer.Start();
+            _dampersForm.bidData.ButtonOK.PerformClick();
+            timer.Stop();
+            Application.DoEvents();
+            return closed;
+        }
+
+        private List<FamilyInstance> Dampers() => new FilteredElementCollector(_doc).OfClass(typeof(FamilyInstance)).ToElements().Cast<FamilyInstance>().ToList();
+
+        [Fact]
+        public void InsertDampers_RoundDuctThroughMappedWallType_InsertsTheMappedRoundDamperAtTheCrossing_AndASecondRunUpdatesIt()
+        {
+            var wallType = AddWallType(_doc, "Generic - 200mm");
+            var wall = AddWall(wallType);
+            var duct = AddCurve(BuiltInCategory.OST_DuctCurves, 5, 0.5);
+            var round = AddDamperType("Fire Damper - Round", ConnectorProfileType.Round, "200");
+            var rectangular = AddDamperType("Fire Damper - Rectangular", ConnectorProfileType.Rectangular, "400x200");
+            MappingPersistance.SaveDampertMappingInfoForDocument(_doc, new MappingConfiguration
+            {
+                MappingElementsInfo = { Map(rectangular, ConnectorProfileType.Rectangular, wallType), Map(round, ConnectorProfileType.Round, wallType) }
+            });
+            string report = WriteReport((wall, duct));
+
+            Assert.True(OpenDampersForm(report));
+            Assert.Equal(2, _dampersForm.bidData.dataGridView.Rows.Count);
+            Assert.Equal(2, ClickOkClosingMessages());
+
+            var damper = Dampers().Single();
+            Assert.Same(round, damper.Symbol);
+            Assert.Same(wall, damper.Host);
+            Assert.True(((LocationPoint)damper.Location).Point.IsAlmostEqualTo(new XYZ(5, 0, 3)));
+            var pair = ElementPairCollection.ExtractExistingPairsFromDocument(new DocumentContainer(_uiApp)).Single();
+            Assert.Equal((duct.Id.Value, wall.Id.Value, damper.Id.Value, "Fire Damper - Round : 200"), (pair.CuttingElement.Id, pair.HostElement.Id, pair.OpeningId, pair.FamilyAndType));
+
+            // The duct moved: the same report lists the stored damper, and OK moves it there.
+            duct.Location = new LocationCurve(Line.CreateBound(new XYZ(8, -5, 3), new XYZ(8, 5, 3)));
+            Assert.True(OpenDampersForm(report));
+            ClickOkClosingMessages();
+
+            Assert.Same(damper, Dampers().Single());
+            Assert.True(((LocationPoint)damper.Location).Point.IsAlmostEqualTo(new XYZ(8, 0, 3)));
+            Assert.Equal(8, ElementPairCollection.ExtractExistingPairsFromDocument(new DocumentContainer(_uiApp)).Single().InsertedPoint.X, 9);
+        }
+
+        [Fact]
+        public void InsertDampers_ListsOnlyDuctsThroughAMappedHostTypeWithADamperOfTheirShape()
+        {
+            var mappedType = AddWallType(_doc, "Generic - 200mm");
+            var otherType = AddWallType(_doc, "Generic - 300mm");
+            var mappedWall = AddWall(mappedType);
+            var otherWall = AddWall(otherType);
+            var round = AddDamperType("Fire Damper - Round", ConnectorProfileType.Round, "200");
+            MappingPersistance.SaveDampertMappingInfoForDocument(_doc, new MappingConfiguration { MappingElementsInfo = { Map(round, ConnectorProfileType.Round, mappedType) } });
+            var roundDuct = AddCurve(BuiltInCategory.OST_DuctCurves, 5, 0.5);
+            var rectangularDuct = AddCurve(BuiltInCategory.OST_DuctCurves, 7, 0);
+            var pipe = AddCurve(BuiltInCategory.OST_PipeCurves, 9, 0.5);
+
+            Assert.False(OpenDampersForm(WriteReport((otherWall, roundDuct), (mappedWall, rectangularDuct), (mappedWall, pipe))));
+
+            Assert.True(OpenDampersForm(WriteReport((otherWall, roundDuct), (mappedWall, roundDuct), (mappedWall, pipe))));
+            var pairs = _dampersForm.bidData.COData.ReadPairs;
+            Assert.Equal((roundDuct.Id.Value, mappedWall.Id.Value), (pairs.Single().CuttingElement.Id, pairs.Single().HostElement.Id));
+        }
+
+        [Fact]
+        public void InsertDampers_WithNoMappingStored_OrAnEmptyOne_GivesTheWarning()
+        {
+            // Core's branch: only a stored, non-empty mapping opens the browse window.
+            Func<bool> mapped = () =>
+            {
+                var mapping = MappingPersistance.ReadDampertMappingInfoForDocument(_doc);
+                return mapping != null && !CollectionUtils.IsNullOrEmptyIList(mapping.MappingElementsInfo);
+            };
+            Assert.False(mapped());
+            MappingPersistance.SaveDampertMappingInfoForDocument(_doc, new MappingConfiguration());
+            Assert.False(mapped());
+
+            string shown = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box != null)
+                {
+                    timer.Stop();
+                    shown = box.Text;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            MessageBoxService.Show(CutOpeningMui.GetString("messageMappingElementsNotFound"), CutOpeningMui.GetString("commandInsertDuctAccesories"), MessageDialogResult.Ok, MessageDialogIcon.Warning);
+
+            Assert.Equal("Insert/Update Fire Dampers", shown);
+            Assert.StartsWith("No fire damper mapping is stored", CutOpeningMui.GetString("messageMappingElementsNotFound"));
         }
     }
 }

@@ -141,7 +141,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                 formInsertModifyOpenings.ShowDialog();
                 retVal = Result.Succeeded;
             }
-            else if (!FormUtilities.CheckIfFormIsAlreadyOpenAndBringToFron(GlobalParametersOpenings.FormNameInsertModifyOpenings))
+            else if (!FormUtilities.CheckIfFormIsAlreadyOpenAndBringToFron(formInsertModifyOpenings.Name))
             {
                 formInsertModifyOpenings.bidData.ButtonCancel.Text = CutOpeningMui.GetString("buttonClose");
                 _coCore.DocH.UiApp.Idling += revitApp_Idling;

@@ -72,16 +72,20 @@ namespace ObvoTra.Tests.CutOpening
         }
 
         /// <summary>
-        /// Runs the action; each dialog it opens is answered: the openings form with OK, a question with Yes,
-        /// anything else closed. Gives the texts of the dialogs.
+        /// Runs the action; each dialog it opens is answered: the openings form with OK (and closed if it stays),
+        /// a question with the answer, anything else closed. Gives the texts of the dialogs.
         /// </summary>
-        private static List<string> Answering(Action action)
+        private static List<string> Answering(Action action, string answer = "Yes")
         {
             var seen = new List<string>();
             var known = Application.OpenForms.Cast<Form>().ToList();
             var timer = new Timer { Interval = 150 };
             timer.Tick += (sender, e) =>
             {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && known.Contains(f) && f is FormInsertModifyOpenings && f.Modal).ToList())
+                {
+                    dialog.BeginInvoke(new Action(dialog.Close));
+                }
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !known.Contains(f)).ToList())
                 {
                     known.Add(dialog);
@@ -89,7 +93,7 @@ namespace ObvoTra.Tests.CutOpening
                     // A message box keeps its text in a field of its own.
                     seen.Add(string.Join(" ", new[] { dialog.Text }.Concat(dialog.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                         .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(dialog)))));
-                    var yes = controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                    var yes = controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer);
                     Button button = dialog is FormInsertModifyOpenings openings ? openings.bidData.ButtonOK : yes;
                     dialog.BeginInvoke(new Action(() =>
                     {
@@ -113,10 +117,10 @@ namespace ObvoTra.Tests.CutOpening
 
         private static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
-        private Result Run(string action, Transaction transaction = null)
+        private Result Run(string action, string answer = "Yes")
         {
-            var core = new Core { uiApp = _uiApp, action = action, currentTransaction = transaction };
-            Answering(core.StartProtected);
+            var core = new Core { uiApp = _uiApp, action = action };
+            Answering(core.StartProtected, answer);
             return core.Result;
         }
 
@@ -219,17 +223,16 @@ namespace ObvoTra.Tests.CutOpening
         }
 
         [Fact]
-        public void FailedJob_RollsBackTheGroup_AndLeavesTheDocumentAsItWas()
+        public void CancelledJob_RollsBackTheGroup_AndLeavesTheDocumentAsItWas()
         {
             SelectConfiguration();
-            var transaction = new Transaction(_doc);
-            transaction.Start("caller");
-            _doc.Delete(_duct1.Id);
+            InsertOpenings();
+            var before = new FilteredElementCollector(_doc).OfClass(typeof(Element)).ToElements();
 
-            Assert.Equal(Result.Failed, Run("cSmartDimensions", transaction));
+            Assert.Equal(Result.Cancelled, Run("cDeleteAllOpenings", "No"));
 
-            Assert.Same(_duct1, _doc.GetElement(_duct1.Id));
-            Assert.Equal(TransactionStatus.RolledBack, transaction.GetStatus());
+            Assert.Equal(before, new FilteredElementCollector(_doc).OfClass(typeof(Element)).ToElements());
+            Assert.Equal(2, Stored().Count);
         }
     }
 }

@@ -17,6 +17,7 @@ using ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpenings;
 using ObvoTra.CutOpening.Structural.Models.Collections;
 using ObvoTra.CutOpening.Structural.Models.CuttingElements;
 using ObvoTra.CutOpening.Structural.Models.Pair;
+using ObvoTra.CutOpening.Structural.Persistance.StructuralOpeningsConfig;
 using ObvoTra.ElementExtentions;
 using Xunit;
 
@@ -220,6 +221,20 @@ namespace ObvoTra.Tests.CutOpening
             _uiApp.ActiveUIDocument.Selection.SetElementIds(new List<ElementId> { joined.Id });
             Assert.Equal(Result.Succeeded, Run("CommandJoinUnjoinOpenings"));
             Assert.Equal(2, Openings().Count);
+        }
+
+        [Fact]
+        public void StructuralOpenings_InsertOpeningsInTheStructuralWallBehindTheWallOpenings()
+        {
+            SelectConfiguration();
+            InsertOpenings();
+            var structural = _doc.AddElement(new Element { Category = new Category(BuiltInCategory.OST_Walls), Name = "Structural", BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, 0.6, 0), Max = new XYZ(20, 1.4, 10) } });
+            structural.get_Parameter(BuiltInParameter.WALL_STRUCTURAL_SIGNIFICANT).Set(1);
+            StructuralOpeningsSettings.ConstructRepository().Save(new InsertOpeningsSettings { MaximumDistanceBetweenArchAndStruct = 0.2 });
+
+            Assert.Equal(Result.Succeeded, Run("cStructuralOpenings"));
+
+            Assert.Equal(2, Openings().Count(o => o.Host == structural));
         }
 
         [Fact]

@@ -37,7 +37,6 @@ namespace ObvoTra.Tests.CutOpening
         private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         private readonly Document _doc = new Document();
         private readonly UIApplication _uiApp;
-        private FormDampersConfiguration _form;
         private FormInsertModifyOpenings _dampersForm;
 
         public DampersTests()
@@ -48,7 +47,6 @@ namespace ObvoTra.Tests.CutOpening
 
         public void Dispose()
         {
-            _form?.Dispose();
             _dampersForm?.Dispose();
         }
 
@@ -70,92 +68,57 @@ namespace ObvoTra.Tests.CutOpening
         }
 
         /// <summary>
-        /// Core's checks in their order: the message key that ends the command, or null with the form built.
+        /// Core's damper mapping command, behind the licence check: while its form is shown the check runs on it,
+        /// then the form is closed if it still is; a message is closed. Gives the result and the messages' texts.
         /// </summary>
-        private string ConfigureDampers()
+        private (Result Result, List<string> Messages) ConfigureDampers(Action<FormDampersConfiguration> whileShown = null)
         {
-            var hostTypes = ElementTypeCollector.GetValidHostingElementTypesFromAllDocuments(_uiApp.ActiveUIDocument.Document);
-            if (hostTypes.Count == 0)
-            {
-                return "messageNoSupportedHostElements";
-            }
-            var damperTypes = DamperUtils.GetDamperElementTypes(_uiApp.ActiveUIDocument.Document);
-            if (damperTypes.Count == 0)
-            {
-                return "messageNoDuctAccesoriesWereFound";
-            }
-            var grouped = DamperUtils.GroupDampersByShape(damperTypes);
-            if (grouped.Count == 0)
-            {
-                return "messageNoDuctAccesoriesWereFound";
-            }
-            _form?.Dispose();
-            _form = BuildMappingForm(hostTypes, grouped);
-            return null;
-        }
-
-        /// <summary>
-        /// Core.ConfigureDampersByMappingTypes' calls, from the form's creation to UpdateTree.
-        /// </summary>
-        private FormDampersConfiguration BuildMappingForm(IList<Element> hostTypes, Dictionary<ConnectorProfileType, List<Element>> grouped)
-        {
-            var bd = new FormDampersConfiguration();
-            bd.Icon = MainWindowIconProvider.GetIcon();
-            bd.bidData.OKClick += bd.bidData_OkClick;
-            bd.Name = GlobalParametersOpenings.FormNameDampersConfiguration;
-            var mapColumns = grouped.Select(g => new MappingColumnData(new DataColumn(Enum.GetName(typeof(ConnectorProfileType), g.Key), typeof(MappingElementInfo)),
-                                                                        MappingElementInfo.CreateMappingElementsInfo(g.Key, g.Value))).ToList();
-            bd.bidData.MappingColumnsData = mapColumns;
-            bd.bidData.ButtonSelectCategories.Visible = false;
-            bd.Text = CutOpeningMui.GetString("cFireDumpersMappingConfig");
-            bd.bidData.AllowMultiCategory = true;
-            bd.bidData.DocumentHolder = new DocumentContainer(_uiApp, false, true);
-            bd.bidData.BidDataHolder.HiddenColumns = new List<string> { "COPseudoUID" };
-            bd.bidData.BidDataHolder.AdditionalVisibleColumns = mapColumns.Select(x => x.AdditionalColumn.ColumnName).ToList();
-            bd.bidData.BidDataHolder.DocumentHolder = bd.bidData.DocumentHolder;
-            var categories = CategoryUtils.ExtractAvailableCategoriesFromElements(hostTypes);
-            bd.bidData.BidDataHolder.PredefinedCategories = new HashSet<long>(categories.Select(x => x.Id.IntOrLong()).ToList());
-            bd.bidData.BidDataHolder.FormDefaultGrouping = GlobalParametersOpenings.DefaultInitialDampersConfigurationGrouping();
-            bd.bidData.BidDataHolder.FormDefaultParameters = GlobalParametersOpenings.DefaultInitialDampersConfigurationParameters();
-            bd.bidData.InitializeCommandsManager(new BidDataMenuCommands_DampersConfiguration(bd.bidData));
-            bd.bidData.InitializeContentControllers(false, false, false, GlobalParametersOpenings.FileSpParameterDampersConfiguration, GlobalParametersOpenings.FileGroupingDampersConfiguration);
-            bd.bidData.BidDataHolder.AllElements = ElementInfoCS.ConvertElementsToElementInfoCSList(_uiApp.ActiveUIDocument.Document, hostTypes, true);
-            bd.bidData.BidDataHolder.BuildTable(true, false);
-            bd.bidData.AddDampersConfigurationColumnsAndFillInitialData(MappingPersistance.ReadDampertMappingInfoForDocument(_uiApp.ActiveUIDocument.Document));
-            bd.bidData.UpdateTree();
-            return bd;
-        }
-
-        /// <summary>
-        /// Shows the form modally; the action runs while it is shown, and the form is closed if it still is.
-        /// </summary>
-        private DialogResult ShowMappingForm(Action<FormDampersConfiguration> whileShown)
-        {
+            var messages = new List<string>();
+            var handled = new List<Form>();
+            bool shown = false;
             Exception failure = null;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
-                timer.Stop();
-                try
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !handled.Contains(f)).ToList())
                 {
-                    whileShown(_form);
-                }
-                catch (Exception ex)
-                {
-                    failure = ex;
-                }
-                if (_form.Visible)
-                {
-                    _form.Close();
+                    handled.Add(dialog);
+                    dialog.BeginInvoke(new Action(() =>
+                    {
+                        if (dialog is FormDampersConfiguration form)
+                        {
+                            shown = true;
+                            try
+                            {
+                                whileShown?.Invoke(form);
+                            }
+                            catch (Exception ex)
+                            {
+                                failure = ex;
+                            }
+                        }
+                        else
+                        {
+                            // A message box keeps its text in a field of its own.
+                            messages.Add(string.Join(" ", dialog.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                                .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(dialog)).Where(t => !string.IsNullOrEmpty(t))));
+                        }
+                        if (dialog.Visible)
+                        {
+                            dialog.Close();
+                        }
+                    }));
                 }
             };
             timer.Start();
-            var result = _form.ShowDialog();
-            if (failure != null)
+            var core = new Core { uiApp = _uiApp, action = "cFireDumpersMappingConfig" };
+            core.StartProtected();
+            timer.Stop();
+            if (failure != null || (whileShown != null && !shown))
             {
-                throw new Exception("The check failed while the form was shown.", failure);
+                throw new Exception(shown ? "The check failed while the form was shown." : "The form was not shown.", failure);
             }
-            return result;
+            return (core.Result, messages);
         }
 
         private static DataGridViewRow RowOf(FormDampersConfiguration form, Element hostType) =>
@@ -169,8 +132,7 @@ namespace ObvoTra.Tests.CutOpening
             var round = AddDamperFamily("Fire Damper - Round", ConnectorProfileType.Round, "200").Single();
             var rectangular = AddDamperFamily("Fire Damper - Rectangular", ConnectorProfileType.Rectangular, "400x200").Single();
 
-            Assert.Null(ConfigureDampers());
-            var result = ShowMappingForm(form =>
+            var result = ConfigureDampers(form =>
             {
                 var grid = form.bidData.dataGridView;
                 Assert.Equal(2, grid.Rows.Count);
@@ -184,33 +146,31 @@ namespace ObvoTra.Tests.CutOpening
                 form.bidData.ButtonOK.PerformClick();
             });
 
-            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(Result.Succeeded, result.Result);
             var stored = MappingPersistance.ReadDampertMappingInfoForDocument(_doc).MappingElementsInfo;
             Assert.Equal(new[] { (wall200.UniqueId, ConnectorProfileType.Round, round.Id.Value), (wall300.UniqueId, ConnectorProfileType.Rectangular, rectangular.Id.Value) },
                          stored.Select(m => (m.HostTypeUniqueId, m.ConnectorShape, m.ElementTypeId)).OrderBy(m => m.Item3 == round.Id.Value ? 0 : 1));
 
-            // The next open shows the stored mapping.
-            Assert.Null(ConfigureDampers());
-            var table = _form.bidData.BidDataHolder.DT;
-            var row200 = table.Rows.Cast<DataRow>().Single(r => ((ElementInfoCS)r["ElementInfoCS"]).Element == wall200);
-            Assert.Equal(round.Id.Value, ((MappingElementInfo)row200["Round"]).ElementTypeId);
-            Assert.Equal(DBNull.Value, row200["Rectangular"]);
+            // The next open shows the stored mapping; closing it without OK keeps nothing.
+            Assert.Equal(Result.Failed, ConfigureDampers(form =>
+            {
+                var row200 = form.bidData.BidDataHolder.DT.Rows.Cast<DataRow>().Single(r => ((ElementInfoCS)r["ElementInfoCS"]).Element == wall200);
+                Assert.Equal(round.Id.Value, ((MappingElementInfo)row200["Round"]).ElementTypeId);
+                Assert.Equal(DBNull.Value, row200["Rectangular"]);
+            }).Result);
         }
 
         [Fact]
         public void NoDamperTypes_OrNoneWithConnectors_OrNoHostTypes_EndInTheirMessage_AndNoForm()
         {
-            Assert.Equal("messageNoSupportedHostElements", ConfigureDampers());
+            Assert.Equal(CutOpeningMui.GetString("messageNoSupportedHostElements"), Assert.Single(ConfigureDampers().Messages));
 
             AddWallType(_doc, "Generic - 200mm");
-            Assert.Equal("messageNoDuctAccesoriesWereFound", ConfigureDampers());
+            Assert.Equal(CutOpeningMui.GetString("messageNoDuctAccesoriesWereFound"), Assert.Single(ConfigureDampers().Messages));
 
             AddDamperFamily("Access Panel", null, "600x600");
-            Assert.Equal("messageNoDuctAccesoriesWereFound", ConfigureDampers());
-            Assert.Null(_form);
-            Assert.Empty(Application.OpenForms.OfType<FormDampersConfiguration>());
-            Assert.All(new[] { "messageNoSupportedHostElements", "messageNoDuctAccesoriesWereFound", "cFireDumpersMappingConfig" },
-                       key => Assert.NotEqual("", CutOpeningMui.GetString(key)));
+            var (result, messages) = ConfigureDampers();
+            Assert.Equal((Result.Failed, CutOpeningMui.GetString("messageNoDuctAccesoriesWereFound")), (result, Assert.Single(messages)));
         }
 
         [Fact]
@@ -255,13 +215,14 @@ namespace ObvoTra.Tests.CutOpening
             AddDamperFamily("Fire Damper - Round", ConnectorProfileType.Round, "200");
             Directory.CreateDirectory(ApplicationData.GetApplicationDataAndToolFolder());
 
-            Assert.Null(ConfigureDampers());
-            Assert.Equal(new[] { "Category", "Name" }, _form.bidData.BidDataHolder.FormDefaultParameters);
+            ConfigureDampers(form => Assert.Equal(new[] { "Category", "Name" }, form.bidData.BidDataHolder.FormDefaultParameters));
 
             ApplicationData.SerializeXmlWithPath(new List<string> { "Name" }, Path.Combine(ApplicationData.GetApplicationDataAndToolFolder(), GlobalParametersOpenings.FileSpParameterDampersConfiguration));
-            Assert.Null(ConfigureDampers());
-            Assert.False(_form.bidData.BidDataHolder.DT.Columns.Contains("Category"));
-            Assert.Equal(new[] { "Category", "Name" }, _form.bidData.BidDataHolder.FormDefaultGrouping);
+            ConfigureDampers(form =>
+            {
+                Assert.False(form.bidData.BidDataHolder.DT.Columns.Contains("Category"));
+                Assert.Equal(new[] { "Category", "Name" }, form.bidData.BidDataHolder.FormDefaultGrouping);
+            });
         }
     
 

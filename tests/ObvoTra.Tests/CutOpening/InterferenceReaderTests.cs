@@ -84,18 +84,20 @@ namespace ObvoTra.Tests.CutOpening
         }
 
         /// <summary>
-        /// Core.InvokeReaderForm's three calls with no configuration, so the form is modal; the check
-        /// runs while it is shown, then the form is closed.
+        /// Core.InvokeReaderForm with no configuration, so the form is modal; the check runs while it is shown,
+        /// then the form is closed.
         /// </summary>
-        private Result ShowReader(ModelDataAnalyzer modelData, string path, Action<FormHtmlReader> whileShown)
+        private void ShowReader(ModelDataAnalyzer modelData, string path, Action<FormHtmlReader> whileShown)
         {
-            var manager = new ReaderShowManger(_uiApp, null, path);
-            manager.InitFormData(modelData, "");
-            _form = manager.formHtmlReader;
             Exception failure = null;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
+                _form = Application.OpenForms.OfType<FormHtmlReader>().FirstOrDefault(f => f.Visible);
+                if (_form == null)
+                {
+                    return;
+                }
                 timer.Stop();
                 try
                 {
@@ -108,12 +110,12 @@ namespace ObvoTra.Tests.CutOpening
                 _form.Close();
             };
             timer.Start();
-            var result = manager.ShowReadHtmlForm();
-            if (failure != null)
+            Core.InvokeReaderForm(_uiApp, modelData, null, path, "");
+            timer.Stop();
+            if (failure != null || _form == null)
             {
-                throw new Exception("The check failed while the form was shown.", failure);
+                throw new Exception(_form == null ? "The form was not shown." : "The check failed while the form was shown.", failure);
             }
-            return result;
         }
 
         /// <summary>
@@ -180,7 +182,7 @@ namespace ObvoTra.Tests.CutOpening
             StorePipeThroughWall();
             string path = StandardReport();
 
-            var result = ShowReader(ReadReport(path), path, form =>
+            ShowReader(ReadReport(path), path, form =>
             {
             Assert.True(form.Visible);
             Assert.Equal("Read Interference Check Data", form.Text);
@@ -205,7 +207,6 @@ namespace ObvoTra.Tests.CutOpening
                          form.bidData.treeView.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.True(ObvoTra.CutOpening.Structural.Persistance.ReadElementsLastTreeViewController.GetLastSettings().Reversed);
             });
-            Assert.Equal(Result.Cancelled, result);
         }
 
         [Fact]

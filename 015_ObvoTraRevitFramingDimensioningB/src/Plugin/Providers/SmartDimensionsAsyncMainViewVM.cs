@@ -76,19 +76,24 @@ namespace ObvoTra.Revit.FramingDimensioning.Plugin.Providers
             if (SelectedConfiguration != null)
             {
                 Document doc = _docH.Doc;
-                var repository = new DimensionTypesRepository(doc);
-                foreach (ElementMeasureRule rule in SelectedConfiguration.Rules)
+                using (var transaction = new Transaction(doc, SelectedConfiguration.Name))
                 {
-                    rule.DimensionType = repository.GetDimensionType(rule.DimensionTypeName);
-                    if (rule.DimensionType == null)
+                    transaction.Start();
+                    var repository = new DimensionTypesRepository(doc);
+                    foreach (ElementMeasureRule rule in SelectedConfiguration.Rules)
                     {
-                        continue;
+                        rule.DimensionType = repository.GetDimensionType(rule.DimensionTypeName);
+                        if (rule.DimensionType == null)
+                        {
+                            continue;
+                        }
+                        var measurer = new SingleElementMeasurerGeneric(_docH, rule, repository, _docH.UiDoc.ActiveView);
+                        foreach (ElementId id in _docH.UiDoc.Selection.GetElementIds())
+                        {
+                            dimensions.AddRange(measurer.Measure(doc.GetElement(id)) ?? Enumerable.Empty<Dimension>());
+                        }
                     }
-                    var measurer = new SingleElementMeasurerGeneric(_docH, rule, repository, _docH.UiDoc.ActiveView);
-                    foreach (ElementId id in _docH.UiDoc.Selection.GetElementIds())
-                    {
-                        dimensions.AddRange(measurer.Measure(doc.GetElement(id)) ?? Enumerable.Empty<Dimension>());
-                    }
+                    transaction.Commit();
                 }
             }
             CreatedDimensions = dimensions;

@@ -39,9 +39,25 @@ namespace ObvoTra.CutOpening.Structural.Models.Collections
 
         private static List<ElementPair> ExtractExistingPairsFromDocument(Document doc)
         {
-            var schema = Schema.Lookup(SchemaGuid);
+            return ExtractStoredPairs(doc, SchemaGuid, FieldName);
+        }
+
+        /// <summary>
+        /// Stores the pairs in the document in place of the ones stored before.
+        /// </summary>
+        public static void SavePairs(Document doc, List<ElementPair> pairs)
+        {
+            StorePairs(doc, pairs, SchemaGuid, "ObvoTraElementPairs", FieldName);
+        }
+
+        /// <summary>
+        /// The pairs stored as XML in the field of the schema on the document's project information.
+        /// </summary>
+        internal static List<ElementPair> ExtractStoredPairs(Document doc, Guid schemaGuid, string fieldName)
+        {
+            var schema = Schema.Lookup(schemaGuid);
             var entity = schema == null ? null : doc.ProjectInformation.GetEntity(schema);
-            string xml = entity != null && entity.IsValid() ? entity.Get<string>(FieldName) : null;
+            string xml = entity != null && entity.IsValid() ? entity.Get<string>(fieldName) : null;
             if (string.IsNullOrEmpty(xml))
             {
                 return new List<ElementPair>();
@@ -52,28 +68,25 @@ namespace ObvoTra.CutOpening.Structural.Models.Collections
             }
         }
 
-        /// <summary>
-        /// Stores the pairs in the document in place of the ones stored before.
-        /// </summary>
-        public static void SavePairs(Document doc, List<ElementPair> pairs)
+        internal static void StorePairs(Document doc, List<ElementPair> pairs, Guid schemaGuid, string schemaName, string fieldName)
         {
-            var schema = Schema.Lookup(SchemaGuid);
+            var schema = Schema.Lookup(schemaGuid);
             if (schema == null)
             {
-                var builder = new SchemaBuilder(SchemaGuid);
-                builder.SetSchemaName("ObvoTraElementPairs");
-                builder.AddSimpleField(FieldName, typeof(string));
+                var builder = new SchemaBuilder(schemaGuid);
+                builder.SetSchemaName(schemaName);
+                builder.AddSimpleField(fieldName, typeof(string));
                 schema = builder.Finish();
             }
             using (var writer = new StringWriter())
             {
                 new XmlSerializer(typeof(ElementPairCollection)).Serialize(writer, new ElementPairCollection(pairs));
                 var entity = new Entity(schema);
-                entity.Set(FieldName, writer.ToString());
+                entity.Set(fieldName, writer.ToString());
                 doc.ProjectInformation.SetEntity(entity);
             }
         }
-    
+
         /// <summary>
         /// Stores the pairs in the document merged into the ones stored before (see ElementPairUtils.MergePairs).
         /// </summary>
@@ -88,7 +101,12 @@ namespace ObvoTra.CutOpening.Structural.Models.Collections
         /// </summary>
         public static void DeleteElementPairsData(Document doc)
         {
-            var schema = Schema.Lookup(SchemaGuid);
+            DeleteStoredPairs(doc, SchemaGuid);
+        }
+
+        internal static void DeleteStoredPairs(Document doc, Guid schemaGuid)
+        {
+            var schema = Schema.Lookup(schemaGuid);
             if (schema != null)
             {
                 doc.ProjectInformation.DeleteEntity(schema);

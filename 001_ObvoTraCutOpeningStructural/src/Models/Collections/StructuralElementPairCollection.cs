@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Xml.Serialization;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.ExtensibleStorage;
 using ObvoTra.CutOpening.Structural.Models.Pair;
 using ObvoTra.ElementExtentions;
 
@@ -28,17 +25,7 @@ namespace ObvoTra.CutOpening.Structural.Models.Collections
 
         private static List<ElementPair> ExtractExistingStructuralPairsFromDocument(Document doc)
         {
-            var schema = Schema.Lookup(SchemaGuid);
-            var entity = schema == null ? null : doc.ProjectInformation.GetEntity(schema);
-            string xml = entity != null && entity.IsValid() ? entity.Get<string>(FieldName) : null;
-            if (string.IsNullOrEmpty(xml))
-            {
-                return new List<ElementPair>();
-            }
-            using (var reader = new StringReader(xml))
-            {
-                return ((ElementPairCollection)new XmlSerializer(typeof(ElementPairCollection)).Deserialize(reader)).ElementPairs;
-            }
+            return ElementPairCollection.ExtractStoredPairs(doc, SchemaGuid, FieldName);
         }
 
         /// <summary>
@@ -46,21 +33,7 @@ namespace ObvoTra.CutOpening.Structural.Models.Collections
         /// </summary>
         public static void SavePairs(Document doc, List<ElementPair> pairs)
         {
-            var schema = Schema.Lookup(SchemaGuid);
-            if (schema == null)
-            {
-                var builder = new SchemaBuilder(SchemaGuid);
-                builder.SetSchemaName("ObvoTraStructuralElementPairs");
-                builder.AddSimpleField(FieldName, typeof(string));
-                schema = builder.Finish();
-            }
-            using (var writer = new StringWriter())
-            {
-                new XmlSerializer(typeof(ElementPairCollection)).Serialize(writer, new ElementPairCollection(pairs));
-                var entity = new Entity(schema);
-                entity.Set(FieldName, writer.ToString());
-                doc.ProjectInformation.SetEntity(entity);
-            }
+            ElementPairCollection.StorePairs(doc, pairs, SchemaGuid, "ObvoTraStructuralElementPairs", FieldName);
         }
 
         /// <summary>
@@ -76,11 +49,7 @@ namespace ObvoTra.CutOpening.Structural.Models.Collections
         /// </summary>
         public static void DeleteElementPairsData(Document doc)
         {
-            var schema = Schema.Lookup(SchemaGuid);
-            if (schema != null)
-            {
-                doc.ProjectInformation.DeleteEntity(schema);
-            }
+            ElementPairCollection.DeleteStoredPairs(doc, SchemaGuid);
         }
 
         /// <summary>

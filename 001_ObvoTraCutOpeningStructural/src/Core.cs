@@ -346,6 +346,17 @@ namespace ObvoTra.CutOpening.Structural
 
 						Result = InsertUpdateFireDampersWithReport();
 						break;
+
+					// The view's commands open their own transactions through the controller's
+					// document holder, so the outer transaction is closed before it opens.
+					case "ShowOpenings":
+						try
+						{
+							currentTransaction.Commit();
+						}
+						catch { }
+						Result = ShowOpenings(config);
+						break;
 				}
 
 				ObvoTra.ProgressBar.Progress.Hide();
@@ -987,6 +998,30 @@ namespace ObvoTra.CutOpening.Structural
 			view.Title = CutOpeningMui.GetString("cStructuralOpeningsConfig");
 			view.ShowDialog();
 			return Result.Cancelled;
+		}
+
+		/// <summary>
+		/// Shows the Manage Openings view (WPF) over the analysis of the stored openings, with its right side menu.
+		/// </summary>
+		private Result ShowOpenings(ConfigurationVM config)
+		{
+			var vm = ConstructManageOpeningsViewModel(config);
+			vm.InitializeRightSideMenu(new ObvoTra.Common.Excecutors.Implementations.ExternalEventExecutor(), new ObvoTra.CutOpening.UI.Controllers.ConfigurationProcessings.ConfigurationViewModelController());
+			var view = new ObvoTra.CutOpening.UI.Views.ManageOpeningsView(vm);
+			view.Title = CutOpeningMui.GetString("ShowOpenings", "Manage Openings");
+			view.ShowDialog();
+			return Result.Succeeded;
+		}
+
+		/// <summary>
+		/// Constructs the Manage Openings view model on the stored openings, analysed with the configuration
+		/// </summary>
+		/// <returns>View model of the Manage Openings view</returns>
+		internal ObvoTra.CutOpening.UI.ViewModels.ManageOpeningsViewModel ConstructManageOpeningsViewModel(ConfigurationVM config)
+		{
+			var vm = new ObvoTra.CutOpening.UI.ViewModels.ManageOpeningsViewModel(new ObvoTra.CutOpening.BL.CoreController(new CoBimCoreManager(uiApp, false)), new Prism.Events.EventAggregator(), config);
+			vm.Analyse();
+			return vm;
 		}
 
 		/// <summary>

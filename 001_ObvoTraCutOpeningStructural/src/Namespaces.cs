@@ -58,3 +58,7 @@ namespace ObvoTra.Wpf.Extensions.Primitives { }
 namespace ObvoTra.Revit.Extentions.BIDGUI.DocumentHollders { }
 namespace ObvoTra.Revit.Extentions.Utilities.ControlUtils { }
 namespace ObvoTra.Revit.Extentions.Utilities.Ribbon { }
+namespace ObvoTra.Repository.UIControllers.FamilyServices.RelevantServices { }
+namespace ObvoTra.Repository.UIControllers.ElementsService.RelevantServices { }
+namespace ObvoTra.CutOpening.UI.Controllers.ConfigurationProcessings.OpeningAdding { }
+namespace ObvoTra.CutOpening.Domain.DataStructures.BimElements { }

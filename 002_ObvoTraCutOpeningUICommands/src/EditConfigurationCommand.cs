@@ -20,6 +20,7 @@ using ObvoTra.CutOpening.UI.Controllers.ConfigurationProcessings.OpeningAdding;
 using ObvoTra.CutOpening.UI.Events;
 using ObvoTra.CutOpening.UI.ViewModels;
 using ObvoTra.Repository.UIControllers.ElementsService.RelevantServices;
+using MepOpeningsConfig = ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig;
 
 namespace ObvoTra.CutOpening.UI.Commands
 {

@@ -19,6 +19,7 @@ using ObvoTra.CutOpening.Structural.Models.CuttingElements;
 using ObvoTra.CutOpening.Structural.Models.Pair;
 using ObvoTra.CutOpening.Structural.Persistance.MepOpeningFamilies;
 using ObvoTra.CutOpening.UI.Commands;
+using ObvoTra.CutOpening.UI.Controllers.ConfigurationProcessings;
 using ObvoTra.CutOpening.UI.Events;
 using ObvoTra.CutOpening.UI.ViewModels;
 using ObvoTra.ElementExtentions;
@@ -158,7 +159,7 @@ namespace ObvoTra.Tests.CutOpening
         }
 
         [Fact]
-        public void Analysis_SortsOpeningsGoneFromTheModel_ElementsGone_AndRejectedByTheConfiguration()
+        public void Analysis_SortsOpeningsGoneFromTheModel_ElementsGone_AndRejectedByTheConfiguration_WhoseSettingsReviewMarks()
         {
             Element opening2 = Openings().Single(o => ((LocationPoint)o.Location).Point.X > 6);
             _doc.Delete(opening2.Id);
@@ -171,7 +172,13 @@ namespace ObvoTra.Tests.CutOpening
 
             var strict = Accepting();
             strict.GetCommonSettings(ElementCategory.RectangularDucts).MinimumDimension = 5;
-            Assert.Equal(AnalysisCategory.NotCompatibleWithConfig, ShowOpeningsViewModel(strict).Results.Single(x => x.Pair.CuttingElement.Id == _duct2.Id.Value).Category);
+            AnalysisResult rejected = ShowOpeningsViewModel(strict).Results.Single(x => x.Pair.CuttingElement.Id == _duct2.Id.Value);
+            Assert.Equal(AnalysisCategory.NotCompatibleWithConfig, rejected.Category);
+
+            // Review Settings opens the configuration marked for the selected openings only.
+            var controller = new ConfigurationViewModelController();
+            Assert.False(controller.MarkRejectedSettingsForElements(strict, new List<ElementPair>()).GetCommonSettings(ElementCategory.RectangularDucts).ShowNotificationCircle);
+            Assert.True(controller.MarkRejectedSettingsForElements(strict, new List<ElementPair> { rejected.Pair }).GetCommonSettings(ElementCategory.RectangularDucts).ShowNotificationCircle);
         }
 
         [Fact]

@@ -11,18 +11,15 @@ using ObvoTra.CutOpening.Mui;
 using ObvoTra.CutOpening.Structural;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.HtmlInterferenceReader;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.PairsParsing;
-using ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpenings;
 using ObvoTra.CutOpening.Structural.Models.Collections;
 using ObvoTra.CutOpening.Structural.DampersUtils;
 using ObvoTra.CutOpening.Structural.Forms.DamperUI;
-using ObvoTra.CutOpening.Structural.Forms.MenuControllers;
 using ObvoTra.CutOpening.Structural.Persistance.DampersMapping;
 using ObvoTra.ElementExtentions;
 using ObvoTra.ElementUtils;
 using ObvoTra.MepUtils;
 using ObvoTra.Utilities;
 using ObvoTra.Utilities.AppDomainUtils;
-using ObvoTra.Utilities.Extensions;
 using Xunit;
 
 namespace ObvoTra.Tests.CutOpening
@@ -32,22 +29,10 @@ namespace ObvoTra.Tests.CutOpening
     /// its links, damper types grouped by connector shape, the mapping form, and the mapping stored by OK.
     /// </summary>
     [Collection("ApplicationData")]
-    public class DampersTests : IDisposable
+    public class DampersTests : OpeningsScene
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-        private readonly Document _doc = new Document();
-        private readonly UIApplication _uiApp;
-        private FormInsertModifyOpenings _dampersForm;
-
-        public DampersTests()
+        public DampersTests() : base(false)
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _folder);
-            _uiApp = new UIApplication(_doc);
-        }
-
-        public void Dispose()
-        {
-            _dampersForm?.Dispose();
         }
 
         private static WallType AddWallType(Document doc, string name, WallKind kind = WallKind.Basic) =>
@@ -74,50 +59,8 @@ namespace ObvoTra.Tests.CutOpening
         private (Result Result, List<string> Messages) ConfigureDampers(Action<FormDampersConfiguration> whileShown = null)
         {
             var messages = new List<string>();
-            var handled = new List<Form>();
-            bool shown = false;
-            Exception failure = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !handled.Contains(f)).ToList())
-                {
-                    handled.Add(dialog);
-                    dialog.BeginInvoke(new Action(() =>
-                    {
-                        if (dialog is FormDampersConfiguration form)
-                        {
-                            shown = true;
-                            try
-                            {
-                                whileShown?.Invoke(form);
-                            }
-                            catch (Exception ex)
-                            {
-                                failure = ex;
-                            }
-                        }
-                        else
-                        {
-                            // A message box keeps its text in a field of its own.
-                            messages.Add(string.Join(" ", dialog.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                                .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(dialog)).Where(t => !string.IsNullOrEmpty(t))));
-                        }
-                        if (dialog.Visible)
-                        {
-                            dialog.Close();
-                        }
-                    }));
-                }
-            };
-            timer.Start();
             var core = new Core { uiApp = _uiApp, action = "cFireDumpersMappingConfig" };
-            core.StartProtected();
-            timer.Stop();
-            if (failure != null || (whileShown != null && !shown))
-            {
-                throw new Exception(shown ? "The check failed while the form was shown." : "The form was not shown.", failure);
-            }
+            WhileShown(core.StartProtected, whileShown, messages);
             return (core.Result, messages);
         }
 
@@ -228,8 +171,6 @@ namespace ObvoTra.Tests.CutOpening
 
         // ---- commandInsertUpdateFireDampers: Core.InsertUpdateFireDampersWithReport from the mapping read on ----
 
-        private readonly string _library = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Library", "Metric");
-
         private Wall AddWall(WallType type) =>
             _doc.AddElement(new Wall { WallType = type, Category = new Category(BuiltInCategory.OST_Walls), BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, -0.5, 0), Max = new XYZ(20, 0.5, 10) } });
 
@@ -259,7 +200,6 @@ namespace ObvoTra.Tests.CutOpening
         private string WriteReport(params (Element host, Element cutting)[] clashes)
         {
             string path = Path.Combine(_folder, "dampers.html");
-            Directory.CreateDirectory(_folder);
             File.WriteAllText(path, "<html><body><table>" + string.Concat(clashes.Select((c, i) =>
                 $"<tr><td>{i + 1}</td><td>Walls : Basic Wall : Wall : id {c.host.Id}</td><td>Ducts : Duct : Duct : id {c.cutting.Id}</td></tr>")) + "</table></body></html>");
             return path;
@@ -281,38 +221,14 @@ namespace ObvoTra.Tests.CutOpening
                 return false;
             }
             Assert.Equal(Result.Cancelled, manager.ShowInsertModifyOpeningsForm());
-            _dampersForm?.Dispose();
-            _dampersForm = manager.formInsertModifyOpenings;
-            _dampersForm.Show();
+            _form?.Dispose();
+            _form = manager.formInsertModifyOpenings;
+            _form.Show();
             Application.DoEvents();
-            Assert.True(_dampersForm.Visible);
-            Assert.Equal(GlobalParametersOpenings.FormNameInsertModifyDampers, _dampersForm.Name);
+            Assert.True(_form.Visible);
+            Assert.Equal(GlobalParametersOpenings.FormNameInsertModifyDampers, _form.Name);
             return true;
         }
-
-        /// <summary>
-        /// OK on the dampers form, each message box it opens closed; returns how many were closed.
-        /// </summary>
-        private int ClickOkClosingMessages()
-        {
-            int closed = 0;
-            var timer = new Timer { Interval = 150 };
-            timer.Tick += (sender, e) =>
-            {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f != _dampersForm).ToList())
-                {
-                    dialog.Close();
-                    closed++;
-                }
-            };
-            timer.Start();
-            _dampersForm.bidData.ButtonOK.PerformClick();
-            timer.Stop();
-            Application.DoEvents();
-            return closed;
-        }
-
-        private List<FamilyInstance> Dampers() => new FilteredElementCollector(_doc).OfClass(typeof(FamilyInstance)).ToElements().Cast<FamilyInstance>().ToList();
 
         [Fact]
         public void InsertDampers_RoundDuctThroughMappedWallType_InsertsTheMappedRoundDamperAtTheCrossing_AndASecondRunUpdatesIt()
@@ -329,24 +245,24 @@ namespace ObvoTra.Tests.CutOpening
             string report = WriteReport((wall, duct));
 
             Assert.True(OpenDampersForm(report));
-            Assert.Equal(2, _dampersForm.bidData.dataGridView.Rows.Count);
-            Assert.Equal(2, ClickOkClosingMessages());
+            Assert.Equal(2, _form.bidData.dataGridView.Rows.Count);
+            Assert.Equal(2, AnsweringDialogs(_form.bidData.ButtonOK.PerformClick));
 
-            var damper = Dampers().Single();
+            var damper = Openings().Single();
             Assert.Same(round, damper.Symbol);
             Assert.Same(wall, damper.Host);
             Assert.True(((LocationPoint)damper.Location).Point.IsAlmostEqualTo(new XYZ(5, 0, 3)));
-            var pair = ElementPairCollection.ExtractExistingPairsFromDocument(new DocumentContainer(_uiApp)).Single();
+            var pair = Stored().Single();
             Assert.Equal((duct.Id.Value, wall.Id.Value, damper.Id.Value, "Fire Damper - Round : 200"), (pair.CuttingElement.Id, pair.HostElement.Id, pair.OpeningId, pair.FamilyAndType));
 
             // The duct moved: the same report lists the stored damper, and OK moves it there.
             duct.Location = new LocationCurve(Line.CreateBound(new XYZ(8, -5, 3), new XYZ(8, 5, 3)));
             Assert.True(OpenDampersForm(report));
-            ClickOkClosingMessages();
+            AnsweringDialogs(_form.bidData.ButtonOK.PerformClick);
 
-            Assert.Same(damper, Dampers().Single());
+            Assert.Same(damper, Openings().Single());
             Assert.True(((LocationPoint)damper.Location).Point.IsAlmostEqualTo(new XYZ(8, 0, 3)));
-            Assert.Equal(8, ElementPairCollection.ExtractExistingPairsFromDocument(new DocumentContainer(_uiApp)).Single().InsertedPoint.X, 9);
+            Assert.Equal(8, Stored().Single().InsertedPoint.X, 9);
         }
 
         [Fact]
@@ -365,7 +281,7 @@ namespace ObvoTra.Tests.CutOpening
             Assert.False(OpenDampersForm(WriteReport((otherWall, roundDuct), (mappedWall, rectangularDuct), (mappedWall, pipe))));
 
             Assert.True(OpenDampersForm(WriteReport((otherWall, roundDuct), (mappedWall, roundDuct), (mappedWall, pipe))));
-            var pairs = _dampersForm.bidData.COData.ReadPairs;
+            var pairs = _form.bidData.COData.ReadPairs;
             Assert.Equal((roundDuct.Id.Value, mappedWall.Id.Value), (pairs.Single().CuttingElement.Id, pairs.Single().HostElement.Id));
         }
 

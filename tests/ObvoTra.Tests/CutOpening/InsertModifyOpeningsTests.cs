@@ -1,19 +1,14 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ObvoTra.CutOpening.Domain.Enums;
 using ObvoTra.CutOpening.Structural.GlobalConstants;
 using ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpenings;
-using ObvoTra.CutOpening.Structural.Models.Collections;
 using ObvoTra.CutOpening.Structural.Models.CuttingElements;
-using ObvoTra.CutOpening.Structural.Models.Pair;
 using ObvoTra.CutOpening.Structural.Persistance.MepOpeningFamilies;
-using ObvoTra.ElementExtentions;
 using Xunit;
 
 namespace ObvoTra.Tests.CutOpening
@@ -25,127 +20,8 @@ namespace ObvoTra.Tests.CutOpening
     /// opening families.
     /// </summary>
     [Collection("ApplicationData")]
-    public class InsertModifyOpeningsTests : IDisposable
+    public class InsertModifyOpeningsTests : OpeningsScene
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-        private readonly string _library = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Library", "Metric");
-        private readonly Document _doc = new Document();
-        private readonly UIApplication _uiApp;
-        private readonly Element _wall, _duct1, _duct2;
-        private FormInsertModifyOpenings _form;
-
-        public InsertModifyOpeningsTests()
-        {
-            Directory.CreateDirectory(_folder);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _folder);
-            _wall = _doc.AddElement(new Element { Category = new Category(BuiltInCategory.OST_Walls), Name = "Wall", BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, -0.5, 0), Max = new XYZ(20, 0.5, 10) } });
-            _duct1 = AddDuct(5);
-            _duct2 = AddDuct(6.2);
-            _uiApp = new UIApplication(_doc);
-        }
-
-        public void Dispose()
-        {
-            _form?.Dispose();
-        }
-
-        private Element AddDuct(double x)
-        {
-            var duct = _doc.AddElement(new Element { Category = new Category(BuiltInCategory.OST_DuctCurves), Name = "Duct" });
-            duct.Location = new LocationCurve(Line.CreateBound(new XYZ(x, -5, 3), new XYZ(x, 5, 3)));
-            duct.get_Parameter(BuiltInParameter.RBS_CURVE_WIDTH_PARAM).Set(1.0);
-            duct.get_Parameter(BuiltInParameter.RBS_CURVE_HEIGHT_PARAM).Set(0.5);
-            return duct;
-        }
-
-        private string WritePairs(params Element[] ducts)
-        {
-            string path = Path.Combine(_folder, Guid.NewGuid() + ".xml");
-            var pairs = ducts.Select(d => new ElementPair
-            {
-                CuttingElement = new CuttingElement { Id = d.Id.Value },
-                HostElement = new HostElement { Id = _wall.Id.Value },
-                PairStateType = ElementChangeType.Add,
-                CutOffset = 0.1,
-                MarkingValue = "D"
-            }).ToList();
-            using (var stream = File.Create(path))
-            {
-                new XmlSerializer(typeof(ElementPairCollection)).Serialize(stream, new ElementPairCollection(pairs));
-            }
-            return path;
-        }
-
-        private SelectedOpeningFamilyNames FamilyNames(string library)
-        {
-            var names = SelectedOpeningFamilyNames.OpenConfig(Path.Combine(_folder, "Configurations"), DisplayUnit.METRIC);
-            names.ExtractAvailableFamiliesAndCheckSelected(library);
-            return names;
-        }
-
-        /// <summary>
-        /// The manager's form with its data, shown beside the test (modeless, so nothing blocks).
-        /// </summary>
-        private InsertModifyOpeningsShowManger Open(string file, bool revision = false, string library = null)
-        {
-            library = library ?? _library;
-            var manager = new InsertModifyOpeningsShowManger(_uiApp, null, file ?? "");
-            Assert.True(manager.InitFormData(FamilyNames(library), library, revision));
-            _form?.Dispose();
-            _form = manager.formInsertModifyOpenings;
-            _form.Show();
-            Application.DoEvents();
-            return manager;
-        }
-
-        /// <summary>
-        /// Runs the action, closing each modal dialog it opens (a save dialog gets the file name and Save).
-        /// Returns the number of dialogs answered.
-        /// </summary>
-        private static int AnsweringDialogs(Action action, string fileName = null)
-        {
-            int answered = 0;
-            var known = Application.OpenForms.Cast<Form>().ToList();
-            var timer = new Timer { Interval = 150 };
-            timer.Tick += (sender, e) =>
-            {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !known.Contains(f)).ToList())
-                {
-                    var controls = All(dialog).ToList();
-                    var nameBox = controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                    if (nameBox != null && fileName != null)
-                    {
-                        nameBox.Text = fileName;
-                        controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-                    }
-                    else
-                    {
-                        dialog.Close();
-                    }
-                    answered++;
-                }
-            };
-            timer.Start();
-            action();
-            timer.Stop();
-            Application.DoEvents();
-            return answered;
-        }
-
-        private static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
-        private List<FamilyInstance> Openings() => new FilteredElementCollector(_doc).OfClass(typeof(FamilyInstance)).ToElements().Cast<FamilyInstance>().OrderBy(o => PointOf(o).X).ToList();
-
-        private static XYZ PointOf(Element opening) => ((LocationPoint)opening.Location).Point;
-
-        private List<ElementPair> Stored() => ElementPairCollection.ExtractExistingPairsFromDocument(new DocumentContainer(_uiApp));
-
-        private void InsertBoth()
-        {
-            Open(WritePairs(_duct1, _duct2));
-            AnsweringDialogs(() => _form.buttonAgreeAndProceed_Click(null, EventArgs.Empty));
-        }
-
         [Fact]
         public void Ok_OnFileOfTwoNewPairs_InsertsTwoSizedOpeningsStoresThePairs_AndAsksForANewFile()
         {
@@ -262,11 +138,7 @@ namespace ObvoTra.Tests.CutOpening
 
             Assert.Equal(2, AnsweringDialogs(() => _form.buttonExport_Click(null, EventArgs.Empty), file));
 
-            ElementPairCollection exported;
-            using (var stream = File.OpenRead(file))
-            {
-                exported = (ElementPairCollection)new XmlSerializer(typeof(ElementPairCollection)).Deserialize(stream);
-            }
+            var exported = ReadPairs(file);
             Assert.Equal(new[] { _duct1.Id.Value, _duct2.Id.Value }, exported.ElementPairs.Select(p => p.CuttingElement.Id).OrderBy(i => i));
             Assert.All(exported.ElementPairs, p => Assert.Equal((ElementChangeType.Add, OpeningType.BackhostOpeningCutout), (p.PairStateType, p.OpeningStatus)));
             Assert.All(_form.bidData.COData.InsertedPairs, p => Assert.Equal((ElementChangeType.None, OpeningType.Undefined), (p.PairStateType, p.OpeningStatus)));

@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using ObvoTra.CutOpening.Domain.Enums;
 using ObvoTra.CutOpening.Structural;
-using ObvoTra.CutOpening.Structural.Forms.Controllers;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.HtmlInterferenceReader;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.PairsParsing;
-using ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClassesVM;
 using ObvoTra.CutOpening.Structural.MepOpenings.Models;
 using ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterferenceReader;
 using ObvoTra.CutOpening.Structural.Models.Collections;
@@ -27,30 +23,19 @@ namespace ObvoTra.Tests.CutOpening
     /// opening. The form runs beside Revit (modeless), shown on the host's Idling.
     /// </summary>
     [Collection("ApplicationData")]
-    public class InterferenceReaderTests : IDisposable
+    public class InterferenceReaderTests : OpeningsScene
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-        private readonly Document _doc = new Document();
-        private readonly UIApplication _uiApp;
-        private readonly Element _wall, _duct, _floor, _pipe, _pipe2, _opening;
-        private FormHtmlReader _form;
+        private new readonly Element _wall;
+        private readonly Element _duct, _floor, _pipe, _pipe2, _opening;
 
-        public InterferenceReaderTests()
+        public InterferenceReaderTests() : base(false)
         {
-            Directory.CreateDirectory(_folder);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _folder);
             _wall = Add(BuiltInCategory.OST_Walls, "Generic - 200mm");
             _duct = Add(BuiltInCategory.OST_DuctCurves, "Rectangular Duct");
             _floor = Add(BuiltInCategory.OST_Floors, "Generic 300");
             _pipe = Add(BuiltInCategory.OST_PipeCurves, "Standard");
             _pipe2 = Add(BuiltInCategory.OST_PipeCurves, "Standard");
             _opening = Add(BuiltInCategory.OST_Walls, "Opening");
-            _uiApp = new UIApplication(_doc);
-        }
-
-        public void Dispose()
-        {
-            _form?.Dispose();
         }
 
         private Element Add(BuiltInCategory category, string name) => _doc.AddElement(new Element { Category = new Category(category), Name = name });
@@ -87,71 +72,8 @@ namespace ObvoTra.Tests.CutOpening
         /// Core.InvokeReaderForm with no configuration, so the form is modal; the check runs while it is shown,
         /// then the form is closed.
         /// </summary>
-        private void ShowReader(ModelDataAnalyzer modelData, string path, Action<FormHtmlReader> whileShown)
-        {
-            Exception failure = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                _form = Application.OpenForms.OfType<FormHtmlReader>().FirstOrDefault(f => f.Visible);
-                if (_form == null)
-                {
-                    return;
-                }
-                timer.Stop();
-                try
-                {
-                    whileShown(_form);
-                }
-                catch (Exception ex)
-                {
-                    failure = ex;
-                }
-                _form.Close();
-            };
-            timer.Start();
-            Core.InvokeReaderForm(_uiApp, modelData, null, path, "");
-            timer.Stop();
-            if (failure != null || _form == null)
-            {
-                throw new Exception(_form == null ? "The form was not shown." : "The check failed while the form was shown.", failure);
-            }
-        }
-
-        /// <summary>
-        /// Clicks OK and answers the dialogs it opens: the save dialog gets the file name, a message box
-        /// is closed. Returns the number of dialogs answered.
-        /// </summary>
-        private int ClickOkAnsweringDialogs(FormHtmlReader form, string fileName)
-        {
-            int answered = 0;
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
-            {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Modal).ToList())
-                {
-                    var controls = All(dialog).ToList();
-                    var nameBox = controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                    if (nameBox != null)
-                    {
-                        nameBox.Text = fileName;
-                        controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-                    }
-                    else
-                    {
-                        dialog.Close();
-                    }
-                    answered++;
-                }
-            };
-            timer.Start();
-            form.bidData.ButtonOK.PerformClick();
-            timer.Stop();
-            Application.DoEvents();
-            return answered;
-        }
-
-        private static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        private void ShowReader(ModelDataAnalyzer modelData, string path, Action<FormHtmlReader> whileShown) =>
+            WhileShown(() => Core.InvokeReaderForm(_uiApp, modelData, null, path, ""), whileShown);
 
         [Fact]
         public void Report_GivesCuttingElementHostPairs_ReportsMissingIds_AndLeavesOutStoredPairs()
@@ -222,16 +144,11 @@ namespace ObvoTra.Tests.CutOpening
             form.bidData.treeView.SelectedNode = ductNode;
             Assert.Equal(2, form.bidData.dataGridView.Rows.Count);
             form.bidData.dataGridView.Rows[0].Cells["MarkingValue"].Value = "D-1";
-            dialogs = ClickOkAnsweringDialogs(form, file);
+            dialogs = AnsweringDialogs(form.bidData.ButtonOK.PerformClick, file);
             });
 
             Assert.Equal(2, dialogs);
-            ElementPairCollection saved;
-            using (var stream = File.OpenRead(file))
-            {
-                saved = (ElementPairCollection)new XmlSerializer(typeof(ElementPairCollection)).Deserialize(stream);
-            }
-            var pair = saved.ElementPairs.Single();
+            var pair = ReadPairs(file).ElementPairs.Single();
             Assert.Equal((_duct.Id.Value, _wall.Id.Value, ElementChangeType.Add, "D-1"),
                          (pair.CuttingElement.Id, pair.HostElement.Id, pair.PairStateType, pair.MarkingValue));
         }
@@ -243,7 +160,7 @@ namespace ObvoTra.Tests.CutOpening
             ShowReader(ReadReport(path), path, form =>
             {
                 Assert.Equal(0, form.bidData.dataGridView.Rows.Count);
-                Assert.Equal(0, ClickOkAnsweringDialogs(form, Path.Combine(_folder, "pairs.xml")));
+                Assert.Equal(0, AnsweringDialogs(form.bidData.ButtonOK.PerformClick, Path.Combine(_folder, "pairs.xml")));
             });
             Assert.False(File.Exists(Path.Combine(_folder, "pairs.xml")));
         }

@@ -1,28 +1,21 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using System.Xml.Serialization;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using ObvoTra.CutOpening.BL;
 using ObvoTra.CutOpening.BL.ExtensionMethods;
 using ObvoTra.CutOpening.Domain.DataStructures.ParsingResults;
 using ObvoTra.CutOpening.Domain.Enums;
 using ObvoTra.CutOpening.Structural;
-using ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig;
 using ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClassesVM;
-using ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpenings;
 using ObvoTra.CutOpening.Structural.Models.Collections;
 using ObvoTra.CutOpening.Structural.Models.CuttingElements;
 using ObvoTra.CutOpening.Structural.Models.Pair;
-using ObvoTra.CutOpening.Structural.Persistance.MepOpeningFamilies;
 using ObvoTra.CutOpening.UI.Commands;
 using ObvoTra.CutOpening.UI.Controllers.ConfigurationProcessings;
 using ObvoTra.CutOpening.UI.Events;
 using ObvoTra.CutOpening.UI.ViewModels;
-using ObvoTra.ElementExtentions;
 using Prism.Events;
 using Xunit;
 
@@ -35,99 +28,12 @@ namespace ObvoTra.Tests.CutOpening
     /// load under Mono: their visibility per category and the events they publish are not run here.
     /// </summary>
     [Collection("ApplicationData")]
-    public class ManageOpeningsTests : IDisposable
+    public class ManageOpeningsTests : OpeningsScene
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-        private readonly Document _doc = new Document();
-        private readonly UIApplication _uiApp;
-        private readonly Element _wall, _duct1, _duct2;
-
         public ManageOpeningsTests()
         {
-            Directory.CreateDirectory(_folder);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _folder);
-            _wall = _doc.AddElement(new Element { Category = new Category(BuiltInCategory.OST_Walls), Name = "Wall", BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, -0.5, 0), Max = new XYZ(20, 0.5, 10) } });
-            _duct1 = AddDuct(5);
-            _duct2 = AddDuct(6.2);
-            _uiApp = new UIApplication(_doc);
             InsertBoth();
         }
-
-        public void Dispose()
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-            {
-                form.Dispose();
-            }
-        }
-
-        private Element AddDuct(double x)
-        {
-            var duct = _doc.AddElement(new Element { Category = new Category(BuiltInCategory.OST_DuctCurves), Name = "Duct" });
-            duct.Location = new LocationCurve(Line.CreateBound(new XYZ(x, -5, 3), new XYZ(x, 5, 3)));
-            duct.get_Parameter(BuiltInParameter.RBS_CURVE_WIDTH_PARAM).Set(1.0);
-            duct.get_Parameter(BuiltInParameter.RBS_CURVE_HEIGHT_PARAM).Set(0.5);
-            return duct;
-        }
-
-        /// <summary>
-        /// Runs the action, closing each modal dialog it opens, or saving a file dialog under the name.
-        /// </summary>
-        private static void AnsweringDialogs(Action action, string fileName = null)
-        {
-            var known = Application.OpenForms.Cast<Form>().ToList();
-            var timer = new Timer { Interval = 150 };
-            timer.Tick += (sender, e) =>
-            {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !known.Contains(f)).ToList())
-                {
-                    known.Add(dialog);
-                    var controls = All(dialog).ToList();
-                    var nameBox = controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                    if (nameBox != null && fileName != null)
-                    {
-                        nameBox.Text = fileName;
-                        controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-                    }
-                    else
-                    {
-                        dialog.Close();
-                    }
-                }
-            };
-            timer.Start();
-            action();
-            timer.Stop();
-            Application.DoEvents();
-        }
-
-        private static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
-        private void InsertBoth()
-        {
-            string file = Path.Combine(_folder, "pairs.xml");
-            using (var stream = File.Create(file))
-            {
-                new XmlSerializer(typeof(ElementPairCollection)).Serialize(stream, new ElementPairCollection(new[] { _duct1, _duct2 }.Select(d => new ElementPair
-                {
-                    CuttingElement = new CuttingElement { Id = d.Id.Value },
-                    HostElement = new HostElement { Id = _wall.Id.Value },
-                    PairStateType = ElementChangeType.Add,
-                    CutOffset = 0.1
-                }).ToList()));
-            }
-            string library = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Library", "Metric");
-            var names = SelectedOpeningFamilyNames.OpenConfig(ConfigManagerCutOpening.GetCOConfigurationsFolderPath(), DisplayUnit.METRIC);
-            names.ExtractAvailableFamiliesAndCheckSelected(library);
-            var manager = new InsertModifyOpeningsShowManger(_uiApp, null, file);
-            Assert.True(manager.InitFormData(names, library, false));
-            AnsweringDialogs(() => manager.formInsertModifyOpenings.buttonAgreeAndProceed_Click(null, EventArgs.Empty));
-            Assert.Equal(2, Openings().Count);
-        }
-
-        private List<FamilyInstance> Openings() => new FilteredElementCollector(_doc).OfClass(typeof(FamilyInstance)).ToElements().Cast<FamilyInstance>().ToList();
-
-        private List<ElementPair> Stored() => ElementPairCollection.ExtractExistingPairsFromDocument(new DocumentContainer(_uiApp));
 
         /// <summary>
         /// A configuration whose interference settings take the ducts.
@@ -229,12 +135,7 @@ namespace ObvoTra.Tests.CutOpening
 
             AnsweringDialogs(() => vm.CoreController.ExportOpenings(vm.BimPropertiesVM.CurrentCutOpeningBimElements.FindAll(x => x.IsInserted())), file);
 
-            ElementPairCollection exported;
-            using (var stream = File.OpenRead(file))
-            {
-                exported = (ElementPairCollection)new XmlSerializer(typeof(ElementPairCollection)).Deserialize(stream);
-            }
-            ElementPair pair = Assert.Single(exported.ElementPairs);
+            ElementPair pair = Assert.Single(ReadPairs(file).ElementPairs);
             Assert.Equal((_duct1.Id.Value, ElementChangeType.Add, OpeningType.BackhostOpeningCutout), (pair.CuttingElement.Id, pair.PairStateType, pair.OpeningStatus));
             Assert.All(vm.BimPropertiesVM.CurrentCutOpeningBimElements, p => Assert.Equal(OpeningType.Undefined, p.OpeningStatus));
         }

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using ObvoTra.CutOpening.Structural.Forms.StructuralOpening.ViewModels;
 using ObvoTra.CutOpening.Structural.Forms.StructuralOpenings;
 using ObvoTra.CutOpening.Structural.Models.Collections;
@@ -18,23 +17,15 @@ using Xunit;
 namespace ObvoTra.Tests.CutOpening
 {
     [Collection("ApplicationData")]
-    public class StructuralOpeningsTests : IDisposable
+    public class StructuralOpeningsTests : OpeningsScene
     {
-        private readonly DocumentContainer _docH = new DocumentContainer(new UIApplication(new Document()));
-
-        public StructuralOpeningsTests()
+        public StructuralOpeningsTests() : base(false)
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
-        }
-
-        public void Dispose()
-        {
-            _form?.Dispose();
         }
 
         private StructuralOpeningsSettingsMainViewModel LoadedViewModel()
         {
-            var vm = new StructuralOpeningsSettingsMainViewModel(_docH, StructuralOpeningsSettings.ConstructRepository());
+            var vm = new StructuralOpeningsSettingsMainViewModel(new DocumentContainer(_uiApp), StructuralOpeningsSettings.ConstructRepository());
             vm.ViewLoaded();
             return vm;
         }
@@ -72,8 +63,7 @@ namespace ObvoTra.Tests.CutOpening
 
         // cStructuralOpenings: an architectural wall 1 ft thick along X (y from -0.5 to 0.5) with the openings
         // (1.2 x 0.7 ft) of stored MEP pairs for ducts along Y at z = 3, and a structural wall behind it.
-        private readonly Document _doc = new Document();
-        private FormInsertModifyStructuralOpenings _form;
+        private new FormInsertModifyStructuralOpenings _form;
 
         private Element AddWall(double fromY, double toY, bool structural)
         {
@@ -108,7 +98,7 @@ namespace ObvoTra.Tests.CutOpening
                 AutoJoinStructuralOpenings = autoJoin,
                 AutoJoinDistance = joinDistance
             });
-            return new StructuralOpeningsShowManger(new UIApplication(_doc), null);
+            return new StructuralOpeningsShowManger(_uiApp, null);
         }
 
         private bool Init(StructuralOpeningsShowManger manager)
@@ -125,18 +115,12 @@ namespace ObvoTra.Tests.CutOpening
         {
             _form.Show();
             Application.DoEvents();
-            var known = Application.OpenForms.Cast<Form>().ToList();
-            var timer = new Timer { Interval = 150 };
-            timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && !known.Contains(f)).ToList().ForEach(f => f.Close());
-            timer.Start();
-            _form.bidData.ButtonOK.PerformClick();
-            timer.Stop();
+            AnsweringDialogs(_form.bidData.ButtonOK.PerformClick);
         }
 
-        private List<FamilyInstance> StructuralOpenings(Element host) => new FilteredElementCollector(_doc).OfClass(typeof(FamilyInstance)).ToElements()
-            .Cast<FamilyInstance>().Where(o => o.Host == host).ToList();
+        private List<FamilyInstance> StructuralOpenings(Element host) => Openings().FindAll(o => o.Host == host);
 
-        private List<ElementPair> StoredStructural() => StructuralElementPairCollection.ExtractExistingStructuralPairsFromDocument(new DocumentContainer(new UIApplication(_doc)));
+        private List<ElementPair> StoredStructural() => StructuralElementPairCollection.ExtractExistingStructuralPairsFromDocument(new DocumentContainer(_uiApp));
 
         [Fact]
         public void StructuralRun_ListsTheWallOpeningsPairWithTheStructuralWallBehind_AndOkInsertsAndStoresIt()
@@ -157,15 +141,15 @@ namespace ObvoTra.Tests.CutOpening
             Assert.Equal((1.2, 0.7, 0.8), (Math.Round(opening.LookupParameter("Width").AsDouble(), 9), Math.Round(opening.LookupParameter("Height").AsDouble(), 9), Math.Round(opening.LookupParameter("Depth").AsDouble(), 9)));
             var stored = StoredStructural();
             Assert.Equal((opening.Id.Value, structural.Id.Value), (stored[0].OpeningId, stored[0].HostElement.Id));
-            Assert.Single(ElementPairCollection.ExtractExistingPairsFromDocument(new DocumentContainer(new UIApplication(_doc))));
+            Assert.Single(Stored());
 
             // What delete-all reads and clears.
-            new DocumentContainer(new UIApplication(_doc)).CollectElementsForStructuralOpeningElementPairs(stored);
+            new DocumentContainer(_uiApp).CollectElementsForStructuralOpeningElementPairs(stored);
             Assert.Same(opening, stored[0].oElement);
             ElementPairCollection.DeleteElementPairsData(_doc);
             StructuralElementPairCollection.DeleteElementPairsData(_doc);
             Assert.Empty(StoredStructural());
-            Assert.Empty(ElementPairCollection.ExtractExistingPairsFromDocument(new DocumentContainer(new UIApplication(_doc))));
+            Assert.Empty(Stored());
         }
 
         [Fact]

@@ -104,7 +104,7 @@ namespace ObvoTra.Tests.CutOpening
         private bool Init(StructuralOpeningsShowManger manager)
         {
             bool result = manager.InitFormData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Library", "Metric"));
-            _form = manager.formInsertModifyStructuralOpenings;
+            _form = (FormInsertModifyStructuralOpenings)manager.formInsertModifyOpenings;
             return result;
         }
 

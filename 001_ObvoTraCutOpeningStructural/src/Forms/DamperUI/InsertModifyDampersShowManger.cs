@@ -1,16 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ObvoTra.CutOpening.Domain.Enums;
 using ObvoTra.CutOpening.Mui;
-using ObvoTra.CutOpening.Structural.Forms.Controllers;
-using ObvoTra.CutOpening.Structural.Forms.MenuControllers;
-using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.OpeningInsertion;
-using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.OpeningJoining.Chain;
-using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.OpeningsUpdater;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.PairsParsing;
 using ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig;
 using ObvoTra.CutOpening.Structural.MepOpenings.Models;
@@ -19,8 +13,6 @@ using ObvoTra.CutOpening.Structural.Models.Collections;
 using ObvoTra.CutOpening.Structural.Models.Pair;
 using ObvoTra.CutOpening.Structural.Persistance.DampersMapping;
 using ObvoTra.CutOpening.Structural.Persistance.MepOpeningFamilies;
-using ObvoTra.CutOpening.Structural.Services.TableBuilderHelper;
-using ObvoTra.ElementUtils;
 using ObvoTra.Utilities;
 
 namespace ObvoTra.CutOpening.Structural.Forms.DamperUI
@@ -52,14 +44,9 @@ namespace ObvoTra.CutOpening.Structural.Forms.DamperUI
             }
             familyNames.AssignGlobalConstants();
 
-            var inserter = new OpeningInserterFactory().Construct(_coCore);
             var filler = new PairInfoFillerProvider(_coCore);
             var recalculated = new RecalculatedPairProvider(_coCore, filler);
-            formInsertModifyOpenings = new FormInsertModifyOpenings(inserter,
-                                                                    new OpeningsJoiner(_coCore, recalculated, inserter, true),
-                                                                    new OpeningsJoiner(_coCore, recalculated, inserter, false),
-                                                                    new OpeningsUnjoiner(_coCore, inserter),
-                                                                    new OpeningUpdaterFactory(_coCore, inserter));
+            formInsertModifyOpenings = CreateForm(recalculated);
             formInsertModifyOpenings.Name = GlobalParametersOpenings.FormNameInsertModifyDampers;
             formInsertModifyOpenings.Text = CutOpeningMui.GetString("commandInsertDuctAccesories") + " - " + Path.GetFileName(htmlFilePath);
 
@@ -76,34 +63,12 @@ namespace ObvoTra.CutOpening.Structural.Forms.DamperUI
             {
                 return false;
             }
-            foreach (var pair in modelData.InsertedPairs.Where(x => x.oElement != null))
-            {
-                var now = recalculated.Provide(pair);
-                pair.UpdateRequiredForOpening = now == null || !now.InsertedPoint.GetXYZ().IsAlmostEqualTo(LocationUtils.GetLocationPointPoint(pair.oElement));
-            }
+            MarkOpeningsToUpdate(modelData.InsertedPairs, recalculated);
 
-            var bidData = formInsertModifyOpenings.bidData;
-            bidData.COData = modelData;
-            bidData.ModelessDomainName = ModelessDomainName;
-            bidData.LibraryLocation = libraryLocation;
-            bidData.AllowMultiCategory = true;
-            bidData.DocumentHolder = _coCore.DocH;
-            bidData.BidDataHolder.DocumentHolder = _coCore.DocH;
-            bidData.BidDataHolder.HiddenColumns = new List<string> { GlobalParametersOpenings.ColumnNamePairGuid, "COPseudoUID" };
-            bidData.BidDataHolder.AdditionalVisibleColumns = GlobalParametersOpenings.AdditionalHtmlOpeningColumns();
-            bidData.BidDataHolder.ReadOnlyColumnsColumns = GlobalParametersOpenings.ReadOnlyModelOpeningColumns();
-            bidData.BidDataHolder.FormDefaultGrouping = GlobalParametersOpenings.DefaultInitialGrouping();
-            bidData.BidDataHolder.FormDefaultParameters = GlobalParametersOpenings.DefaultInitialOpeningsParameters();
-            bidData.BidDataHolder.AddAdditionalDataForTable = TableBuilderExtensions.AddReadHtmlMainOpeningsData;
-            bidData.ITreeViewController = new TreeViewControllerOpeningsByCuttingElement(bidData);
-            bidData.ButtonSelectCategories.Visible = false;
+            SetUpGrid(modelData, libraryLocation);
             formInsertModifyOpenings.InitializeXMLFileBrowseControl(familyNames, false);
-
-            var commands = new BidDataMenuCommands_InsertModify(formInsertModifyOpenings) { BidData = bidData };
-            bidData.InitializeCommandsManager(commands);
-            bidData.OKClick += formInsertModifyOpenings.buttonAgreeAndProceed_Click;
-            SelectionUtils.ClearSelection(_coCore.DocH.ActiveUiDocument);
-            bidData.InitializeContentControllers(false, true, true, "", "", "");
+            InitializeCommandsAndControllers(true);
+            var bidData = formInsertModifyOpenings.bidData;
             bidData.BidDataHolder.BuildTable();
             bidData.UpdateTree();
             bidData.InitializeDynamicSectionBox(ModelessDomainName);

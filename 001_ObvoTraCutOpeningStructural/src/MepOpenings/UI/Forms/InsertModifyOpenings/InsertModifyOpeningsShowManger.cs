@@ -64,13 +64,8 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
         /// </summary>
         public bool InitFormData(SelectedOpeningFamilyNames familyNames, string libraryLocation, bool revision)
         {
-            var inserter = new OpeningInserterFactory().Construct(_coCore);
             var recalculated = new RecalculatedPairProvider(_coCore, new PairInfoFillerProvider(_coCore));
-            formInsertModifyOpenings = new FormInsertModifyOpenings(inserter,
-                                                                    new OpeningsJoiner(_coCore, recalculated, inserter, true),
-                                                                    new OpeningsJoiner(_coCore, recalculated, inserter, false),
-                                                                    new OpeningsUnjoiner(_coCore, inserter),
-                                                                    new OpeningUpdaterFactory(_coCore, inserter));
+            formInsertModifyOpenings = CreateForm(recalculated);
             formInsertModifyOpenings.Name = GlobalParametersOpenings.FormNameInsertModifyOpenings;
 
             var modelData = new ModelDataAnalyzer
@@ -80,38 +75,15 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                 InsertedPairs = ElementPairCollection.ExtractExistingPairsFromDocument(_coCore.DocH)
             };
             _coCore.BimParser.CollectElementsForElementPairs(modelData.InsertedPairs);
-            foreach (var pair in modelData.InsertedPairs.Where(x => x.oElement != null))
-            {
-                var now = recalculated.Provide(pair);
-                pair.UpdateRequiredForOpening = now == null || !now.InsertedPoint.GetXYZ().IsAlmostEqualTo(LocationUtils.GetLocationPointPoint(pair.oElement));
-            }
+            MarkOpeningsToUpdate(modelData.InsertedPairs, recalculated);
 
-            var bidData = formInsertModifyOpenings.bidData;
-            bidData.COData = modelData;
-            bidData.CONFIG = _config;
-            bidData.ModelessDomainName = ModelessDomainName;
-            bidData.LibraryLocation = libraryLocation;
-            bidData.AllowMultiCategory = true;
-            bidData.DocumentHolder = _coCore.DocH;
-            bidData.BidDataHolder.DocumentHolder = _coCore.DocH;
-            bidData.BidDataHolder.HiddenColumns = new List<string> { GlobalParametersOpenings.ColumnNamePairGuid, "COPseudoUID" };
-            bidData.BidDataHolder.AdditionalVisibleColumns = GlobalParametersOpenings.AdditionalHtmlOpeningColumns();
-            bidData.BidDataHolder.ReadOnlyColumnsColumns = GlobalParametersOpenings.ReadOnlyModelOpeningColumns();
-            bidData.BidDataHolder.FormDefaultGrouping = GlobalParametersOpenings.DefaultInitialGrouping();
-            bidData.BidDataHolder.FormDefaultParameters = GlobalParametersOpenings.DefaultInitialOpeningsParameters();
-            bidData.BidDataHolder.AddAdditionalDataForTable = TableBuilderExtensions.AddReadHtmlMainOpeningsData;
-            bidData.ITreeViewController = new TreeViewControllerOpeningsByCuttingElement(bidData);
-            bidData.ButtonSelectCategories.Visible = false;
-
+            SetUpGrid(modelData, libraryLocation);
+            formInsertModifyOpenings.bidData.CONFIG = _config;
             familyNames.AssignGlobalConstants();
             formInsertModifyOpenings.InitializeXMLFileBrowseControl(familyNames, !revision, _xmlFilePath);
+            InitializeCommandsAndControllers(revision);
 
-            var commands = new BidDataMenuCommands_InsertModify(formInsertModifyOpenings) { BidData = bidData };
-            bidData.InitializeCommandsManager(commands);
-            bidData.OKClick += formInsertModifyOpenings.buttonAgreeAndProceed_Click;
-            SelectionUtils.ClearSelection(_coCore.DocH.ActiveUiDocument);
-            bidData.InitializeContentControllers(false, revision, true, "", "", "");
-
+            var bidData = formInsertModifyOpenings.bidData;
             if (revision)
             {
                 if (modelData.InsertedPairs.IsNullOrEmpty())
@@ -127,6 +99,66 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
             }
             bidData.InitializeDynamicSectionBox(ModelessDomainName);
             return true;
+        }
+
+        /// <summary>
+        /// The form with the openings inserter, the auto and selected-rows joiners, the unjoiner and the updater.
+        /// </summary>
+        protected FormInsertModifyOpenings CreateForm(RecalculatedPairProvider recalculated)
+        {
+            var inserter = new OpeningInserterFactory().Construct(_coCore);
+            return new FormInsertModifyOpenings(inserter,
+                                                new OpeningsJoiner(_coCore, recalculated, inserter, true),
+                                                new OpeningsJoiner(_coCore, recalculated, inserter, false),
+                                                new OpeningsUnjoiner(_coCore, inserter),
+                                                new OpeningUpdaterFactory(_coCore, inserter));
+        }
+
+        /// <summary>
+        /// Marks the stored pairs whose opening no longer stands where the pair's elements put it now.
+        /// </summary>
+        protected static void MarkOpeningsToUpdate(IEnumerable<ElementPair> insertedPairs, RecalculatedPairProvider recalculated)
+        {
+            foreach (var pair in insertedPairs.Where(x => x.oElement != null))
+            {
+                var now = recalculated.Provide(pair);
+                pair.UpdateRequiredForOpening = now == null || !now.InsertedPoint.GetXYZ().IsAlmostEqualTo(LocationUtils.GetLocationPointPoint(pair.oElement));
+            }
+        }
+
+        /// <summary>
+        /// The grid of the form on the pairs: its data, document, columns and tree.
+        /// </summary>
+        protected void SetUpGrid(ModelDataAnalyzer modelData, string libraryLocation)
+        {
+            var bidData = formInsertModifyOpenings.bidData;
+            bidData.COData = modelData;
+            bidData.ModelessDomainName = ModelessDomainName;
+            bidData.LibraryLocation = libraryLocation;
+            bidData.AllowMultiCategory = true;
+            bidData.DocumentHolder = _coCore.DocH;
+            bidData.BidDataHolder.DocumentHolder = _coCore.DocH;
+            bidData.BidDataHolder.HiddenColumns = new List<string> { GlobalParametersOpenings.ColumnNamePairGuid, "COPseudoUID" };
+            bidData.BidDataHolder.AdditionalVisibleColumns = GlobalParametersOpenings.AdditionalHtmlOpeningColumns();
+            bidData.BidDataHolder.ReadOnlyColumnsColumns = GlobalParametersOpenings.ReadOnlyModelOpeningColumns();
+            bidData.BidDataHolder.FormDefaultGrouping = GlobalParametersOpenings.DefaultInitialGrouping();
+            bidData.BidDataHolder.FormDefaultParameters = GlobalParametersOpenings.DefaultInitialOpeningsParameters();
+            bidData.BidDataHolder.AddAdditionalDataForTable = TableBuilderExtensions.AddReadHtmlMainOpeningsData;
+            bidData.ITreeViewController = new TreeViewControllerOpeningsByCuttingElement(bidData);
+            bidData.ButtonSelectCategories.Visible = false;
+        }
+
+        /// <summary>
+        /// The grid's menu commands and OK on the form's handlers, the Revit selection cleared, and the content
+        /// controllers, loading the elements from the pairs' data when asked.
+        /// </summary>
+        protected void InitializeCommandsAndControllers(bool loadElementsFromData)
+        {
+            var bidData = formInsertModifyOpenings.bidData;
+            bidData.InitializeCommandsManager(new BidDataMenuCommands_InsertModify(formInsertModifyOpenings) { BidData = bidData });
+            bidData.OKClick += formInsertModifyOpenings.buttonAgreeAndProceed_Click;
+            SelectionUtils.ClearSelection(_coCore.DocH.ActiveUiDocument);
+            bidData.InitializeContentControllers(false, loadElementsFromData, true, "", "", "");
         }
 
         /// <summary>

@@ -37,6 +37,19 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.HtmlInterferen
         public List<string> Report { get; } = new List<string>();
 
         /// <summary>
+        /// What the last file read gave, for the browse windows: the pairs read, the new ones, then the report's lines.
+        /// </summary>
+        public string Summary(int pairsRead, int newPairs)
+        {
+            var lines = new List<string>
+            {
+                string.Format(CutOpeningMui.GetString("messageReportPairsRead", "{0} pairs read, {1} of them new."), pairsRead, newPairs)
+            };
+            lines.AddRange(Report);
+            return string.Join(System.Environment.NewLine, lines);
+        }
+
+        /// <summary>
         /// The pairs of the report, each once, in state Add.
         /// </summary>
         public List<ElementPair> ReadPairs(string htmlFilePath)

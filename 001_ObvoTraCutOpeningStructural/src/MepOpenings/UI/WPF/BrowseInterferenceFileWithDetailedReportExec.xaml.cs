@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Windows;
 using Autodesk.Revit.UI;
 using Microsoft.Win32;
 using ObvoTra.Common.Excecutors.Abstraction;
-using ObvoTra.CutOpening.Mui;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.HtmlInterferenceReader;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.PairsParsing;
 using ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClassesVM;
@@ -103,12 +101,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.WPF
         {
             var pairs = _htmlParser.ReadPairs(HtmlFilePath);
             ModelData = _pairsParser.CreateModelData(pairs);
-            var lines = new List<string>
-            {
-                string.Format(CutOpeningMui.GetString("messageReportPairsRead", "{0} pairs read, {1} of them new."), pairs.Count, ModelData.ReadPairs.Count)
-            };
-            lines.AddRange(_htmlParser.Report);
-            TextBoxReport.Text = string.Join(Environment.NewLine, lines);
+            TextBoxReport.Text = _htmlParser.Summary(pairs.Count, ModelData.ReadPairs.Count);
             ButtonOk.IsEnabled = true;
         }
 

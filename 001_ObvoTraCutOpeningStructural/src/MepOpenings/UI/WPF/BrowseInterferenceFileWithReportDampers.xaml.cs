@@ -1,10 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows;
 using Autodesk.Revit.UI;
 using Microsoft.Win32;
-using ObvoTra.CutOpening.Mui;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.HtmlInterferenceReader;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.PairsParsing;
 using ObvoTra.CutOpening.Structural.MepOpenings.Models;
@@ -71,12 +69,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.WPF
         {
             var pairs = _htmlParser.ReadPairs(HtmlFilePath);
             ModelData = _pairsParser.CreateModelData(pairs);
-            var lines = new List<string>
-            {
-                string.Format(CutOpeningMui.GetString("messageReportPairsRead", "{0} pairs read, {1} of them new."), pairs.Count, ModelData.ReadPairs.Count)
-            };
-            lines.AddRange(_htmlParser.Report);
-            TextBoxReport.Text = string.Join(Environment.NewLine, lines);
+            TextBoxReport.Text = _htmlParser.Summary(pairs.Count, ModelData.ReadPairs.Count);
             ButtonOk.IsEnabled = true;
         }
 

@@ -26,11 +26,12 @@ namespace ObvoTra.Tests.CutOpening
     public class CoreTests : OpeningsScene
     {
         /// <summary>
-        /// A chosen configuration with modal dialogs, so that Pro commands run.
+        /// A chosen configuration, with modal dialogs unless asked, so that Pro commands run.
         /// </summary>
-        private void SelectConfiguration()
+        private void SelectConfiguration(bool modeless = false)
         {
             var config = new ConfigurationVM();
+            config.MainSettings.UseModelessDialogs = modeless;
             config.Persist();
             new RepositoryManagerFactory<ConfigurationVM>().Create(ConfigManagerCutOpening.GetCOConfigurationsFolderPath(), null, new DefaultInterferenceConfigFactory()).SetCurrent(config);
         }
@@ -111,10 +112,13 @@ namespace ObvoTra.Tests.CutOpening
         }
 
         [Fact]
-        public void Revision_UpdatesTheOpeningOfAMovedDuct()
+        public void Revision_UpdatesTheOpeningOfAMovedDuct_AtOk_AfterModelessRunsOfTheDampersAndOfItsOwnDomain()
         {
-            SelectConfiguration();
+            SelectConfiguration(true);
             InsertBoth();
+            Run("commandInsertUpdateFireDampers");
+            Assert.Equal(Result.Cancelled, Run("commandMepOpeningsRevision"));
+            SelectConfiguration();
             _duct1.Location = new LocationCurve(Line.CreateBound(new XYZ(8, -5, 2), new XYZ(8, 5, 2)));
 
             Assert.Equal(Result.Succeeded, Run("commandMepOpeningsRevision"));

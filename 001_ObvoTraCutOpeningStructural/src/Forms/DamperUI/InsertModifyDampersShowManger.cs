@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
@@ -22,10 +23,21 @@ namespace ObvoTra.CutOpening.Structural.Forms.DamperUI
     /// host of a mapped type, each with the damper type mapped for the host type and the duct's shape, and
     /// the damper pairs stored there before. OK inserts each damper (an instance of its type) at the
     /// crossing, or updates the one stored there, and stores the pairs. The form always runs beside Revit,
-    /// its work queued in the insert/modify openings' domain (EnqueueTask and ModelessDomainName are theirs).
+    /// its work queued in its own domain.
     /// </summary>
     public class InsertModifyDampersShowManger : InsertModifyOpeningsShowManger
     {
+        public static new string ModelessDomainName = "1588481C-10D5-485F-AD52-4DB85887F542";
+        private static readonly Queue<Action> _dampersTasks = new Queue<Action>();
+
+        public static new void EnqueueTask(Action task)
+        {
+            Enqueue(_dampersTasks, task);
+        }
+
+        protected override string DomainName => ModelessDomainName;
+        protected override Queue<Action> Tasks => _dampersTasks;
+
         public InsertModifyDampersShowManger(UIApplication uiApp) : base(uiApp, null, "")
         {
             FormDialogType = ObvoTra.Global.FormDialogType.Modeless;

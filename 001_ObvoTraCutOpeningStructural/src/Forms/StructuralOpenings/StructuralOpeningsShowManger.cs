@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using Autodesk.Revit.UI;
 using ObvoTra.CutOpening.Domain.Enums;
 using ObvoTra.CutOpening.Mui;
@@ -20,10 +22,21 @@ namespace ObvoTra.CutOpening.Structural.Forms.StructuralOpenings
     /// Builds the structural openings form: the stored structural pairs and the new ones found behind the
     /// architectural openings by the structural openings settings, in the openings grid, with the openings
     /// inserter, updater, joiners and unjoiner on the structural pairs. Shown as the insert/modify openings
-    /// form is, modal or beside Revit, its work queued in their domain (EnqueueTask and ModelessDomainName are theirs).
+    /// form is, modal or beside Revit, its work queued in its own domain.
     /// </summary>
     public class StructuralOpeningsShowManger : InsertModifyOpeningsShowManger
     {
+        public static new string ModelessDomainName = "33B4A9D0-36EC-4CE5-80BF-397EBB8CE601";
+        private static readonly Queue<Action> _structuralTasks = new Queue<Action>();
+
+        public static new void EnqueueTask(Action task)
+        {
+            Enqueue(_structuralTasks, task);
+        }
+
+        protected override string DomainName => ModelessDomainName;
+        protected override Queue<Action> Tasks => _structuralTasks;
+
         public StructuralOpeningsShowManger(UIApplication uiApp, ConfigurationVM config) : base(uiApp, config, "")
         {
             // The configuration only chooses modal or modeless: its MEP rules do not apply to structural pairs.

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
+using ObvoTra.Common.Excecutors.AppDomainBasedStatic;
 using ObvoTra.CutOpening.Domain.Enums;
 using ObvoTra.CutOpening.Mui;
 using ObvoTra.CutOpening.Structural.Forms.Controllers;
@@ -43,11 +44,22 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
 
         public static void EnqueueTask(Action task)
         {
-            lock (_tasks)
+            Enqueue(_tasks, task);
+        }
+
+        protected static void Enqueue(Queue<Action> tasks, Action task)
+        {
+            lock (tasks)
             {
-                _tasks.Enqueue(task);
+                tasks.Enqueue(task);
             }
         }
+
+        /// <summary>
+        /// The modeless domain and task queue of this manager's form: each derived manager has its own.
+        /// </summary>
+        protected virtual string DomainName => ModelessDomainName;
+        protected virtual Queue<Action> Tasks => _tasks;
 
         public InsertModifyOpeningsShowManger(UIApplication uiApp, ConfigurationVM config, string xmlFilePath)
         {
@@ -133,7 +145,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
         {
             var bidData = formInsertModifyOpenings.bidData;
             bidData.COData = modelData;
-            bidData.ModelessDomainName = ModelessDomainName;
+            bidData.ModelessDomainName = DomainName;
             bidData.LibraryLocation = libraryLocation;
             bidData.AllowMultiCategory = true;
             bidData.DocumentHolder = _coCore.DocH;
@@ -162,14 +174,16 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
         }
 
         /// <summary>
-        /// Modal: Succeeded once the form is closed (its work is committed as it goes). Modeless: Cancelled,
-        /// the form is shown on the next Idling.
+        /// Modal: Succeeded once the form is closed (its work is committed as it goes, at once: a queue that an
+        /// earlier modeless run registered for the domain is taken out). Modeless: Cancelled, the form is shown
+        /// on the next Idling.
         /// </summary>
         public Result ShowInsertModifyOpeningsForm(bool revision)
         {
             Result retVal = Result.Cancelled;
             if (FormDialogType == ObvoTra.Global.FormDialogType.Modal)
             {
+                TaskExecutor.RemoveModellesTaskExecutor(DomainName);
                 formInsertModifyOpenings.ShowDialog();
                 retVal = Result.Succeeded;
             }
@@ -199,13 +213,13 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
             }
         }
 
-        private static void ProceedTasks()
+        private void ProceedTasks()
         {
-            lock (_tasks)
+            lock (Tasks)
             {
-                if (_tasks.Count > 0)
+                if (Tasks.Count > 0)
                 {
-                    _tasks.Dequeue().Invoke();
+                    Tasks.Dequeue().Invoke();
                 }
             }
         }

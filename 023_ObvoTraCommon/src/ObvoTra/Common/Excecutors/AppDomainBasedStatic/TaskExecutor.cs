@@ -16,6 +16,11 @@ namespace ObvoTra.Common.Excecutors.AppDomainBasedStatic
             _executors[domainName] = enqueueTask;
         }
 
+        public static void RemoveModellesTaskExecutor(string domainName)
+        {
+            _executors.Remove(domainName);
+        }
+
         public static void ExecuteTaskModalOrModless(Action task, string domainName)
         {
             if (_executors.TryGetValue(domainName, out var enqueueTask))

@@ -77,10 +77,10 @@ namespace ObvoTra.Tests.CutOpening
             return seen;
         }
 
-        private Result Run(string action, string answer = "Yes")
+        private Result Run(string action, string answer = "Yes", List<string> dialogs = null)
         {
             var core = new Core { uiApp = _uiApp, action = action };
-            Answering(core.StartProtected, answer);
+            dialogs?.AddRange(Answering(core.StartProtected, answer));
             return core.Result;
         }
 
@@ -133,11 +133,15 @@ namespace ObvoTra.Tests.CutOpening
             SelectConfiguration();
             InsertBoth();
 
-            Assert.Equal(Result.Succeeded, Run("cDeleteAllOpenings"));
+            var dialogs = new List<string>();
+            Assert.Equal(Result.Succeeded, Run("cDeleteAllOpenings", dialogs: dialogs));
+            Assert.StartsWith("Delete All Openings Are you sure you want to delete all openings", Assert.Single(dialogs));
             Assert.Empty(Openings());
             Assert.Empty(Stored());
 
-            Assert.Equal(Result.Cancelled, Run("cDeleteAllOpenings"));
+            dialogs.Clear();
+            Assert.Equal(Result.Cancelled, Run("cDeleteAllOpenings", dialogs: dialogs));
+            Assert.Contains("There are no inserted openings", Assert.Single(dialogs));
         }
 
         [Fact]

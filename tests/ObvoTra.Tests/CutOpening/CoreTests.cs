@@ -80,7 +80,8 @@ namespace ObvoTra.Tests.CutOpening
         private Result Run(string action, string answer = "Yes", List<string> dialogs = null)
         {
             var core = new Core { uiApp = _uiApp, action = action };
-            dialogs?.AddRange(Answering(core.StartProtected, answer));
+            List<string> seen = Answering(core.StartProtected, answer);
+            dialogs?.AddRange(seen);
             return core.Result;
         }
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
+using ObvoTra.CutOpening.Structural;
 using ObvoTra.CutOpening.Structural.Forms.StructuralOpening.ViewModels;
 using ObvoTra.CutOpening.Structural.Forms.StructuralOpenings;
 using ObvoTra.CutOpening.Structural.Models.Collections;
@@ -72,14 +73,23 @@ namespace ObvoTra.Tests.CutOpening
             return wall;
         }
 
-        private void StoreMepOpenings(Element wall, params double[] xs)
+        private void StoreMepOpenings(Element wall, params double[] xs) => StoreMepPairs(wall, xs, new double[0]);
+
+        /// <summary>
+        /// Stored MEP pairs placing an opening (with the openings' shape parameter) or a fire damper (a duct accessory without it).
+        /// </summary>
+        private void StoreMepPairs(Element wall, double[] openingsAt, double[] dampersAt)
         {
-            var pairs = xs.Select(x =>
+            var pairs = openingsAt.Concat(dampersAt).Select(x =>
             {
                 var duct = _doc.AddElement(new Element { Category = new Category(BuiltInCategory.OST_DuctCurves) });
                 var opening = _doc.AddElement(new FamilyInstance { Category = new Category(BuiltInCategory.OST_DuctAccessory), Location = new LocationPoint(new XYZ(x, 0, 3)) });
-                opening.SetParameter("Width", 1.2);
-                opening.SetParameter("Height", 0.7);
+                if (openingsAt.Contains(x))
+                {
+                    opening.SetParameter(GlobalParametersOpenings.ParameterShape, 0);
+                    opening.SetParameter("Width", 1.2);
+                    opening.SetParameter("Height", 0.7);
+                }
                 return new ElementPair
                 {
                     CuttingElement = new CuttingElement { Id = duct.Id.Value, LocationLine = new LinePoints(new XYZ(x, -5, 3), new XYZ(x, 5, 3)) },
@@ -123,11 +133,11 @@ namespace ObvoTra.Tests.CutOpening
         private List<ElementPair> StoredStructural() => StructuralElementPairCollection.ExtractExistingStructuralPairsFromDocument(new DocumentContainer(_uiApp));
 
         [Fact]
-        public void StructuralRun_ListsTheWallOpeningsPairWithTheStructuralWallBehind_AndOkInsertsAndStoresIt()
+        public void StructuralRun_ListsTheWallOpeningsPairWithTheStructuralWallBehind_NotADampersOne_AndOkInsertsAndStoresIt()
         {
             var architectural = AddWall(-0.5, 0.5, false);
             var structural = AddWall(0.6, 1.4, true);
-            StoreMepOpenings(architectural, 5);
+            StoreMepPairs(architectural, new[] { 5.0 }, new[] { 10.0 });
             var manager = Run(0.2);
 
             Assert.True(Init(manager));
@@ -141,7 +151,7 @@ namespace ObvoTra.Tests.CutOpening
             Assert.Equal((1.2, 0.7, 0.8), (Math.Round(opening.LookupParameter("Width").AsDouble(), 9), Math.Round(opening.LookupParameter("Height").AsDouble(), 9), Math.Round(opening.LookupParameter("Depth").AsDouble(), 9)));
             var stored = StoredStructural();
             Assert.Equal((opening.Id.Value, structural.Id.Value), (stored[0].OpeningId, stored[0].HostElement.Id));
-            Assert.Single(Stored());
+            Assert.Equal(2, Stored().Count);
 
             // What delete-all reads and clears.
             new DocumentContainer(_uiApp).CollectElementsForStructuralOpeningElementPairs(stored);

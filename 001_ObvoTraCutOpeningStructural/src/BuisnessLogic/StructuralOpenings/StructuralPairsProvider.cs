@@ -74,7 +74,8 @@ namespace ObvoTra.CutOpening.Structural.BuisnessLogic.StructuralOpenings
         {
             List<ElementPair> mepPairs = ElementPairCollection.ExtractExistingPairsFromDocument(_coCore.DocH);
             _coCore.BimParser.CollectElementsForElementPairs(mepPairs);
-            foreach (var pair in mepPairs.Where(x => x.oElement != null && x.HostElement.oElement != null && !IsStructural(x.HostElement.oElement)))
+            // Only the pairs that placed an opening (it has the openings' shape parameter): a fire damper's are left out.
+            foreach (var pair in mepPairs.Where(x => x.oElement?.LookupParameter(GlobalParametersOpenings.ParameterShape) != null && x.HostElement.oElement != null && !IsStructural(x.HostElement.oElement)))
             {
                 yield return (pair.oElement, pair.HostElement.oElement, OpeningAxes.Of(pair).Depth);
             }

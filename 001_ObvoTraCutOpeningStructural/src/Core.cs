@@ -477,6 +477,32 @@ namespace ObvoTra.CutOpening.Structural
             }
 
             CopyFamilyNamesConfig(libaryLocation);
+			CopyDimensionsConfigurationFiles(libaryLocation);
+		}
+
+		/// <summary>
+		/// Copies the smart dimensions configurations of the library for the document's unit system into the
+		/// folder the movable menu reads, only when no file of that name exists there, so user edits are kept. Errors are ignored.
+		/// </summary>
+		private void CopyDimensionsConfigurationFiles(string libraryPath)
+		{
+			try
+			{
+				string tempPath = DimensionsCofigurationPath();
+				Directory.CreateDirectory(tempPath);
+				string unitLibrary = Revit.Extentions.Utilities.LibraryUtilities.GetLibraryLocation(uiApp.ActiveUIDocument.Document.DisplayUnitSystem, libraryPath, true);
+				foreach (string file in Directory.GetFiles(Path.Combine(unitLibrary, "Configs", Revit.FramingExtensions4D.GLOBAL_PARAMETERS.SDIM_CONFS_FOLDER_NAME), "*.xml"))
+				{
+					string fullFileName = Path.Combine(tempPath, Path.GetFileName(file));
+					if (!File.Exists(fullFileName))
+					{
+						File.Copy(file, fullFileName);
+					}
+				}
+			}
+			catch
+			{
+			}
 		}
 
 		/// <summary>

@@ -20,7 +20,7 @@ namespace ObvoTra.Revit.FramingDimensioning.UI.Views
 
         private void Measure_Click(object sender, RoutedEventArgs e)
         {
-            _viewModel.MeasureSelectedElements();
+            _viewModel.QueueMeasureSelectedElements();
         }
     }
 }

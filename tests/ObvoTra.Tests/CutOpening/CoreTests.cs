@@ -14,6 +14,7 @@ using ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpenings;
 using ObvoTra.CutOpening.Structural.Models.CuttingElements;
 using ObvoTra.CutOpening.Structural.Models.Pair;
 using ObvoTra.CutOpening.Structural.Persistance.StructuralOpeningsConfig;
+using ObvoTra.Revit.FramingDimensioning.Plugin.Providers;
 using Xunit;
 
 namespace ObvoTra.Tests.CutOpening
@@ -172,6 +173,27 @@ namespace ObvoTra.Tests.CutOpening
             Assert.Equal(Result.Succeeded, Run("cStructuralOpenings"));
 
             Assert.Equal(2, Openings().Count(o => o.Host == structural));
+        }
+
+        [Fact]
+        public void SmartDimensions_OnAFreshDataFolder_ListTheShippedConfiguration_AndTheMenuMeasuresTheSelectedWallOnIdling()
+        {
+            SelectConfiguration();
+            _doc.AddElement(new DimensionType { Name = "Linear - 2.5mm Arial" });
+            var wall = _doc.AddElement(new Wall { Category = new Category(BuiltInCategory.OST_Walls), Location = new LocationCurve(Line.CreateBound(new XYZ(0, 3, 0), new XYZ(12, 3, 0))) });
+            _uiApp.ActiveUIDocument.ActiveView = _doc.AddElement(new Autodesk.Revit.DB.View());
+            _uiApp.ActiveUIDocument.Selection.SetElementIds(new List<ElementId> { wall.Id });
+
+            Run("cSmartDimensions");
+            var menu = new SmartDimensionsAsyncMainViewVM(Core.GetPathWithoutMetricImperialPrefix(), _uiApp);
+            Assert.Equal("Wall Length", Assert.Single(menu.Configurations).Name);
+            Action stop = menu.StartModelessQueue();
+            menu.QueueMeasureSelectedElements();
+            Assert.Empty(menu.CreatedDimensions);
+            _uiApp.RaiseIdling();
+            stop();
+
+            Assert.Equal(12, Assert.Single(menu.CreatedDimensions).Value.Value, 9);
         }
 
         [Fact]

@@ -5,6 +5,9 @@ using System.Linq;
 
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Events;
+
+using ObvoTra.Common.Excecutors.AppDomainBasedStatic;
 
 using ObvoTra.ElementExtentions;
 using ObvoTra.Repository.Helpers;
@@ -22,6 +25,7 @@ namespace ObvoTra.Revit.FramingDimensioning.Plugin.Providers
     /// </summary>
     public class SmartDimensionsAsyncMainViewVM : BindableBase
     {
+        public static string ModelessDomainName = "5C0E7B2A-8F3D-4E61-9A4B-D27C1F6E0B93";
         private readonly DocumentContainer _docH;
         private MeasureConfiguration _selectedConfiguration;
         private ElementMeasureRule _selectedRule;
@@ -101,11 +105,48 @@ namespace ObvoTra.Revit.FramingDimensioning.Plugin.Providers
         }
 
         /// <summary>
-        /// Shows the movable menu, modeless, with the configurations of the folder the function gives.
+        /// The menu's button: the measuring is handed to the menu's domain, so that it runs in Revit's API
+        /// context (on the next Idling while the menu is open).
+        /// </summary>
+        public void QueueMeasureSelectedElements()
+        {
+            TaskExecutor.ExecuteTaskModalOrModless(() => MeasureSelectedElements(), ModelessDomainName);
+        }
+
+        /// <summary>
+        /// Registers the menu's domain with a queue of its own, run one task per Idling of the host; the
+        /// returned action ends both.
+        /// </summary>
+        public Action StartModelessQueue()
+        {
+            var tasks = new Queue<Action>();
+            TaskExecutor.SetModellesTaskExecutor(tasks.Enqueue, ModelessDomainName);
+            EventHandler<IdlingEventArgs> idling = (sender, e) =>
+            {
+                if (tasks.Count > 0)
+                {
+                    tasks.Dequeue().Invoke();
+                }
+            };
+            _docH.UiApp.Idling += idling;
+            return () =>
+            {
+                _docH.UiApp.Idling -= idling;
+                TaskExecutor.RemoveModellesTaskExecutor(ModelessDomainName);
+            };
+        }
+
+        /// <summary>
+        /// Shows the movable menu, modeless, with the configurations of the folder the function gives; its
+        /// queue runs on the host's Idling until the menu is closed.
         /// </summary>
         public static void ShowSmartDimensionsMovableMenu(Func<string> configurationFolder, UIApplication uiApp)
         {
-            new SmartDimensionsMovableMenu(new SmartDimensionsAsyncMainViewVM(configurationFolder(), uiApp)).Show();
+            var viewModel = new SmartDimensionsAsyncMainViewVM(configurationFolder(), uiApp);
+            var menu = new SmartDimensionsMovableMenu(viewModel);
+            Action stop = viewModel.StartModelessQueue();
+            menu.Closed += (sender, e) => stop();
+            menu.Show();
         }
     }
 }

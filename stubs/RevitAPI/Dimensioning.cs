@@ -53,8 +53,6 @@ namespace Autodesk.Revit.DB
 
         public static Transform Identity => new Transform(XYZ.Zero);
 
-        public static Transform CreateTranslation(XYZ vector) => new Transform(vector);
-
         public XYZ OfPoint(XYZ point) => point.Add(_origin);
     }
 

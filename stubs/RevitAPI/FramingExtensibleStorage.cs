@@ -24,7 +24,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public string FieldName { get; }
         public Type KeyType { get; }
         public Type ValueType { get; }
-        public string Documentation { get; internal set; }
     }
 
     public partial class FieldBuilder
@@ -36,11 +35,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         internal Field Field { get; }
 
-        public FieldBuilder SetDocumentation(string documentation)
-        {
-            Field.Documentation = documentation;
-            return this;
-        }
+        public FieldBuilder SetDocumentation(string documentation) => this;
     }
 
     public partial class Schema
@@ -98,16 +93,12 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         internal Guid Guid { get; }
         internal string SchemaName { get; private set; }
-        internal string VendorId { get; private set; }
-        internal string Documentation { get; private set; }
-        internal AccessLevel ReadAccessLevel { get; private set; }
-        internal AccessLevel WriteAccessLevel { get; private set; }
 
-        public SchemaBuilder SetReadAccessLevel(AccessLevel level) { ReadAccessLevel = level; return this; }
-        public SchemaBuilder SetWriteAccessLevel(AccessLevel level) { WriteAccessLevel = level; return this; }
-        public SchemaBuilder SetVendorId(string vendorId) { VendorId = vendorId; return this; }
+        public SchemaBuilder SetReadAccessLevel(AccessLevel level) => this;
+        public SchemaBuilder SetWriteAccessLevel(AccessLevel level) => this;
+        public SchemaBuilder SetVendorId(string vendorId) => this;
         public SchemaBuilder SetSchemaName(string name) { SchemaName = name; return this; }
-        public SchemaBuilder SetDocumentation(string documentation) { Documentation = documentation; return this; }
+        public SchemaBuilder SetDocumentation(string documentation) => this;
 
         public FieldBuilder AddSimpleField(string fieldName, Type fieldType) => AddField(new Field(fieldName, null, fieldType));
 

@@ -49,8 +49,6 @@ namespace Autodesk.Revit.DB
 
         /// <summary>The parameters the family's instances carry.</summary>
         internal List<string> ParameterNames { get; set; } = new List<string>();
-
-        public ISet<ElementId> GetFamilySymbolIds() => new HashSet<ElementId>(Document.Elements.OfType<FamilySymbol>().Where(s => s.Family == this).Select(s => s.Id));
     }
 
     public partial class FamilySymbol

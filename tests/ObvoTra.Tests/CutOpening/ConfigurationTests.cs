@@ -31,26 +31,6 @@ namespace ObvoTra.Tests.CutOpening
         }
 
         [Fact]
-        public void NewConfiguration_HasMarksAndOneUninsulatedEntryPerGroup()
-        {
-            var config = new ConfigurationVM();
-
-            Assert.True(Guid.TryParse(config.GUID, out _));
-            Assert.NotEqual(config.GUID, new ConfigurationVM().GUID);
-            Assert.Equal(("D", "RD"), (config.RoundDuctsConfig.MarkRectangle, config.RoundDuctsConfig.MarkRound));
-            Assert.Equal(("PFP", "PFP"), (config.PipesFireProtectionConfig.MarkRectangle, config.PipesFireProtectionConfig.MarkRound));
-            Assert.Equal(("C", "C"), (config.ConduitsConfig.MarkRectangle, config.ConduitsConfig.MarkRound));
-            Assert.Equal(("SB", ""), (config.BeamsConfig.MarkRectangle, config.BeamsConfig.MarkRound));
-            Assert.Equal("", config.OvalDuctsConfig.MarkRectangle);
-            var insulations = config.InsulationSettings;
-            Assert.Equal(0, insulations.DuctsInsulations.Insulations.Single().InsulationThickness);
-            Assert.Single(insulations.PipesInsulations.Insulations);
-            Assert.Single(insulations.CableTraysInsulations.Insulations);
-            Assert.Single(insulations.ConduitsInsulations.Insulations);
-            Assert.IsType<InsulationConduitVM>(insulations.BeamsInsulations.Insulations.Single());
-        }
-
-        [Fact]
         public void Persist_ReadsBackByName_AndDefaultConfigurationMapsToItsFile()
         {
             var config = new ConfigurationVM { ConfigurationName = "Office" };

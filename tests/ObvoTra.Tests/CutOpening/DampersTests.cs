@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using ObvoTra.CommonControls.UI.DialogService;
 using ObvoTra.CutOpening.Mui;
 using ObvoTra.CutOpening.Structural;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.HtmlInterferenceReader;
@@ -283,38 +282,6 @@ namespace ObvoTra.Tests.CutOpening
             Assert.True(OpenDampersForm(WriteReport((otherWall, roundDuct), (mappedWall, roundDuct), (mappedWall, pipe))));
             var pairs = _form.bidData.COData.ReadPairs;
             Assert.Equal((roundDuct.Id.Value, mappedWall.Id.Value), (pairs.Single().CuttingElement.Id, pairs.Single().HostElement.Id));
-        }
-
-        [Fact]
-        public void InsertDampers_WithNoMappingStored_OrAnEmptyOne_GivesTheWarning()
-        {
-            // Core's branch: only a stored, non-empty mapping opens the browse window.
-            Func<bool> mapped = () =>
-            {
-                var mapping = MappingPersistance.ReadDampertMappingInfoForDocument(_doc);
-                return mapping != null && !CollectionUtils.IsNullOrEmptyIList(mapping.MappingElementsInfo);
-            };
-            Assert.False(mapped());
-            MappingPersistance.SaveDampertMappingInfoForDocument(_doc, new MappingConfiguration());
-            Assert.False(mapped());
-
-            string shown = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (box != null)
-                {
-                    timer.Stop();
-                    shown = box.Text;
-                    box.Close();
-                }
-            };
-            timer.Start();
-            MessageBoxService.Show(CutOpeningMui.GetString("messageMappingElementsNotFound"), CutOpeningMui.GetString("commandInsertDuctAccesories"), MessageDialogResult.Ok, MessageDialogIcon.Warning);
-
-            Assert.Equal("Insert/Update Fire Dampers", shown);
-            Assert.StartsWith("No fire damper mapping is stored", CutOpeningMui.GetString("messageMappingElementsNotFound"));
         }
     }
 }

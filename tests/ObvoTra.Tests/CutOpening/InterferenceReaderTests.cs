@@ -106,28 +106,28 @@ namespace ObvoTra.Tests.CutOpening
 
             ShowReader(ReadReport(path), path, form =>
             {
-            Assert.True(form.Visible);
-            Assert.Equal("Read Interference Check Data", form.Text);
-            Assert.Equal("Save", form.bidData.ButtonOK.Text);
-            var grid = form.bidData.dataGridView;
-            Assert.Equal(7, grid.Rows.Count);
-            Assert.Equal(3, grid.GetDistinctPairGuidsCount());
-            Assert.False(grid.Columns[GlobalParametersOpenings.ColumnNamePairGuid].Visible);
-            Assert.False(grid.Columns.Contains("Mark"));
-            var colors = grid.Rows.Cast<DataGridViewRow>().Select(r => r.DefaultCellStyle.BackColor).ToList();
-            Assert.Equal(4, colors.Count(c => c == System.Drawing.Color.LightGreen));
+                Assert.True(form.Visible);
+                Assert.Equal("Read Interference Check Data", form.Text);
+                Assert.Equal("Save", form.bidData.ButtonOK.Text);
+                var grid = form.bidData.dataGridView;
+                Assert.Equal(7, grid.Rows.Count);
+                Assert.Equal(3, grid.GetDistinctPairGuidsCount());
+                Assert.False(grid.Columns[GlobalParametersOpenings.ColumnNamePairGuid].Visible);
+                Assert.False(grid.Columns.Contains("Mark"));
+                var colors = grid.Rows.Cast<DataGridViewRow>().Select(r => r.DefaultCellStyle.BackColor).ToList();
+                Assert.Equal(4, colors.Count(c => c == System.Drawing.Color.LightGreen));
 
-            var root = form.bidData.treeView.Nodes.Cast<TreeNode>().Single();
-            Assert.Equal(new[] { _pipe2, _duct, _pipe }.Select(e => $"{e.Category.Name} : {e.Name} : {e.Id}"),
-                         root.Nodes.Cast<TreeNode>().Select(n => n.Text));
-            Assert.Equal(new[] { _duct.Id, _wall.Id, _pipe.Id, _floor.Id, _pipe2.Id, _opening.Id }.OrderBy(i => i.Value),
-                         _uiApp.ActiveUIDocument.Selection.GetElementIds().OrderBy(i => i.Value));
-            Assert.Contains(form.bidData.Controls.Find("tableLayoutBrowseAndLegend", true), c => true);
+                var root = form.bidData.treeView.Nodes.Cast<TreeNode>().Single();
+                Assert.Equal(new[] { _pipe2, _duct, _pipe }.Select(e => $"{e.Category.Name} : {e.Name} : {e.Id}"),
+                             root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { _duct.Id, _wall.Id, _pipe.Id, _floor.Id, _pipe2.Id, _opening.Id }.OrderBy(i => i.Value),
+                             _uiApp.ActiveUIDocument.Selection.GetElementIds().OrderBy(i => i.Value));
+                Assert.Contains(form.bidData.Controls.Find("tableLayoutBrowseAndLegend", true), c => true);
 
-            form.bidData.TreeViewMenu.ReverseTree();
-            Assert.Equal(new[] { _wall, _floor }.Select(e => $"{e.Category.Name} : {e.Name} : {e.Id}"),
-                         form.bidData.treeView.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
-            Assert.True(ObvoTra.CutOpening.Structural.Persistance.ReadElementsLastTreeViewController.GetLastSettings().Reversed);
+                form.bidData.TreeViewMenu.ReverseTree();
+                Assert.Equal(new[] { _wall, _floor }.Select(e => $"{e.Category.Name} : {e.Name} : {e.Id}"),
+                             form.bidData.treeView.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.True(ObvoTra.CutOpening.Structural.Persistance.ReadElementsLastTreeViewController.GetLastSettings().Reversed);
             });
         }
 
@@ -140,11 +140,11 @@ namespace ObvoTra.Tests.CutOpening
             int dialogs = 0;
             ShowReader(ReadReport(path), path, form =>
             {
-            var ductNode = form.bidData.treeView.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith(" : " + _duct.Id));
-            form.bidData.treeView.SelectedNode = ductNode;
-            Assert.Equal(2, form.bidData.dataGridView.Rows.Count);
-            form.bidData.dataGridView.Rows[0].Cells["MarkingValue"].Value = "D-1";
-            dialogs = AnsweringDialogs(form.bidData.ButtonOK.PerformClick, file);
+                var ductNode = form.bidData.treeView.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith(" : " + _duct.Id));
+                form.bidData.treeView.SelectedNode = ductNode;
+                Assert.Equal(2, form.bidData.dataGridView.Rows.Count);
+                form.bidData.dataGridView.Rows[0].Cells["MarkingValue"].Value = "D-1";
+                dialogs = AnsweringDialogs(form.bidData.ButtonOK.PerformClick, file);
             });
 
             Assert.Equal(2, dialogs);

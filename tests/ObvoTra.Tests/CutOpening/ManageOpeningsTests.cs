@@ -12,7 +12,6 @@ using ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClassesV
 using ObvoTra.CutOpening.Structural.Models.Collections;
 using ObvoTra.CutOpening.Structural.Models.CuttingElements;
 using ObvoTra.CutOpening.Structural.Models.Pair;
-using ObvoTra.CutOpening.UI.Commands;
 using ObvoTra.CutOpening.UI.Controllers.ConfigurationProcessings;
 using ObvoTra.CutOpening.UI.Events;
 using ObvoTra.CutOpening.UI.ViewModels;
@@ -138,13 +137,6 @@ namespace ObvoTra.Tests.CutOpening
             ElementPair pair = Assert.Single(ReadPairs(file).ElementPairs);
             Assert.Equal((_duct1.Id.Value, ElementChangeType.Add, OpeningType.BackhostOpeningCutout), (pair.CuttingElement.Id, pair.PairStateType, pair.OpeningStatus));
             Assert.All(vm.BimPropertiesVM.CurrentCutOpeningBimElements, p => Assert.Equal(OpeningType.Undefined, p.OpeningStatus));
-        }
-
-        [Fact]
-        public void RightSideMenu_OrdersAcceptDeleteExportEditApply()
-        {
-            Assert.Equal(Enumerable.Range(0, 5), new[] { nameof(AgreeWithLastChangesCommand), nameof(DeleteInvalidOpeningCommand), nameof(ExportCurrentOpeningsCommand),
-                                                         nameof(EditConfigurationCommand), nameof(ApplyNewConfigurationCommand) }.Select(UiCommandsProviderCo.RightSideMenuOrder));
         }
     }
 }

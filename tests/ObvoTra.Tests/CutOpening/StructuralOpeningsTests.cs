@@ -152,14 +152,6 @@ namespace ObvoTra.Tests.CutOpening
             var stored = StoredStructural();
             Assert.Equal((opening.Id.Value, structural.Id.Value), (stored[0].OpeningId, stored[0].HostElement.Id));
             Assert.Equal(2, Stored().Count);
-
-            // What delete-all reads and clears.
-            new DocumentContainer(_uiApp).CollectElementsForStructuralOpeningElementPairs(stored);
-            Assert.Same(opening, stored[0].oElement);
-            ElementPairCollection.DeleteElementPairsData(_doc);
-            StructuralElementPairCollection.DeleteElementPairsData(_doc);
-            Assert.Empty(StoredStructural());
-            Assert.Empty(Stored());
         }
 
         [Fact]

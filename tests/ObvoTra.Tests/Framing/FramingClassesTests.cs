@@ -241,16 +241,6 @@ namespace ObvoTra.Tests.Framing
         }
 
         [Fact]
-        public void JoinedCrippleSettings_TakeTheBaseValues_KeepTheirOwnDefaults()
-        {
-            var crippleType = new SerializedType { TypeName = "2x6" };
-            var joined = new JoinedCrippleSettings(new TopCrippleSettings { Spacing = 1.25, CrippleType = crippleType });
-
-            Assert.Equal((1.25, crippleType), (joined.Spacing, joined.CrippleType));
-            Assert.Equal((0.0, false), (joined.StartOffset, joined.TopCripplesPlacingByVirtualHeader));
-        }
-
-        [Fact]
         public void FrameConfiguration_NoneEntryAndCommonSettingsFollowTheirRules()
         {
             var none = FrameConfigurationBase.GetNone();

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
@@ -28,15 +27,13 @@ namespace ObvoTra.CutOpening.Structural.Forms.DamperUI
     public class InsertModifyDampersShowManger : InsertModifyOpeningsShowManger
     {
         public static new string ModelessDomainName = "1588481C-10D5-485F-AD52-4DB85887F542";
-        private static readonly Queue<Action> _dampersTasks = new Queue<Action>();
 
         public static new void EnqueueTask(Action task)
         {
-            Enqueue(_dampersTasks, task);
+            Enqueue(ModelessDomainName, task);
         }
 
         protected override string DomainName => ModelessDomainName;
-        protected override Queue<Action> Tasks => _dampersTasks;
 
         public InsertModifyDampersShowManger(UIApplication uiApp) : base(uiApp, null, "")
         {

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Autodesk.Revit.UI;
 using ObvoTra.CutOpening.Domain.Enums;
 using ObvoTra.CutOpening.Mui;
@@ -27,15 +26,13 @@ namespace ObvoTra.CutOpening.Structural.Forms.StructuralOpenings
     public class StructuralOpeningsShowManger : InsertModifyOpeningsShowManger
     {
         public static new string ModelessDomainName = "33B4A9D0-36EC-4CE5-80BF-397EBB8CE601";
-        private static readonly Queue<Action> _structuralTasks = new Queue<Action>();
 
         public static new void EnqueueTask(Action task)
         {
-            Enqueue(_structuralTasks, task);
+            Enqueue(ModelessDomainName, task);
         }
 
         protected override string DomainName => ModelessDomainName;
-        protected override Queue<Action> Tasks => _structuralTasks;
 
         public StructuralOpeningsShowManger(UIApplication uiApp, ConfigurationVM config) : base(uiApp, config, "")
         {

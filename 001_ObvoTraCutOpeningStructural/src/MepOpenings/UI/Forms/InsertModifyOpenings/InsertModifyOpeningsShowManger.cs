@@ -38,28 +38,34 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
         protected CoBimCoreManager _coCore;
         protected bool CanShowForm = false;
 
-        private static Queue<Action> _tasks = new Queue<Action>();
+        private static readonly Dictionary<string, Queue<Action>> _tasks = new Dictionary<string, Queue<Action>>();
         private readonly ConfigurationVM _config;
         private readonly string _xmlFilePath;
 
         public static void EnqueueTask(Action task)
         {
-            Enqueue(_tasks, task);
+            Enqueue(ModelessDomainName, task);
         }
 
-        protected static void Enqueue(Queue<Action> tasks, Action task)
+        /// <summary>
+        /// Queues the task of a domain: each manager's form runs the tasks of its own domain only.
+        /// </summary>
+        protected static void Enqueue(string domainName, Action task)
         {
-            lock (tasks)
+            lock (_tasks)
             {
+                if (!_tasks.TryGetValue(domainName, out var tasks))
+                {
+                    _tasks[domainName] = tasks = new Queue<Action>();
+                }
                 tasks.Enqueue(task);
             }
         }
 
         /// <summary>
-        /// The modeless domain and task queue of this manager's form: each derived manager has its own.
+        /// The modeless domain of this manager's form: each derived manager has its own.
         /// </summary>
         protected virtual string DomainName => ModelessDomainName;
-        protected virtual Queue<Action> Tasks => _tasks;
 
         public InsertModifyOpeningsShowManger(UIApplication uiApp, ConfigurationVM config, string xmlFilePath)
         {
@@ -215,11 +221,11 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
 
         private void ProceedTasks()
         {
-            lock (Tasks)
+            lock (_tasks)
             {
-                if (Tasks.Count > 0)
+                if (_tasks.TryGetValue(DomainName, out var tasks) && tasks.Count > 0)
                 {
-                    Tasks.Dequeue().Invoke();
+                    tasks.Dequeue().Invoke();
                 }
             }
         }

@@ -482,7 +482,8 @@ namespace ObvoTra.CutOpening.Structural
 
 		/// <summary>
 		/// Copies the smart dimensions configurations of the library for the document's unit system into the
-		/// folder the movable menu reads, only when no file of that name exists there, so user edits are kept. Errors are ignored.
+		/// folder the movable menu reads, only when no file of that name exists there, so user edits are
+		/// kept. Errors are ignored.
 		/// </summary>
 		private void CopyDimensionsConfigurationFiles(string libraryPath)
 		{

@@ -4,12 +4,10 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using ObvoTra.CommonControls.UI.RepositoriesUI.RepositoryManager.ViewModels;
 using ObvoTra.CutOpening.Mui;
 using ObvoTra.CutOpening.Structural;
 using ObvoTra.CutOpening.Structural.Commands;
 using ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig;
-using ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClassesVM;
 using ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpenings;
 using ObvoTra.CutOpening.Structural.Models.CuttingElements;
 using ObvoTra.CutOpening.Structural.Models.Pair;
@@ -26,17 +24,6 @@ namespace ObvoTra.Tests.CutOpening
     [Collection("ApplicationData")]
     public class CoreTests : OpeningsScene
     {
-        /// <summary>
-        /// A chosen configuration, with modal dialogs unless asked, so that Pro commands run.
-        /// </summary>
-        private void SelectConfiguration(bool modeless = false)
-        {
-            var config = new ConfigurationVM();
-            config.MainSettings.UseModelessDialogs = modeless;
-            config.Persist();
-            new RepositoryManagerFactory<ConfigurationVM>().Create(ConfigManagerCutOpening.GetCOConfigurationsFolderPath(), null, new DefaultInterferenceConfigFactory()).SetCurrent(config);
-        }
-
         /// <summary>
         /// Runs the action; each dialog it opens is answered: the openings form with OK (and closed if it stays),
         /// a question with the answer, anything else closed. Gives the texts of the dialogs.

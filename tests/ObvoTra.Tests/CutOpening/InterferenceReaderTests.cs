@@ -8,11 +8,13 @@ using ObvoTra.CutOpening.Domain.Enums;
 using ObvoTra.CutOpening.Structural;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.HtmlInterferenceReader;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.PairsParsing;
+using ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClassesVM;
 using ObvoTra.CutOpening.Structural.MepOpenings.Models;
 using ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterferenceReader;
 using ObvoTra.CutOpening.Structural.Models.Collections;
 using ObvoTra.CutOpening.Structural.Models.CuttingElements;
 using ObvoTra.CutOpening.Structural.Models.Pair;
+using ObvoTra.Revit.Extentions.BIDGUI.Utils;
 using Xunit;
 
 namespace ObvoTra.Tests.CutOpening
@@ -163,6 +165,24 @@ namespace ObvoTra.Tests.CutOpening
                 Assert.Equal(0, AnsweringDialogs(form.bidData.ButtonOK.PerformClick, Path.Combine(_folder, "pairs.xml")));
             });
             Assert.False(File.Exists(Path.Combine(_folder, "pairs.xml")));
+        }
+
+        [Fact]
+        public void ModalReader_AfterAReaderRunBesideRevit_SelectsThePickedRowInRevit()
+        {
+            SelectConfiguration(true);
+            new Core { uiApp = _uiApp, action = "commandReadElements" }.StartProtected();
+            SelectConfiguration();
+            string path = WriteReport((_wall, _duct.Id.Value), (_pipe, _floor.Id.Value));
+
+            WhileShown<FormHtmlReader>(() => Core.InvokeReaderForm(_uiApp, ReadReport(path), ConfigurationVM.GetCurrentConfig(), path, ""), form =>
+            {
+                var grid = form.bidData.dataGridView;
+                var row = grid.Rows[grid.Rows.Count - 1];
+                grid.ClearSelection();
+                row.Selected = true;
+                Assert.Equal(new[] { BidDataUtils.GetElementInfoFromDataGridRow(row).Element.Id }, _uiApp.ActiveUIDocument.Selection.GetElementIds());
+            });
         }
     }
 

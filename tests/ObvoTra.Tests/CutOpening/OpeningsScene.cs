@@ -7,7 +7,9 @@ using System.Xml.Serialization;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ObvoTra.CutOpening.Domain.Enums;
+using ObvoTra.CommonControls.UI.RepositoriesUI.RepositoryManager.ViewModels;
 using ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig;
+using ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClassesVM;
 using ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpenings;
 using ObvoTra.CutOpening.Structural.Models.Collections;
 using ObvoTra.CutOpening.Structural.Models.CuttingElements;
@@ -53,6 +55,17 @@ namespace ObvoTra.Tests.CutOpening
             {
                 form.Dispose();
             }
+        }
+
+        /// <summary>
+        /// A chosen configuration, with modal dialogs unless asked, so that Pro commands run.
+        /// </summary>
+        protected void SelectConfiguration(bool modeless = false)
+        {
+            var config = new ConfigurationVM();
+            config.MainSettings.UseModelessDialogs = modeless;
+            config.Persist();
+            new RepositoryManagerFactory<ConfigurationVM>().Create(ConfigManagerCutOpening.GetCOConfigurationsFolderPath(), null, new DefaultInterferenceConfigFactory()).SetCurrent(config);
         }
 
         private Element AddDuct(double x)

@@ -24,6 +24,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
 using ObvoTra.Common.Excecutors.Abstraction;
+using ObvoTra.Common.Excecutors.AppDomainBasedStatic;
 using ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.PairsParsing;
 using ObvoTra.DataAnalytics;
 using ObvoTra.CutOpening.Structural.MepOpenings.Models;
@@ -259,6 +260,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
                 formHtmlReader.bidData.ButtonOK.Text = CutOpeningMui.GetString("buttonSaveActiveView");
                 if (FormDialogType == ObvoTra.Global.FormDialogType.Modal)
                 {
+                    TaskExecutor.RemoveModellesTaskExecutor(ModelessDomainName);
                     if (formHtmlReader.ShowDialog() == DialogResult.OK)
                     {
                         retVal = Result.Succeeded;

@@ -121,6 +121,7 @@ namespace ObvoTra.CutOpening.Structural
 
 
 			//global exception handler
+			System.Windows.Forms.Application.ThreadException -= OnGuiUnhandedException;
 			System.Windows.Forms.Application.ThreadException += OnGuiUnhandedException;
 			var library = Revit.Extentions.Utilities.LibraryUtilities.GetLibraryLocation(uiApp.ActiveUIDocument.Document.DisplayUnitSystem, Revit.Extentions.Utilities.LibraryUtilities.GetInstalledLibraryLocation(CurrentPackage.ComponentLibraryLocation), false);
 			string commonSharedParameterFileLocation = Path.Combine(ApplicationData.GetApplicationDataAndToolFolder(), GlobalParametersOpenings.FileT4RCutOpeningSharedParameters);
@@ -425,9 +426,12 @@ namespace ObvoTra.CutOpening.Structural
 			}
 			catch (Exception ex)
 			{
-				// Reached only when an exception escapes the dispatch. The transaction is rolled
-				// back in either the Started or the Proceed state, then the group, so a failed
-				// command leaves no partial change in the document.
+				// Reached only when an exception escapes the dispatch. Its text becomes the command's
+				// message and the progress window is hidden. The transaction is rolled back in either
+				// the Started or the Proceed state, then the group, so a failed command leaves no
+				// partial change in the document.
+				message = ex.Message;
+				ObvoTra.ProgressBar.Progress.Hide();
 				if (currentTransaction.GetStatus() == TransactionStatus.Started || currentTransaction.GetStatus() == TransactionStatus.Proceed)
 				{
 					try
@@ -816,7 +820,7 @@ namespace ObvoTra.CutOpening.Structural
 			}
 			while (MessageBox.Show(CutOpeningMui.GetString("messageSelectAnotherFileQuestion"), CurrentPackage.Component.DisplayName, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes);
 
-			return Result.Succeeded;
+			return Result.Cancelled;
 		}
 
 		private Result OpeningsRevision(ConfigurationVM config)
@@ -1000,8 +1004,7 @@ namespace ObvoTra.CutOpening.Structural
 
 			string libraryLocation = Revit.Extentions.Utilities.LibraryUtilities.GetLibraryLocation(uiApp.ActiveUIDocument.Document.DisplayUnitSystem, Revit.Extentions.Utilities.LibraryUtilities.GetInstalledLibraryLocation(CurrentPackage.ComponentLibraryLocation), true);
 			var readerShowManger = new BrowseHtmlShowManger(uiApp, libraryLocation);
-			readerShowManger.ShowReadHtmlForm(InvokeReaderForm);
-			return Result.Cancelled;
+			return readerShowManger.ShowReadHtmlForm(InvokeReaderForm);
 		}
 
 		/// <summary>

@@ -17,6 +17,7 @@ namespace ObvoTra.CutOpening.Structural.Commands
         {
             var core = new Core { uiApp = commandData.Application, message = message, elements = elements, action = Action };
             core.Start();
+            message = core.message;
             return core.Result;
         }
     }

@@ -132,6 +132,11 @@ namespace ObvoTra.Tests.CutOpening
             repository.RequestName = name => null;
             tree.RenameConfig();
             Assert.Equal("Site", config.ConfigurationName);
+
+            // A name that gives no file fails the save, and the saved configuration stays the current one.
+            repository.RequestName = name => "Walls/Floors";
+            Assert.ThrowsAny<Exception>(() => tree.SaveAsConfig());
+            Assert.Equal("Site", ConfigurationVM.GetCurrentConfig().ConfigurationName);
         }
     }
 }

@@ -385,8 +385,8 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClas
 
             _cableTraysConfig.MarkRectangle = CutOpeningMui.GetString("globalCaptionMarkingCableTrays", "CT");
 
-            _conduitsConfig.MarkRectangle = CutOpeningMui.GetString("globalCaptionMarkingDuct", "C");
-            _conduitsConfig.MarkRound = CutOpeningMui.GetString("globalCaptionMarkingDuct", "C");
+            _conduitsConfig.MarkRectangle = CutOpeningMui.GetString("globalCaptionMarkingConduits", "C");
+            _conduitsConfig.MarkRound = CutOpeningMui.GetString("globalCaptionMarkingConduits", "C");
 
             _beamsConfig.MarkRectangle = CutOpeningMui.GetString("globalCaptionMarkingBeam", "SB");
         }
@@ -409,13 +409,13 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClas
         /// 4. If the provided name is not set, the configuration is serialized to an XML file named as the configuration name.
         /// 5. If the provided name is set, the configuration is serialized to an XML file named as the provided name.
         /// 
-        /// Exception handling is performed within a 'try-catch' block to avoid program crashes in case of any errors.
+        /// Any error is thrown on to the caller, which can then tell that nothing was saved.
         /// </remarks>
         public void Persist(string name = "")
         {
-            // Every failure is swallowed, including folder creation, a name with characters
-            // Path.Combine rejects, and serialization errors. The caller cannot tell whether a
-            // file was written.
+            // Every failure, including folder creation, a name with characters Path.Combine
+            // rejects, and serialization errors, is thrown on to the caller, so a configuration
+            // is never taken as saved when no file was written.
             try
             {
                 string path = ConfigManagerCutOpening.GetCOConfigurationsFolderPath();
@@ -446,6 +446,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClas
             }
             catch
             {
+                throw;
             }
         } /// <summary>
           /// A method that gets an instance of the ConfigurationVM class with the specified configuration name .
@@ -478,8 +479,8 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClas
           /// <returns> ConfigurationVM object</returns>
         public static ConfigurationVM GetConfig()
         {
-            // If DeserializeXml throws, the method returns null. A new default instance is
-            // returned only when the call succeeds but yields nothing that is a ConfigurationVM.
+            // A new default instance is returned when the call yields nothing that is a
+            // ConfigurationVM, and also when DeserializeXml throws.
             ConfigurationVM result = null;
 
             try
@@ -495,6 +496,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClas
             }
             catch
             {
+                result = new ConfigurationVM();
             }
 
             return result;
@@ -1412,6 +1414,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClas
             // Each reset method returns the same instance it receives.
             RectangularDuctsConfig = ResetNotificationForCommonSettingsObject(RectangularDuctsConfig);
             RoundDuctsConfig = ResetNotificationForCommonSettingsObject(RoundDuctsConfig);
+            OvalDuctsConfig = ResetNotificationForCommonSettingsObject(OvalDuctsConfig);
 
             PipesFireProtectionConfig = ResetNotificationForCommonSettingsObject(PipesFireProtectionConfig);
 
@@ -1424,6 +1427,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClas
             CableTraysConfig = ResetNotificationForCommonSettingsObject(CableTraysConfig);
 
             ConduitsConfig = ResetNotificationForCommonSettingsObject(ConduitsConfig);
+            BeamsConfig = ResetNotificationForCommonSettingsObject(BeamsConfig);
 
 
         }
@@ -1476,6 +1480,20 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClas
                         if (!insulationSettings.DuctsInsulations.Insulations.IsNullOrEmptyIList())
                         {
                             foreach (var item in insulationSettings.DuctsInsulations.Insulations)
+                            {
+                                if (item.OffsetJoinInterferenceSettings != null)
+                                {
+                                    ResetInsulationOffsetJoinAndInterferenceSettingsNotification(item.OffsetJoinInterferenceSettings);
+                                }
+                            }
+                        }
+                    }
+                    if (insulationSettings.BeamsInsulations != null)
+                    {
+                        insulationSettings.BeamsInsulations.ShowNotificationCircle = false;
+                        if (!insulationSettings.BeamsInsulations.Insulations.IsNullOrEmptyIList())
+                        {
+                            foreach (var item in insulationSettings.BeamsInsulations.Insulations)
                             {
                                 if (item.OffsetJoinInterferenceSettings != null)
                                 {

@@ -473,7 +473,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                         {
                             foreach (ElementPair pair in reinsertedPairs)
                             {
-                                if (bidData.CONFIG.MainSettings.ClearApprovalParameters)
+                                if (bidData.CONFIG?.MainSettings.ClearApprovalParameters == true)
                                 {
                                     pair.ResetApprovalParameters();
                                 }
@@ -1046,12 +1046,12 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                 else
                 {
                     string message = CutOpeningMui.GetString("messageNoValidOpeningsFound");
-                    if (bidData.COData.InsertedPairs.Any(x => x.PairStateType == ElementChangeType.Add))
+                    if (bidData.COData.InsertedPairs?.Any(x => x.PairStateType == ElementChangeType.Add) == true)
                     {
                         message += "\n" + CutOpeningMui.GetString("messagePleaseInsertNewOpening");
                     }
 
-                    if (bidData.COData.InsertedPairs.Any(x => x.UpdateRequiredForOpening))
+                    if (bidData.COData.InsertedPairs?.Any(x => x.UpdateRequiredForOpening) == true)
                     {
                         message += "\n" + CutOpeningMui.GetString("messagePleaseFixExistingOpening");
                     }

@@ -14,6 +14,7 @@ using ObvoTra.CutOpening.Mui;
 using ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.CollectionsByConfigs;
 using ObvoTra.CutOpening.Structural.Services.TableBuilderHelper;
 using System;
+using ObvoTra.Utilities;
 
 namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterferenceReader
 {
@@ -54,8 +55,9 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
         /// <returns></returns>
         public Result ShowReadHtmlForm(Action<UIApplication, ModelDataAnalyzer, ConfigurationVM, string, string> invokeReaderAction)
         {
-            // Show does not block, so this method always returns Cancelled, and any exception
-            // while building the window is swallowed with the same result.
+            // Show does not block, so a shown window returns Cancelled. An exception while building
+            // the window is shown to the user, the window is dropped so that the next run can open
+            // one, and the result is Failed.
             Result retVal = Result.Cancelled;
 
             try
@@ -80,8 +82,11 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
                 fBIF.Closed += Fbif_Closed; ;
                 fBIF.Show();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                fBIF = null;
+                retVal = Result.Failed;
+                MessageBoxUtilities.ShowMessage1(ex.Message, System.Windows.Forms.MessageBoxIcon.Hand);
             }
 
             return retVal;

@@ -247,8 +247,8 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
         /// <returns></returns>
         public Result ShowReadHtmlForm()
         {
-            // In modeless mode this always returns Cancelled, because the form is only shown later
-            // on Idling.
+            // In modeless mode this returns Cancelled, because the form is only shown later on
+            // Idling. An exception while setting up or showing the form is shown and gives Failed.
             Result retVal = Result.Cancelled;
 
             try
@@ -274,8 +274,10 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
                     CanShowForm = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                retVal = Result.Failed;
+                MessageBoxUtilities.ShowMessage1(ex.Message, MessageBoxIcon.Hand);
             }
 
             return retVal;
@@ -324,7 +326,10 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBoxUtilities.ShowMessage1(ex.Message, MessageBoxIcon.Hand);
+            }
         }
     }
 }

@@ -121,8 +121,9 @@ namespace ObvoTra.CutOpening.UI.Commands
 
         public bool CanExecute(object obj)
         {
-            // The command can run exactly while the item is shown.
-            return _visibilityState==Visibility.Visible;
+            // The command can run while the item is shown and the last SetEnabled found an
+            // AllNotCreated result with an Unprocessed subcategory.
+            return _visibilityState==Visibility.Visible && _enabled;
         }
 
         public void Undo()

@@ -107,7 +107,7 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms
             }
             catch { }
             _sas.VisibilityMainElement.PropertyChanged += _sas.VisibilityMainElement.SettingsChangeed;
-            _sas.VisibilityMainElement.PropertyChanged += _sas.VisibilityMainElement.SettingsChangeed;
+            _sas.VisibilityMainElement.PropertyChanged += SettingsChangeed;
             _sas.MainElementSplitOnEquality.PropertyChanged += SettingsChangeed;
 
             // Only items already in the list are subscribed. Items added later will not refresh

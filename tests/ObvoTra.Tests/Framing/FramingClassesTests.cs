@@ -198,12 +198,13 @@ namespace ObvoTra.Tests.Framing
         }
 
         [Fact]
-        public void EndLengthen_CreateOrSetToPoint_PlaneAtDistanceAlongNormal_SettingsKeptByKey()
+        public void EndLengthen_CreateOrSetToPoint_PlaneAtDistanceAlongNormal_KeepsTheStoredSettingsByKey()
         {
             var existing = new EndLengthen(new XYZ(0, 0, 1), new XYZ(0, 0, 0));
             existing.SetSetting("gap", 1.5);
 
             var end = EndLengthen.CreateOrSetToPoint(existing, new XYZ(1, 1, 0), new XYZ(1, 0, 0), 2);
+            Assert.Contains(">1.5<", end.Settings.SerializedSettings.Single().Value);
             end.SetSetting("gap", 0.5);
             end.SetSetting("mitered", true);
 

@@ -222,6 +222,9 @@ namespace ObvoTra.Tests.Framing
             Assert.Equal(new[] { "Wall Framing", "L Connection", "Door Framing", "Ridge Stud" }, tabs.Select(x => x.Name));
             Assert.All(tabs, x => Assert.True(x.IsVisible));
             Assert.EndsWith("Tree\\L_Connections.png", tabs[1].ImageResourceName);
+            // A window stud without a picture of its own previews as the opening frame; a floor's gets its prefix.
+            Assert.Equal("OpeningFrame", new TreeNodesInfoVM(FrameHostType.WallFrame).GetPreviewImage("WindowFraming", StudType.NoggingStud));
+            Assert.Equal("FloorOpeningFrame", TreeNodesInfoVM.GetFloorInfo().GetPreviewImage("WindowFraming", StudType.NoggingStud));
 
             GLOBAL_STATE.FRAME_HOST_TYPE = FrameHostType.RoofFrame;
             var roof = new TreeNodesInfoVM(FrameHostType.RoofFrame);

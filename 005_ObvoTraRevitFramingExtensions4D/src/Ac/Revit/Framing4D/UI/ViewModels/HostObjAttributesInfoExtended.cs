@@ -11,6 +11,8 @@ namespace Ac.Revit.Framing4D.UI.ViewModels
 {
 	public class HostObjAttributesInfoExtended : HostObjAttributesInfoBase
 	{
+		[System.Runtime.InteropServices.DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+		public static extern bool DeleteObject(System.IntPtr hObject);
 		[XmlIgnore] public BitmapSource PreviewImage { get; set; }
 		public HostObjAttributesInfoExtended()
 		{
@@ -37,12 +39,15 @@ namespace Ac.Revit.Framing4D.UI.ViewModels
 			CurtainWallCenterlineIsInCoreLayer = curtainWallCenterlineIsInCoreLayer;
 			FrameHostType = frameHostType;
 			// The preview is rendered at 256×256 and then scaled to 32×32 for the list. Without a
-			// preview image PreviewImage stays null. The HBITMAP from GetHbitmap is never freed
-			// here.
+			// preview image PreviewImage stays null. The HBITMAP from GetHbitmap and the bitmap are
+			// freed once the source is made.
 			Bitmap previewImage = frameHostType.GetPreviewImage(new System.Drawing.Size(256, 256));
 			if (previewImage != null)
 			{
-				PreviewImage = Imaging.CreateBitmapSourceFromHBitmap(previewImage.GetHbitmap(), System.IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromWidthAndHeight(32, 32));
+				System.IntPtr hBitmap = previewImage.GetHbitmap();
+				PreviewImage = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, System.IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromWidthAndHeight(32, 32));
+				DeleteObject(hBitmap);
+				previewImage.Dispose();
 			}
 		}
 	}

@@ -21,8 +21,9 @@ public class EndLengthen
     public static EndLengthen CreateOrSetToPoint(EndLengthen? endLengthen, XYZ origin, XYZ normal, double distance)
     {
         // The plane sits distance along normal from origin: origin (0,0,0), normal (1,0,0),
-        // distance 2 gives (2,0,0). A non-unit normal scales the offset.
-        return new EndLengthen(normal, origin + normal * distance, EndLengthenType.ExternallyLengthenedByOtherElements);
+        // distance 2 gives (2,0,0). A non-unit normal scales the offset. The settings stored on
+        // the given end lengthen are kept.
+        return new EndLengthen(normal, origin + normal * distance, EndLengthenType.ExternallyLengthenedByOtherElements) { Settings = endLengthen?.Settings };
     }
     public void SetSetting<T>(string key,T value)
     {

@@ -11,9 +11,9 @@ namespace ObvoTra.Geometry
         {
             try
             {
-                // Hash joins both end points' text in order, so a reversed line may hash
-                // differently even if AreLinesEqual matches it.
-                return (CurveUtils.GetEndPoint(obj, 0).ToString() + CurveUtils.GetEndPoint(obj, 1).ToString()).GetHashCode();
+                // Both end points' text hashes are combined regardless of order, so a reversed
+                // line hashes as the line AreLinesEqual matches it with.
+                return CurveUtils.GetEndPoint(obj, 0).ToString().GetHashCode() ^ CurveUtils.GetEndPoint(obj, 1).ToString().GetHashCode();
             }
             catch { return obj.GetHashCode(); }
         }

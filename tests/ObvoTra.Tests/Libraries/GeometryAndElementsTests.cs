@@ -22,6 +22,8 @@ namespace ObvoTra.Tests.Libraries
             Assert.True(comparer.Equals(line, same));
             Assert.Equal(comparer.GetHashCode(line), comparer.GetHashCode(same));
             Assert.True(comparer.Equals(line, reversed));
+            Assert.Equal(comparer.GetHashCode(line), comparer.GetHashCode(reversed));
+            Assert.Single(new[] { line, reversed }.Distinct(comparer));
             Assert.False(comparer.Equals(line, Line.CreateBound(new XYZ(0, 0, 0), new XYZ(0, 10, 0))));
             Assert.Single(new[] { line, same }.Distinct(comparer));
         }

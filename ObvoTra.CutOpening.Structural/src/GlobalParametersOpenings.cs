@@ -11,7 +11,7 @@ namespace ObvoTra.CutOpening.Structural
         /// The settings category of a cutting element: ducts by their form, pipes by their system
         /// classification, cable trays, conduits and beams by their Revit category; Unknown for anything else.
         /// </summary>
-        public static ElementCategory GetElementCategoryEnumByPelreLiaCutElement(CuttingElement cuttingElement, ElementForm elementForm)
+        public static ElementCategory GetElementCategoryEnumByCutElement(CuttingElement cuttingElement, ElementForm elementForm)
         {
             var category = cuttingElement.oElement?.Category;
             switch (category == null ? 0 : (BuiltInCategory)category.Id.Value)

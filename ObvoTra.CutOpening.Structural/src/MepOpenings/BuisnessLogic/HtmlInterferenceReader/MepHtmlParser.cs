@@ -104,7 +104,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.BuisnessLogic.HtmlInterferen
 
         private static bool IsCuttingElement(Element element)
         {
-            return GlobalParametersOpenings.GetElementCategoryEnumByPelreLiaCutElement(new CuttingElement { oElement = element }, ElementForm.Round) != ElementCategory.Unknown;
+            return GlobalParametersOpenings.GetElementCategoryEnumByCutElement(new CuttingElement { oElement = element }, ElementForm.Round) != ElementCategory.Unknown;
         }
     }
 }

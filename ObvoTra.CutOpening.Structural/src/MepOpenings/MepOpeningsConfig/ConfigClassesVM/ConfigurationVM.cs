@@ -542,7 +542,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClas
                     {
                         // The category is derived again on every call and overwrites any value
                         // already on the pair.
-                        ep.CuttingElement.ElementCategory = GlobalParametersOpenings.GetElementCategoryEnumByPelreLiaCutElement(ep.CuttingElement, ep.ElementForm);
+                        ep.CuttingElement.ElementCategory = GlobalParametersOpenings.GetElementCategoryEnumByCutElement(ep.CuttingElement, ep.ElementForm);
 
                         if (ep.CuttingElement.ElementCategory != ElementCategory.Unknown)
                         {
@@ -814,7 +814,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClas
                             // ProceedCutElements, IFC pairs are not skipped here.
                             if (elementPair.CuttingElement.ElementCategory == ElementCategory.Unknown)
                             {
-                                elementPair.CuttingElement.ElementCategory = GlobalParametersOpenings.GetElementCategoryEnumByPelreLiaCutElement(elementPair.CuttingElement, elementPair.ElementForm);
+                                elementPair.CuttingElement.ElementCategory = GlobalParametersOpenings.GetElementCategoryEnumByCutElement(elementPair.CuttingElement, elementPair.ElementForm);
                             }
 
                             if (elementPair.CuttingElement.ElementCategory != ElementCategory.Unknown)

@@ -19,17 +19,17 @@ namespace ObvoTra.CutOpening.Structural.Forms.StructuralOpening.Views
             this.DataContext = viewModel;
             this.Closing += ViewClosing;
 
-            this.Loaded += OptionsMainView_Loaded;
+            this.Loaded += StructuralOpeningsSettingsMainView_Loaded;
             viewModel.Close += CloseView;
 
             InitializeComponent();
         }
 
-        private void OptionsMainView_Loaded(object sender, RoutedEventArgs e)
+        private void StructuralOpeningsSettingsMainView_Loaded(object sender, RoutedEventArgs e)
         {
             ((StructuralOpeningsSettingsMainViewModel)this.DataContext).ViewLoaded();
             // Unhooked so ViewLoaded runs once only.
-            this.Loaded -= OptionsMainView_Loaded;
+            this.Loaded -= StructuralOpeningsSettingsMainView_Loaded;
         }
 
         private void ViewClosing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -47,10 +47,10 @@ namespace ObvoTra.CutOpening.Structural.Forms.StructuralOpening.Views
             vm.CloseView(true);
         }
 
-        private void CloseView(bool b)
+        private void CloseView(bool dialogResult)
         {
             // Throws unless shown with ShowDialog.
-            this.DialogResult = b;
+            this.DialogResult = dialogResult;
             ((StructuralOpeningsSettingsMainViewModel)this.DataContext).Close -= CloseView;
             this.Close();
         }

@@ -641,10 +641,10 @@ namespace ObvoTra.CutOpening.Structural
 								List<MappingColumnData> mapColumns = new List<MappingColumnData>();
 								// One mapping column is made per connector profile shape, named
 								// after the enum value, for example Round or Rectangular.
-								foreach (KeyValuePair<ConnectorProfileType, List<Element>> connectorTypeZipList in groupedDampersByConnectorShape)
+								foreach (KeyValuePair<ConnectorProfileType, List<Element>> shapeDampers in groupedDampersByConnectorShape)
 								{
-									var colData = new DataColumn(Enum.GetName(typeof(ConnectorProfileType), connectorTypeZipList.Key), typeof(MappingElementInfo));
-									var map = MappingElementInfo.CreateMappingElementsInfo(connectorTypeZipList.Key, connectorTypeZipList.Value);
+									var colData = new DataColumn(Enum.GetName(typeof(ConnectorProfileType), shapeDampers.Key), typeof(MappingElementInfo));
+									var map = MappingElementInfo.CreateMappingElementsInfo(shapeDampers.Key, shapeDampers.Value);
 									MappingColumnData mc = new MappingColumnData(colData, map);
 									mapColumns.Add(mc);
 								}

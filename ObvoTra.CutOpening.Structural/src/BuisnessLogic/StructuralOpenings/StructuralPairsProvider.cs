@@ -99,9 +99,9 @@ namespace ObvoTra.CutOpening.Structural.BuisnessLogic.StructuralOpenings
         /// </summary>
         private static bool IsStructural(Element element)
         {
-            var flag = element.Category?.Id.Value == (long)BuiltInCategory.OST_Floors
+            var structuralParameter = element.Category?.Id.Value == (long)BuiltInCategory.OST_Floors
                 ? BuiltInParameter.FLOOR_PARAM_IS_STRUCTURAL : BuiltInParameter.WALL_STRUCTURAL_SIGNIFICANT;
-            return element.get_Parameter(flag)?.AsInteger() == 1;
+            return element.get_Parameter(structuralParameter)?.AsInteger() == 1;
         }
     }
 }

@@ -70,7 +70,7 @@ namespace ObvoTra.CutOpening.UI.Commands
                 Uid,UiCommandsProviderCo.RightSideMenuOrder(Uid));
             // Every property change, including VisibilityState through SetProperty, re-raises
             // CanExecuteChanged so bound controls query CanExecute again.
-            PropertyChanged += AgreeWithLastChangesCommand_PropertyChanged;
+            PropertyChanged += DeleteInvalidOpeningCommand_PropertyChanged;
         }
 
         #region Implementation of IUiCommand
@@ -117,7 +117,7 @@ namespace ObvoTra.CutOpening.UI.Commands
 
         #endregion
 
-        private void AgreeWithLastChangesCommand_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void DeleteInvalidOpeningCommand_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Exceptions from CanExecuteChanged handlers are swallowed so that a property setter
             // never throws.

@@ -74,7 +74,7 @@ namespace ObvoTra.CutOpening.UI.Commands
 
             // Any property change, including VisibilityState, raises CanExecuteChanged again. This
             // matters because CanExecute reads the visibility.
-            PropertyChanged += AddMissingConfigurationCommand_PropertyChanged;
+            PropertyChanged += EditConfigurationCommand_PropertyChanged;
         }
 
         public EditConfigurationCommand SetGroup(MenuItemIdentification group)
@@ -88,7 +88,7 @@ namespace ObvoTra.CutOpening.UI.Commands
             _messageDialogService = messageDialogService;
         }
 
-        private void AddMissingConfigurationCommand_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void EditConfigurationCommand_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             try
             {

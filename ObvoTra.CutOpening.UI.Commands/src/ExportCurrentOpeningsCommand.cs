@@ -87,7 +87,7 @@ namespace ObvoTra.CutOpening.UI.Commands
 
             // Any property change, including VisibilityState, raises CanExecuteChanged again. This
             // matters because CanExecute reads the visibility.
-            PropertyChanged += AgreeWithLastChangesCommand_PropertyChanged;
+            PropertyChanged += ExportCurrentOpeningsCommand_PropertyChanged;
         }
 
         public ExportCurrentOpeningsCommand SetGroup(MenuItemIdentification group)
@@ -101,7 +101,7 @@ namespace ObvoTra.CutOpening.UI.Commands
             _messageDialogService = messageDialogService;
         }
 
-        private void AgreeWithLastChangesCommand_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void ExportCurrentOpeningsCommand_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             try
             {

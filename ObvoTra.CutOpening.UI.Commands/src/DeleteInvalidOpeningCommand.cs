@@ -136,12 +136,12 @@ namespace ObvoTra.CutOpening.UI.Commands
             // accepts model changes only within an API context. Elements are deleted first, then
             // the highlighted elements are cleared, then the tree is refreshed so it no longer
             // lists them.
-            _taskExecutor.ExecuteWithExternalEvent(new Action(()=>
+            _taskExecutor.ExecuteWithExternalEvent(()=>
                 {
                     _coCore.DeleteItems(_parentVm.BimPropertiesVM.CurrentCutOpeningBimElements);
                     _eventAggregator.GetEvent<ClearVisibleElementEvent>().Publish();
                     _eventAggregator.GetEvent<UpdateTreeEvent>()?.Publish();
-                })
+                }
             );
         }
 

@@ -38,14 +38,14 @@ namespace ObvoTra.Revit.FramingExtensions4D.Classes.Framing.Host
                 // frameHost.Fv, with only this one part, so at most one layer can come back with
                 // parts attached.
                 List<Tuple<CompoundStructureLayerInfo, List<Part>>>
-                    list = HostObjectProfileUtilities
+                    layersWithParts = HostObjectProfileUtilities
                     .BindLayersWithParts(
                     HostObjectProfileUtilities.GetAllLayers(frameHost.ParentHost),
                     new List<Part>() { part }, frameHost.Fv.BottomToTop);
                 // If no layer received the part, Find returns null and reading Item1 throws; the
                 // catch turns that into a null result.
-                if (list != null && list.Any())
-                    return list.Find(x => x.Item2.Any()).Item1;
+                if (layersWithParts != null && layersWithParts.Any())
+                    return layersWithParts.Find(x => x.Item2.Any()).Item1;
             }
             catch
             {

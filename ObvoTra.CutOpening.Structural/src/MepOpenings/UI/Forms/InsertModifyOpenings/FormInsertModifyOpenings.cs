@@ -1249,7 +1249,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
         /// Each step is guarded on its own, so a failure in one does not stop the next. ColorCells
         /// runs last without a guard.
         /// </summary>
-        protected virtual void FormHtmlReader_Shown(object sender, EventArgs e)
+        protected virtual void FormInsertModifyOpenings_Shown(object sender, EventArgs e)
         {
             try
             {
@@ -1327,7 +1327,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
             this.Text = "Insert/Modify Openings";
             this.FormClosing += new FormClosingEventHandler(this.FormInsertModifyOpenings_FormClosing);
             this.Load += new EventHandler(this.FormInsertModifyOpenings_Load);
-            this.Shown += new EventHandler(this.FormHtmlReader_Shown);
+            this.Shown += new EventHandler(this.FormInsertModifyOpenings_Shown);
             this.ResumeLayout(false);
         }
 

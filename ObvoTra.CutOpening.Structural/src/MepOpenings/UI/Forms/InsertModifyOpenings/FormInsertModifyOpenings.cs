@@ -324,12 +324,12 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                                                 if (openCreationResult.DimAndShape.Shape == OpeningShape.Oval)
                                                 {
                                                     //For oval openings the larger dimension is stored as height and the smaller as width.
-                                                    List<double> tempList= new List<double>{openCreationResult.DimAndShape.H, openCreationResult.DimAndShape.W};
+                                                    List<double> ovalDimensions= new List<double>{openCreationResult.DimAndShape.H, openCreationResult.DimAndShape.W};
                                                     // Example: H 0.3 and W 0.5 store height 0.5, width
                                                     // 0.3 and DimOD 0.5.
-                                                    blPair.InsertedDimentions.HeightOrOuterDiameter = tempList.Max(x => x);
-                                                    blPair.InsertedDimentions.WidthOrInnerDiameter = tempList.Min(x => x);
-                                                    blPair.InsertedDimentions.DimOD = tempList.Max(x => x);
+                                                    blPair.InsertedDimentions.HeightOrOuterDiameter = ovalDimensions.Max(x => x);
+                                                    blPair.InsertedDimentions.WidthOrInnerDiameter = ovalDimensions.Min(x => x);
+                                                    blPair.InsertedDimentions.DimOD = ovalDimensions.Max(x => x);
                                                 }
                                                 else
                                                 {
@@ -938,7 +938,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                     colorLegend.InitializeAdditionalColors(GlobalParametersOpenings.LegendColorValues());
                     if (initializeBrowse)
                     {
-                        var controlPanel2 = new TableLayoutPanel
+                        var browseAndLegendPanel = new TableLayoutPanel
                         {
                             Name = "tableLayoutBrowseAndLegend", ColumnCount = 2,
                             AutoSize = true,
@@ -946,12 +946,12 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                         };
                         // The first column sizes to the pickers, and the second takes all
                         // remaining width for the legend.
-                        controlPanel2.ColumnStyles.Add(new ColumnStyle());
-                        controlPanel2.ColumnStyles.Add(
+                        browseAndLegendPanel.ColumnStyles.Add(new ColumnStyle());
+                        browseAndLegendPanel.ColumnStyles.Add(
                             new ColumnStyle(SizeType.Percent, 100F)); // Set a percentage for second column
-                        controlPanel2.RowCount = 2;
-                        controlPanel2.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
-                        controlPanel2.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+                        browseAndLegendPanel.RowCount = 2;
+                        browseAndLegendPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+                        browseAndLegendPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
 
                         _ucFileSelection = new UCSelectedFile();
                         // Choosing a file reads it at once through buttonSelectNewFile_Click.
@@ -966,13 +966,13 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                                 openingsFamilyConfig);
                         _ucFamilySelectionSelection.FillComboboxesWithFamilies();
 
-                        controlPanel2.Controls.Add(_ucFileSelection, 0
+                        browseAndLegendPanel.Controls.Add(_ucFileSelection, 0
                                                  , 0);
-                        controlPanel2.Controls.Add(_ucFamilySelectionSelection, 0
+                        browseAndLegendPanel.Controls.Add(_ucFamilySelectionSelection, 0
                                                  , 1);
-                        controlPanel2.Controls.Add(colorLegend, 1, 0);
-                        controlPanel2.SetRowSpan(colorLegend, 2);
-                        controlPanel.Controls.Add(controlPanel2, 0, 0);
+                        browseAndLegendPanel.Controls.Add(colorLegend, 1, 0);
+                        browseAndLegendPanel.SetRowSpan(colorLegend, 2);
+                        controlPanel.Controls.Add(browseAndLegendPanel, 0, 0);
                     }
                     else
                     {

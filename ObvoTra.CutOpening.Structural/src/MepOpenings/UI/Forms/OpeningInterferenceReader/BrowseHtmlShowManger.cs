@@ -63,12 +63,12 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
             try
             {
                 Closed = false;
-                CoBimCoreManager c = new CoBimCoreManager(revitApp);
+                CoBimCoreManager coCore = new CoBimCoreManager(revitApp);
 
                 fBIF = new BrowseInterferenceFileWithDetailedReportExec(
-                                            c,
-                                        new MepHtmlParser(c),
-                                        new NewPairsParser(c));
+                                            coCore,
+                                        new MepHtmlParser(coCore),
+                                        new NewPairsParser(coCore));
                 fBIF.LibraryLocation = this._libraryLocation;
                 fBIF.InvokeReaderAction = invokeReaderAction;
 
@@ -79,7 +79,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
                 WindowHelpCommand.SetWindowHelpCommand(fBIF, EHelpWeb.GetHelpURL());
                 // The handler has to be attached before Show so that closing the window always
                 // reaches the cleanup below.
-                fBIF.Closed += Fbif_Closed; ;
+                fBIF.Closed += Fbif_Closed;
                 fBIF.Show();
             }
             catch (Exception ex)

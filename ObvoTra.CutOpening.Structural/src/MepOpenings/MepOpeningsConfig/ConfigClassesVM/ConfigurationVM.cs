@@ -485,9 +485,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClas
 
             try
             {
-                object deserialized = ApplicationData.DeserializeXml(typeof(ConfigurationVM), _configFileName);
-
-                result = deserialized as ConfigurationVM;
+                result = ApplicationData.DeserializeXml(typeof(ConfigurationVM), _configFileName) as ConfigurationVM;
 
                 if (result == null)
                 {
@@ -1638,8 +1636,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.MepOpeningsConfig.ConfigClas
             string path = ConfigManagerCutOpening.GetCOConfigurationsFolderPath();
             // There is no catch here, unlike Get and GetConfig, so failures from the repository
             // manager reach the caller.
-            var config = new RepositoryManagerFactory<ConfigurationVM>().GetCurrentConfig(path, null, new DefaultInterferenceConfigFactory());
-            return config;
+            return new RepositoryManagerFactory<ConfigurationVM>().GetCurrentConfig(path, null, new DefaultInterferenceConfigFactory());
         }
 
         #endregion Functions

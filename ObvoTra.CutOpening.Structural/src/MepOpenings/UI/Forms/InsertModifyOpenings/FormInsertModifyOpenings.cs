@@ -1180,7 +1180,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                             }
 
                             MaximizeBox = true;
-                            MessageBox.Show(string.Format(CutOpeningMui.GetString("messageSaveSuccessful"), svd.FileName.ToString()),
+                            MessageBox.Show(string.Format(CutOpeningMui.GetString("messageSaveSuccessful"), svd.FileName),
                                             ConfigAppDomain.GetComponentName(), MessageBoxButtons.OK,
                                             MessageBoxIcon.Information);
                         }

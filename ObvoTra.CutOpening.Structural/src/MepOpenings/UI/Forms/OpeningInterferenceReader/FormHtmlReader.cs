@@ -158,7 +158,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
 
                         MessageBox.Show(
                             string.Format(CutOpeningMui.GetString("messageSaveSuccessful"),
-                                saveFileDialog.FileName.ToString()),
+                                saveFileDialog.FileName),
                             Utilities.AppDomainUtils.ConfigAppDomain.GetComponentName(), MessageBoxButtons.OK,
                             MessageBoxIcon.Asterisk);
                     }

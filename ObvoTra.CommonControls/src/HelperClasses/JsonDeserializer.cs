@@ -21,8 +21,7 @@ namespace ObvoTra.CommonControls.HelperClasses
                 string json = Encoding.UTF8.GetString(rawData);
                 try
                 {
-                    var retObj = JsonConvert.DeserializeObject<T>(json);
-                    return retObj;
+                    return JsonConvert.DeserializeObject<T>(json);
                 }
                 catch (Exception)
                 {
@@ -37,21 +36,18 @@ namespace ObvoTra.CommonControls.HelperClasses
         public static List<T> DeserializeJsonFromPathList(string path)
         {
             // A missing file or bad JSON throws to the caller, unlike DeserializeJson.
-            var list = JsonConvert.DeserializeObject<List<T>>(File.ReadAllText(path));
-            return list;
+            return JsonConvert.DeserializeObject<List<T>>(File.ReadAllText(path));
         }
 
         public static T DeserializeJsonFromPath(string path)
         {
-            var list = JsonConvert.DeserializeObject<T>(File.ReadAllText(path));
-            return list;
+            return JsonConvert.DeserializeObject<T>(File.ReadAllText(path));
         }
         public static T DeserializeJson(string json)
         {
             try
             {
-                var list = JsonConvert.DeserializeObject<T>(json);
-                return list;
+                return JsonConvert.DeserializeObject<T>(json);
             }
             catch
             {
@@ -64,8 +60,7 @@ namespace ObvoTra.CommonControls.HelperClasses
         {
             try
             {
-                var retVal = JsonConvert.SerializeObject(json);
-                return retVal;
+                return JsonConvert.SerializeObject(json);
             }
             catch
             {

@@ -56,11 +56,11 @@ namespace ObvoTra.CommonControls.HelperClasses
 
             }
         }
-        public static string Serialize(object json)
+        public static string Serialize(object item)
         {
             try
             {
-                return JsonConvert.SerializeObject(json);
+                return JsonConvert.SerializeObject(item);
             }
             catch
             {

@@ -20,9 +20,8 @@ namespace ObvoTra.Revit.Extentions.Calculate.Heating
         {
             // Throws NullReferenceException when symbol is null; numbers use current culture
             // formatting, so the decimal separator may vary between machines.
-            string info = "symbolId=" + symbol.Id.ToString() 
+            return "symbolId=" + symbol.Id.ToString() 
                 + ";Power=" + Power.ToString() + ";Length=" + Length.ToString();
-            return info;
         }
     }
 }

@@ -25,7 +25,6 @@ namespace ObvoTra.Revit.Extentions.Common.Controls.RoomData.HellperClasses
                         // that resolves to a Material is kept, which is the innermost one.
                         foreach (var item in layers)
                         {
-                            ElementIdWrapper elementIdWrapper = ElementIdWrapper.Create(id);
                             Element oElement = CollectorUtils.GetElement(oWall.Document, item.MaterialId.IntOrLong());
                             // Layers whose material id does not resolve to a Material are skipped,
                             // so a wall made only of such layers yields an empty name.
@@ -64,7 +63,6 @@ namespace ObvoTra.Revit.Extentions.Common.Controls.RoomData.HellperClasses
                         // outermost one is returned.
                         foreach (var item in layers)
                         {
-                            ElementIdWrapper elementIdWrapper = ElementIdWrapper.Create(id);
                             Element oElement = CollectorUtils.GetElement(oWall.Document, item.MaterialId.IntOrLong());
                             if (oElement is Material)
                             {

@@ -5,11 +5,11 @@ namespace ObvoTra.Revit.Extentions.Common.Controls
 
     public class ListViewItemSorterForDefaultIndexes : IComparer<ListViewFieldsOrderListClass>
     {
-        public int Compare(ListViewFieldsOrderListClass index1, ListViewFieldsOrderListClass index2)
+        public int Compare(ListViewFieldsOrderListClass first, ListViewFieldsOrderListClass second)
         {
             // Sorts ascending by default position. Equal positions count as ties, and a null
             // record throws.
-            return index1.defaultIndex.CompareTo(index2.defaultIndex);
+            return first.defaultIndex.CompareTo(second.defaultIndex);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace ObvoTra.Revit.FramingExtensions4D.FramingDimensioning.Classes
 		private bool _back;
 		private bool _front = true;
 		private bool _side = true;
-		private bool _isMainGeomentryFrontEnabled = true;
+		private bool _isMainGeomentryFrontReadOnly = true;
 		public VisibilityVM()
 		{
 		}
@@ -65,18 +65,18 @@ namespace ObvoTra.Revit.FramingExtensions4D.FramingDimensioning.Classes
 			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
 		}
 		/// <summary>
-		/// Despite the field name, true means the front option is locked. SettingsChangeed sets it
-		/// whenever Side or Back is on.
+		/// True means the front option is locked. SettingsChangeed sets it whenever Side or Back is
+		/// on.
 		/// </summary>
 		[XmlIgnore] public bool IsMainGeomentryFrontReadOnly
 		{
 			get
 			{
-				return _isMainGeomentryFrontEnabled;
+				return _isMainGeomentryFrontReadOnly;
 			}
 			set
 			{
-				_isMainGeomentryFrontEnabled = value;
+				_isMainGeomentryFrontReadOnly = value;
 				OnPropertyChanged("IsMainGeomentryFrontReadOnly");
 			}
 		}

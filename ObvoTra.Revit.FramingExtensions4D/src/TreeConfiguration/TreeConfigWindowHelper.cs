@@ -13,43 +13,43 @@ namespace ObvoTra.Revit.FramingExtensions4D.TreeConfiguration
 		/// </summary>
 		public static void SetTemplateDictionaries(TreeConfigMainWindow window)
 		{
-			ResourceDictionary item = new ResourceDictionary()
+			ResourceDictionary comboBoxTemplates = new ResourceDictionary()
 			{
 				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Forms\\Dictionaries\\ComboBox.xaml", UriKind.RelativeOrAbsolute)
 			};
-			ResourceDictionary item2 = new ResourceDictionary()
+			ResourceDictionary headerTemplates = new ResourceDictionary()
 			{
 				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Forms\\Dictionaries\\HeaderTemplates.xaml", UriKind.RelativeOrAbsolute)
 			};
-			ResourceDictionary item3 = new ResourceDictionary()
+			ResourceDictionary smartAssembliesTemplates = new ResourceDictionary()
 			{
 				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Forms\\SmartAssemblies\\Templates.xaml", UriKind.RelativeOrAbsolute)
 			};
-			ResourceDictionary item4 = new ResourceDictionary()
+			ResourceDictionary smartAssembliesConfigTemplates = new ResourceDictionary()
 			{
 				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Forms\\SmartAssemblies\\ConfigTemplates.xaml", UriKind.RelativeOrAbsolute)
 			};
-			ResourceDictionary item5 = new ResourceDictionary()
+			ResourceDictionary partConfigurationTabTemplates = new ResourceDictionary()
 			{
 				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\View\\TabTemplates.xaml", UriKind.RelativeOrAbsolute)
 			};
-			ResourceDictionary item6 = new ResourceDictionary()
+			ResourceDictionary customJoinTabTemplates = new ResourceDictionary()
 			{
 				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Classes\\Joins\\CustomFramingJoins\\ViewModel\\CustomJoinVmTabTemplates.xaml", UriKind.RelativeOrAbsolute)
 			};
-			ResourceDictionary item7 = new ResourceDictionary()
+			ResourceDictionary hipValleyTabTemplates = new ResourceDictionary()
 			{
 				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Classes\\Roof\\HipValley\\HipValleyConfigVmTabTemplates.xaml", UriKind.RelativeOrAbsolute)
 			};
-			ResourceDictionary item8 = new ResourceDictionary()
+			ResourceDictionary framingDimensioningTabTemplates = new ResourceDictionary()
 			{
 				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Forms\\FramingDimensioning\\UI\\Resources\\TemplateResources\\TabTemplates.xaml", UriKind.RelativeOrAbsolute)
 			};
-			ResourceDictionary item9 = new ResourceDictionary()
+			ResourceDictionary cncMarkingTemplates = new ResourceDictionary()
 			{
 				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Classes\\CNC\\MarkingConfig\\Templates.xaml", UriKind.RelativeOrAbsolute)
 			};
-			ResourceDictionary item10 = new ResourceDictionary()
+			ResourceDictionary numberingSetupTabTemplates = new ResourceDictionary()
 			{
 				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\Classes\\Mark\\NumberingSetup\\View\\NumberingSetupTabTemplates.xaml", UriKind.RelativeOrAbsolute)
 			};
@@ -59,27 +59,27 @@ namespace ObvoTra.Revit.FramingExtensions4D.TreeConfiguration
 			resourceDictionary.Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\TrussRT\\TrussMemberMark\\View\\TrussMemberMarkTabTemplates.xaml", UriKind.RelativeOrAbsolute);
 			// Merge order matters: for a duplicate key, a dictionary merged later overrides the
 			// ones before it.
-			window.Resources.MergedDictionaries.Add(item);
-			window.Resources.MergedDictionaries.Add(item2);
-			window.Resources.MergedDictionaries.Add(item3);
-			window.Resources.MergedDictionaries.Add(item4);
-			window.Resources.MergedDictionaries.Add(item5);
-			window.Resources.MergedDictionaries.Add(item6);
-			window.Resources.MergedDictionaries.Add(item7);
-			window.Resources.MergedDictionaries.Add(item8);
-			window.Resources.MergedDictionaries.Add(item9);
-			window.Resources.MergedDictionaries.Add(item10);
+			window.Resources.MergedDictionaries.Add(comboBoxTemplates);
+			window.Resources.MergedDictionaries.Add(headerTemplates);
+			window.Resources.MergedDictionaries.Add(smartAssembliesTemplates);
+			window.Resources.MergedDictionaries.Add(smartAssembliesConfigTemplates);
+			window.Resources.MergedDictionaries.Add(partConfigurationTabTemplates);
+			window.Resources.MergedDictionaries.Add(customJoinTabTemplates);
+			window.Resources.MergedDictionaries.Add(hipValleyTabTemplates);
+			window.Resources.MergedDictionaries.Add(framingDimensioningTabTemplates);
+			window.Resources.MergedDictionaries.Add(cncMarkingTemplates);
+			window.Resources.MergedDictionaries.Add(numberingSetupTabTemplates);
 		}
 		/// <summary>
 		/// Merges only the truss member mark templates, for windows that need that tab alone.
 		/// </summary>
 		public static void SetTrussNumberingTemplateDictionaries(TreeConfigMainWindow window)
 		{
-			ResourceDictionary item = new ResourceDictionary
+			ResourceDictionary trussMemberMarkTemplates = new ResourceDictionary
 			{
 				Source = new Uri("pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component\\TrussRT\\TrussMemberMark\\View\\TrussMemberMarkTabTemplates.xaml", UriKind.RelativeOrAbsolute)
 			};
-			window.Resources.MergedDictionaries.Add(item);
+			window.Resources.MergedDictionaries.Add(trussMemberMarkTemplates);
 		}
 	}
 }

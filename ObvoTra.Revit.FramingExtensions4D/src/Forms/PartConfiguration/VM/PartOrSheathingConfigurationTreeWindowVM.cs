@@ -749,9 +749,9 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
                 
                 // TreeNodes is read live. When a PropertyChanged arrives while InitTabs is still
                 // adding nodes, only the nodes added so far are visited.
-                foreach (var item in this.TreeNodes)
+                foreach (var node in this.TreeNodes)
                 {
-                    foreach (var item2 in item.TabsProvider)
+                    foreach (var tab in node.TabsProvider)
                     {
                         // The per-tab try keeps one tab's failure from stopping the loop over the
                         // rest. GetMethod by name alone throws AmbiguousMatchException when a tab
@@ -761,7 +761,7 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
                         // property setter.
                         try
                         {
-                            MethodInfo mi = item2.GetType().GetMethod("RefreshTabImages");
+                            MethodInfo mi = tab.GetType().GetMethod("RefreshTabImages");
 
                             if (mi != null)
                             {
@@ -770,7 +770,7 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
                                 var parameterType = mi.GetParameters()[0].ParameterType;
                                 if (parameterType == typeof(PartConfigurationVM) || parameterType == typeof(SheathingConfigurationVM))
                                 {
-                                    mi.Invoke(item2, new object[] { this.EffectiveConfigurationVm });
+                                    mi.Invoke(tab, new object[] { this.EffectiveConfigurationVm });
                                 }
                             }
 

@@ -115,14 +115,14 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms
             _sas.DimesnionPrioritys.Priority.ForEach(x => x.PropertyChanged += SettingsChangeed);
             _sas.DimesnionPrioritys.NotePositioningSettings.PropertyChanged += SettingsChangeed;  
 
-            TestInit();
+            InitTabs();
 
         }
         /// <summary>
         /// Builds the four tree nodes in display order: geometry, smart dimensions, priority, note
         /// positioning.
         /// </summary>
-        void TestInit()
+        void InitTabs()
         {
             var viewTabProvider = new CommonDimensioningInViewTabProvider();
             var mainElementRules = new DimensioningRulesTabProvider();
@@ -180,9 +180,9 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms
 
             try
             {
-                foreach (TreeViewNodeProvider x in TreeNodes)
+                foreach (TreeViewNodeProvider node in TreeNodes)
                 {
-                    foreach (ITreeViewTabProvider y in x.TabsProvider)
+                    foreach (ITreeViewTabProvider tab in node.TabsProvider)
                     {
                         try
                         {
@@ -191,7 +191,7 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms
                             // RefreshTabImages(SmartAssembliesSettingsVM) is skipped, and renaming
                             // the method silently stops its previews from updating. One failing
                             // tab does not stop the others.
-                            y.GetType().GetMethod("RefreshTabImages")?.Invoke(y, new object[] { this.SAS });
+                            tab.GetType().GetMethod("RefreshTabImages")?.Invoke(tab, new object[] { this.SAS });
                         }
                         catch { }
 

@@ -160,7 +160,7 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
                 // The new item starts from the config of the tab that was clicked. If Data is not
                 // a SheetingTrimmingConfig or the copy is null, the method stops and nothing is
                 // added.
-                var configTabItem = ObjectCopier.CloneXML<SheetingTrimmingConfig>(((TreeViewTabProviderWithAddRemove)tabsProvider).Data as SheetingTrimmingConfig);
+                var configTabItem = ObjectCopier.CloneXML<SheetingTrimmingConfig>(tabsProvider.Data as SheetingTrimmingConfig);
                 if (configTabItem == null)
                     return;
                 // Gives the copy its own Uid so it is not taken for its source.
@@ -198,12 +198,12 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
                 }
 
                 // The item is removed by reference, using the object the tab holds as Data.
-                _config.ConfigItems.Remove(((TreeViewTabProviderWithAddRemove)tabsProvider).Data as SheetingTrimmingConfig);
+                _config.ConfigItems.Remove(tabsProvider.Data as SheetingTrimmingConfig);
                 // The index is read before removal so the selection can move back one place. For
                 // example, removing the tab at index 2 selects index 1, and removing index 0 keeps
                 // index 0, which is then the tab that followed it.
-                var index = node.TabsProvider.IndexOf((ITreeViewTabProvider)tabsProvider);
-                node.TabsProvider.Remove((ITreeViewTabProvider)tabsProvider);
+                var index = node.TabsProvider.IndexOf(tabsProvider);
+                node.TabsProvider.Remove(tabsProvider);
                 _mainView.tc.ItemsSource = node.TabsProvider;
                 _mainView.tc.SelectedIndex = index > 0 ? index - 1 : index;
             }

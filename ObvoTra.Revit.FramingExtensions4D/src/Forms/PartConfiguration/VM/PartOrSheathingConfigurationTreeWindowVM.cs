@@ -559,7 +559,7 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             // V tabs use the generic provider with folders under Resources\Images\Tabs\V, not
             // NonSheathingParts. L tabs have dedicated provider types.
             var vOuterCornerInnerTab = new GenericMouseMoveChangeImageTabProviderBase
-                 ("PartConnectionSettingsTab",
+                 (Classes.ProjectPartsManager.PartConnectionSettingsTab,
                  Localization.GetString("globalCaptionOuterInnerSheating"),
                   "pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component" +
                   "\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\V\\Outer-Corner-Inner-Sheating\\",
@@ -569,7 +569,7 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             };
 
             var vOuterCornerOuterTab = new GenericMouseMoveChangeImageTabProviderBase
-                 ("PartConnectionSettingsTab",
+                 (Classes.ProjectPartsManager.PartConnectionSettingsTab,
                  Localization.GetString("globalCaptionOuterOutterSheating"),
                   "pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component" +
                   "\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\V\\Outer-Corner-Outer-Sheating\\",
@@ -579,7 +579,7 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             };
 
             var vInnerConerOuterTab = new GenericMouseMoveChangeImageTabProviderBase
-                 ("PartConnectionSettingsTab",
+                 (Classes.ProjectPartsManager.PartConnectionSettingsTab,
                  Localization.GetString("globalCaptionInnerOuterSheating"),
                   "pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component" +
                   "\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\V\\Inner-Corner-Outer-Sheating\\",
@@ -589,7 +589,7 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             };
 
             var vInnerCornerInnerTab = new GenericMouseMoveChangeImageTabProviderBase
-                 ("PartConnectionSettingsTab",
+                 (Classes.ProjectPartsManager.PartConnectionSettingsTab,
                  Localization.GetString("globalCaptionInnerInnerSheating"),
                   "pack://application:,,,/ObvoTra.Revit.FramingExtensions4D;component" +
                   "\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\V\\Inner-Corner-Inner-Sheating\\",

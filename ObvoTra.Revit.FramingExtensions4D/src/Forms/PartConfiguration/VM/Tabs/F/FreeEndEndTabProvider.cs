@@ -2,7 +2,7 @@ namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.F {
   public class FreeEndEndTabProvider : MouseMoveChangeImageTabBase {
     public FreeEndEndTabProvider() {
       // Same TAG as the start-end inner and outer tabs.
-      TAG = "PartConnectionSettingsTab";
+      TAG = Classes.ProjectPartsManager.PartConnectionSettingsTab;
 
       DisplayName = Ac.Mui.Localization.GetString("globalCaptionFreeEndEndConnectionSheathing");
 

@@ -1,7 +1,7 @@
 namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.F {
   public class FreeStartEndInner : MouseMoveChangeImageTabBase {
     public FreeStartEndInner() {
-      TAG = "PartConnectionSettingsTab";
+      TAG = Classes.ProjectPartsManager.PartConnectionSettingsTab;
 
       DisplayName = Ac.Mui.Localization.GetString("globalCaptionStartEndConnectionInnerSheathing");
 

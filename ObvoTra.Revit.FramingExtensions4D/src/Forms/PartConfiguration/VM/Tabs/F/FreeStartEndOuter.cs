@@ -1,7 +1,7 @@
 namespace ObvoTra.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.F {
   public class FreeStartEndOuter : MouseMoveChangeImageTabBase {
     public FreeStartEndOuter() {
-      TAG = "PartConnectionSettingsTab";
+      TAG = Classes.ProjectPartsManager.PartConnectionSettingsTab;
 
       // Caption key differs from the inner tab's only by Outer.
       DisplayName = Ac.Mui.Localization.GetString("globalCaptionStartEndConnectionOuterSheathing");

@@ -33,9 +33,7 @@ namespace ObvoTra.Revit.FramingDimensioning.BusinessLogic.Measure.ElementMeasure
             // Stays null when item is null, so callers get null rather than an empty sequence and
             // must check for it before iterating.
             IList<Dimension> dimensions = null;
-            // The cast to object forces a plain reference check and skips any overloaded equality
-            // operator on the element type.
-            if ((object)item != null)
+            if (item != null)
             {
                 ElementMeasurerGeneric elementMeasurer = null;
                 // With a view given, the measurer is pinned to it; otherwise it is built from the
@@ -51,7 +49,7 @@ namespace ObvoTra.Revit.FramingDimensioning.BusinessLogic.Measure.ElementMeasure
                 // The style is set before measuring so every dimension created uses the rule's
                 // configured dimension type.
                 elementMeasurer.Dimensioner.DimensionType = _dimensionTypeProvider.GetDimensionType(_measurementRule.DimensionType.Id);
-                dimensions = (elementMeasurer).MeasureElement(item, _measurementRule, _view);
+                dimensions = elementMeasurer.MeasureElement(item, _measurementRule, _view);
             }
             return dimensions;
         }

@@ -493,12 +493,12 @@ namespace ObvoTra.CutOpening.Structural
 		{
 			try
 			{
-				string tempPath = DimensionsCofigurationPath();
-				Directory.CreateDirectory(tempPath);
+				string configurationsFolder = DimensionsCofigurationPath();
+				Directory.CreateDirectory(configurationsFolder);
 				string unitLibrary = Revit.Extentions.Utilities.LibraryUtilities.GetLibraryLocation(uiApp.ActiveUIDocument.Document.DisplayUnitSystem, libraryPath, true);
 				foreach (string file in Directory.GetFiles(Path.Combine(unitLibrary, "Configs", Revit.FramingExtensions4D.GLOBAL_PARAMETERS.SDIM_CONFS_FOLDER_NAME), "*.xml"))
 				{
-					string fullFileName = Path.Combine(tempPath, Path.GetFileName(file));
+					string fullFileName = Path.Combine(configurationsFolder, Path.GetFileName(file));
 					if (!File.Exists(fullFileName))
 					{
 						File.Copy(file, fullFileName);
@@ -518,13 +518,13 @@ namespace ObvoTra.CutOpening.Structural
 		{
 			try
 			{
-				string tempPath = MepOpenings.MepOpeningsConfig.ConfigManagerCutOpening.GetCOConfigurationsFolderPath();
-				if (!Directory.Exists(tempPath))
+				string configurationsFolder = MepOpenings.MepOpeningsConfig.ConfigManagerCutOpening.GetCOConfigurationsFolderPath();
+				if (!Directory.Exists(configurationsFolder))
 				{
-					Directory.CreateDirectory(tempPath);
+					Directory.CreateDirectory(configurationsFolder);
 				}
 
-				SelectedOpeningFamilyNames.OpenConfig(tempPath, uiApp.ActiveUIDocument.Document.DisplayUnitSystem);
+				SelectedOpeningFamilyNames.OpenConfig(configurationsFolder, uiApp.ActiveUIDocument.Document.DisplayUnitSystem);
 			}
 			catch
 			{
@@ -545,10 +545,10 @@ namespace ObvoTra.CutOpening.Structural
 				List<DeserializedObjectFromFile<ConfigurationVM>> fileConfigs = serializeObjectToFile.GetObjectsAndFileInfoFromPath<ConfigurationVM>(true);
 				if (!CollectionUtils.IsNullOrEmptyIList(fileConfigs))
 				{
-					string tempPath = MepOpenings.MepOpeningsConfig.ConfigManagerCutOpening.GetCOConfigurationsFolderPath();
-					if (!Directory.Exists(tempPath))
+					string configurationsFolder = MepOpenings.MepOpeningsConfig.ConfigManagerCutOpening.GetCOConfigurationsFolderPath();
+					if (!Directory.Exists(configurationsFolder))
 					{
-						Directory.CreateDirectory(tempPath);
+						Directory.CreateDirectory(configurationsFolder);
 					}
 
 					foreach (DeserializedObjectFromFile<ConfigurationVM> config in fileConfigs)
@@ -556,7 +556,7 @@ namespace ObvoTra.CutOpening.Structural
 						try
 						{
 							string fileName = Path.GetFileName(config.FileInformation.Name);
-							string fullFileName = Path.Combine(tempPath, Path.GetFileName(fileName));
+							string fullFileName = Path.Combine(configurationsFolder, Path.GetFileName(fileName));
 							if (!File.Exists(fullFileName))
 							{
 								if (fileName == "DefaultConfiguration.xml")

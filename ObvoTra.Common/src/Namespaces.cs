@@ -1,6 +1,4 @@
 // Namespaces of the suite that files of ObvoTra.Common import and that hold nothing they call.
-namespace ObvoTra.CollectionExtensions { }
 namespace ObvoTra.UnitUtilities { }
-namespace ObvoTra.Common { }
 namespace ObvoTra.CommonControls.Filtering.Implementations.RecursiveFilter.ViewModel { }
 namespace ObvoTra.CommonControls.UserControls.Filtering.Implementations.RecursiveFilter.ViewModel { }

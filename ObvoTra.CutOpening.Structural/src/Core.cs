@@ -764,7 +764,7 @@ namespace ObvoTra.CutOpening.Structural
 				}
 				else
 				{
-					MessageBoxUtilities.ShowMessage1(CutOpeningMui.GetString("messageNoInsertedOpenings"), MessageBoxIcon.Asterisk);
+					MessageBoxUtilities.ShowMessage(CutOpeningMui.GetString("messageNoInsertedOpenings"), MessageBoxIcon.Asterisk);
 				}
 			}
 			catch { }

@@ -12,7 +12,7 @@ namespace ObvoTra.Utilities
         /// Shows the message with an OK button; topMost keeps it above other windows, withCancel adds a
         /// Cancel button. Gives the button pressed.
         /// </summary>
-        public static DialogResult ShowMessage1(string message, MessageBoxIcon icon, bool topMost = false, bool withCancel = false)
+        public static DialogResult ShowMessage(string message, MessageBoxIcon icon, bool topMost = false, bool withCancel = false)
         {
             MessageBoxButtons buttons = withCancel ? MessageBoxButtons.OKCancel : MessageBoxButtons.OK;
             if (!topMost)

@@ -584,11 +584,11 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.InsertModifyOpening
                     if (string.IsNullOrWhiteSpace(updateMessage))
                     {
                         updateMessage = CutOpeningMui.GetString("messageNoOpeningWereUpdated");
-                        MessageBoxUtilities.ShowMessage1(updateMessage, MessageBoxIcon.Information, true, false);
+                        MessageBoxUtilities.ShowMessage(updateMessage, MessageBoxIcon.Information, true, false);
                     }
                     else
                     {
-                        MessageBoxUtilities.ShowMessage1(updateMessage, MessageBoxIcon.Information, true, false);
+                        MessageBoxUtilities.ShowMessage(updateMessage, MessageBoxIcon.Information, true, false);
                     }
 
                     // Reads as: a holder exists and its table is null or has no rows. Only then is

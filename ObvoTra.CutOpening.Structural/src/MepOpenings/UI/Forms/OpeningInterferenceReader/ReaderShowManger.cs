@@ -277,7 +277,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
             catch (Exception ex)
             {
                 retVal = Result.Failed;
-                MessageBoxUtilities.ShowMessage1(ex.Message, MessageBoxIcon.Hand);
+                MessageBoxUtilities.ShowMessage(ex.Message, MessageBoxIcon.Hand);
             }
 
             return retVal;
@@ -328,7 +328,7 @@ namespace ObvoTra.CutOpening.Structural.MepOpenings.UI.Forms.OpeningInterference
             }
             catch (Exception ex)
             {
-                MessageBoxUtilities.ShowMessage1(ex.Message, MessageBoxIcon.Hand);
+                MessageBoxUtilities.ShowMessage(ex.Message, MessageBoxIcon.Hand);
             }
         }
     }
